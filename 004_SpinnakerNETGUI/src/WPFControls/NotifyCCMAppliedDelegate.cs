@@ -1,0 +1,7 @@
+namespace SpinnakerNET.GUI.WPFControls
+{
+    /// <summary>
+    /// This notification carries no arguments, so handlers must read the applied state themselves.
+    /// </summary>
+    public delegate void NotifyCCMAppliedDelegate();
+}
