@@ -4,7 +4,6 @@ using System.Linq;
 
 using SpinnakerNET;
 using Spinnaker;
-using SpinnakerNET.Events;
 
 namespace SpinnakerNET.GenApi
 {

@@ -60,7 +60,7 @@ namespace SpinnakerNET.GenApi
    /// <seealso cref="Spinnaker.GenApi.String" />
    /// <seealso cref="Spinnaker.GenApi.StringReg" />
    /// 
-	public class Register : SpinnakerNET.GenApi.Node, SpinnakerNET.GenApi.IRegister
+	public partial class Register : SpinnakerNET.GenApi.Node, SpinnakerNET.GenApi.IRegister
 	{
         /// <summary>
         /// Pointer into the native register node, reinterpreted from the handle given to the base

@@ -1,0 +1,37 @@
+// Stand-in for the native library's exception: carries the library's error code, which the
+// SpinnakerNET wrapper turns into a SpinnakerException.
+using System;
+
+namespace Spinnaker
+{
+    /// <summary>
+    /// A failure of the stand-in native library, with the error code a real call would return.
+    /// </summary>
+    public class NativeException : Exception
+    {
+        /// <summary>The device is busy (e.g. already streaming).</summary>
+        public const int Busy = -1013;
+        /// <summary>The operation is not available in the current state.</summary>
+        public const int NotAvailable = -1014;
+        /// <summary>Acquisition or the camera is not initialised.</summary>
+        public const int NotInitialized = -1002;
+        /// <summary>A time-out expired.</summary>
+        public const int Timeout = -1011;
+        /// <summary>An invalid argument was given.</summary>
+        public const int InvalidArgument = -2001;
+        /// <summary>A value is outside the node's range.</summary>
+        public const int OutOfRange = -2002;
+        /// <summary>The node cannot be read or written in its access mode.</summary>
+        public const int Access = -2006;
+
+        /// <summary>Creates the exception with its error code.</summary>
+        public NativeException(int code, string message)
+            : base(message)
+        {
+            Code = code;
+        }
+
+        /// <summary>The native error code.</summary>
+        public int Code { get; }
+    }
+}

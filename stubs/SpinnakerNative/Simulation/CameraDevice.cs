@@ -1,0 +1,164 @@
+// Stand-in for a camera: a simulated GigE Vision or USB3 Vision device with its feature node map.
+// Node values that a real camera computes (ranges, resulting frame rate) are computed from the
+// other nodes here.
+using System;
+using System.Linq;
+using Spinnaker.GenApi;
+
+namespace Spinnaker.Simulation
+{
+    /// <summary>
+    /// One simulated camera.
+    /// </summary>
+    public sealed partial class CameraDevice
+    {
+        private const long SensorWidth = 640, SensorHeight = 480;
+
+        /// <summary>Creates a camera with its node maps.</summary>
+        /// <param name="serial">Serial number.</param>
+        /// <param name="model">Model name.</param>
+        /// <param name="gigE">True for a GigE Vision camera, false for USB3 Vision.</param>
+        /// <param name="color">True for a colour (Bayer) sensor.</param>
+        public CameraDevice(string serial, string model, bool gigE, bool color)
+        {
+            Serial = serial;
+            Model = model;
+            IsGigE = gigE;
+            IsColor = color;
+            Nodes = BuildCameraMap();
+        }
+
+        public string Serial { get; }
+        public string Model { get; }
+        public bool IsGigE { get; }
+        public bool IsColor { get; }
+
+        /// <summary>The camera's feature node map.</summary>
+        public NodeMapRecord Nodes { get; }
+
+        /// <summary>True while the camera streams images; the image format is locked then.</summary>
+        public bool Streaming { get; set; }
+
+        private NodeAccess Unlocked() => Streaming ? NodeAccess.RO : NodeAccess.RW;
+
+        private NodeMapRecord BuildCameraMap()
+        {
+            var map = new NodeMapRecord();
+            const string device = "DeviceControl", format = "ImageFormatControl", acquisition = "AcquisitionControl",
+                analog = "AnalogControl", lut = "LUTControl", userSets = "UserSetControl", transport = "TransportLayerControl",
+                events = "EventControl";
+
+            map.String(device, "DeviceVendorName", "Simulated Cameras");
+            map.String(device, "DeviceModelName", Model);
+            map.String(device, "DeviceVersion", "1.0");
+            map.String(device, "DeviceSerialNumber", Serial);
+            map.String(device, "DeviceID", Serial);
+            map.String(device, "DeviceFirmwareVersion", "1.0.0.0");
+            map.String(device, "SensorDescription", (IsColor ? "Colour" : "Mono") + " sensor " + SensorWidth + " x " + SensorHeight);
+            map.String(device, "DeviceUserID", "").Access = NodeAccess.RW;
+            map.Enum(device, "DeviceRegistersEndianness", new[] { "Little", "Big" }).Access = NodeAccess.RO;
+            NodeRecord temperature = map.Float(device, "DeviceTemperature", 40.0, -20.0, 100.0, "C");
+            temperature.Access = NodeAccess.RO;
+            temperature.PollingTime = 1000;
+            map.Command(device, "DeviceReset");
+
+            map.Integer(format, "SensorWidth", SensorWidth).Access = NodeAccess.RO;
+            map.Integer(format, "SensorHeight", SensorHeight).Access = NodeAccess.RO;
+            NodeRecord binningH = map.Integer(format, "BinningHorizontal", 1, 1, 2);
+            NodeRecord binningV = map.Integer(format, "BinningVertical", 1, 1, 2);
+            NodeRecord widthMax = map.Integer(format, "WidthMax", SensorWidth);
+            NodeRecord heightMax = map.Integer(format, "HeightMax", SensorHeight);
+            widthMax.Access = heightMax.Access = NodeAccess.RO;
+            widthMax.Compute = () => SensorWidth / (long)binningH.Value;
+            heightMax.Compute = () => SensorHeight / (long)binningV.Value;
+            NodeRecord width = map.Integer(format, "Width", SensorWidth, 16, SensorWidth, 4);
+            NodeRecord height = map.Integer(format, "Height", SensorHeight, 16, SensorHeight, 2);
+            NodeRecord offsetX = map.Integer(format, "OffsetX", 0, 0, 0, 4);
+            NodeRecord offsetY = map.Integer(format, "OffsetY", 0, 0, 0, 2);
+            width.MaxRule = () => (long)widthMax.Value - (long)offsetX.Value;
+            height.MaxRule = () => (long)heightMax.Value - (long)offsetY.Value;
+            offsetX.MaxRule = () => (long)widthMax.Value - (long)width.Value;
+            offsetY.MaxRule = () => (long)heightMax.Value - (long)height.Value;
+            NodeRecord pixelFormat = IsColor
+                ? map.Enum(format, "PixelFormat", new[] { "BayerRG8", "BayerRG16", "Mono8", "Mono16", "RGB8" }, new long[] { 4, 8, 0, 1, 63 })
+                : map.Enum(format, "PixelFormat", new[] { "Mono8", "Mono16" }, new long[] { 0, 1 });
+            map.Enum(format, "AdcBitDepth", new[] { "Bit8", "Bit10", "Bit12" });
+            map.Enum(format, "ImageCompressionMode", new[] { "Off", "Lossless" });
+            foreach (NodeRecord node in new[] { width, height, offsetX, offsetY, pixelFormat, binningH, binningV })
+                node.AccessRule = Unlocked;
+            // A new size or binning moves the limits of the size and offset nodes.
+            Action<NodeRecord> rangeChanged = _ =>
+            {
+                foreach (NodeRecord node in new[] { widthMax, heightMax, width, height, offsetX, offsetY })
+                    node.RaiseChanged();
+            };
+            width.Effect = height.Effect = offsetX.Effect = offsetY.Effect = binningH.Effect = binningV.Effect = rangeChanged;
+
+            map.Enum(acquisition, "AcquisitionMode", new[] { "Continuous", "SingleFrame", "MultiFrame" });
+            map.Command(acquisition, "AcquisitionStart");
+            map.Command(acquisition, "AcquisitionStop");
+            NodeRecord exposureAuto = map.Enum(acquisition, "ExposureAuto", new[] { "Off", "Once", "Continuous" });
+            map.Enum(acquisition, "ExposureMode", new[] { "Timed", "TriggerWidth" });
+            NodeRecord exposure = map.Float(acquisition, "ExposureTime", 5000.0, 10.0, 1000000.0, "us");
+            exposure.AccessRule = () => (long)exposureAuto.Value == 0 ? NodeAccess.RW : NodeAccess.RO;
+            NodeRecord rateEnable = map.Bool(acquisition, "AcquisitionFrameRateEnable", false);
+            NodeRecord rate = map.Float(acquisition, "AcquisitionFrameRate", 30.0, 1.0, 60.0, "Hz");
+            rate.AccessRule = () => (bool)rateEnable.Value ? NodeAccess.RW : NodeAccess.RO;
+            NodeRecord resulting = map.Float(acquisition, "AcquisitionResultingFrameRate", 0.0, 0.0, 60.0, "Hz");
+            resulting.Access = NodeAccess.RO;
+            resulting.Compute = () => Math.Min((bool)rateEnable.Value ? (double)rate.Value : 60.0, 1e6 / (double)exposure.Value);
+            rate.Effect = rateEnable.Effect = exposure.Effect = _ => resulting.RaiseChanged();
+            map.Enum(acquisition, "TriggerSelector", new[] { "FrameStart" });
+            map.Enum(acquisition, "TriggerMode", new[] { "Off", "On" });
+            map.Enum(acquisition, "TriggerSource", new[] { "Software", "Line0" });
+            map.Command(acquisition, "TriggerSoftware");
+
+            NodeRecord gainAuto = map.Enum(analog, "GainAuto", new[] { "Off", "Once", "Continuous" });
+            NodeRecord gain = map.Float(analog, "Gain", 0.0, 0.0, 48.0, "dB");
+            gain.AccessRule = () => (long)gainAuto.Value == 0 ? NodeAccess.RW : NodeAccess.RO;
+            map.Float(analog, "Gamma", 1.0, 0.25, 4.0);
+            map.Bool(analog, "GammaEnable", false);
+            if (IsColor)
+            {
+                map.Enum(analog, "BalanceWhiteAuto", new[] { "Off", "Once", "Continuous" });
+                map.Enum(analog, "BalanceRatioSelector", new[] { "Red", "Blue" });
+                map.Float(analog, "BalanceRatio", 1.0, 0.25, 8.0);
+                map.Select("BalanceRatioSelector", "BalanceRatio");
+                map.Bool(analog, "ColorTransformationEnable", false);
+            }
+
+            map.Enum(lut, "LUTSelector", new[] { "LUT1" });
+            map.Bool(lut, "LUTEnable", false);
+            map.Integer(lut, "LUTIndex", 0, 0, 511);
+            map.Integer(lut, "LUTValue", 0, 0, 4095);
+            map.Register(lut, "LUTValueAll", 512 * 4, 0x30000);
+            map.Select("LUTIndex", "LUTValue");
+
+            map.Enum(userSets, "UserSetSelector", new[] { "Default", "UserSet1", "UserSet2" });
+            map.Command(userSets, "UserSetLoad");
+            map.Command(userSets, "UserSetSave");
+            map.Enum(userSets, "UserSetDefault", new[] { "Default", "UserSet1", "UserSet2" });
+
+            map.Integer(transport, "TLParamsLocked", 0, 0, 1);
+            if (IsGigE)
+            {
+                map.Integer(transport, "GevSCPSPacketSize", 1400, 576, 9000, 4);
+                NodeRecord ip = map.Integer(transport, "GevCurrentIPAddress", 0xA9FE0000 + Serial.Sum(c => (long)c), 0, 0xFFFFFFFF);
+                NodeRecord mask = map.Integer(transport, "GevCurrentSubnetMask", 0xFFFF0000, 0, 0xFFFFFFFF);
+                ip.Access = mask.Access = NodeAccess.RO;
+                map.Bool(transport, "GevCurrentIPConfigurationLLA", true).Access = NodeAccess.RO;
+                map.Bool(transport, "GevCurrentIPConfigurationDHCP", true);
+                map.Bool(transport, "GevCurrentIPConfigurationPersistentIP", false);
+                foreach (string name in new[] { "GevPersistentIPAddress", "GevPersistentSubnetMask", "GevPersistentDefaultGateway" })
+                    map.Integer(transport, name, 0, 0, 0xFFFFFFFF).Representation = NodeRepresentation.IPV4Address;
+                ip.Representation = mask.Representation = NodeRepresentation.IPV4Address;
+                map.Integer(transport, "GevTimestampTickFrequency", 1000000000).Access = NodeAccess.RO;
+            }
+
+            map.Enum(events, "EventSelector", new[] { "ExposureEnd" });
+            map.Enum(events, "EventNotification", new[] { "Off", "On" });
+            map.Select("EventSelector", "EventNotification");
+            return map;
+        }
+    }
+}
