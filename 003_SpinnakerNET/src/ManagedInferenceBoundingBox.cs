@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Spinnaker;
-using SpinnakerNET.Base;
 
 namespace SpinnakerNET
 {

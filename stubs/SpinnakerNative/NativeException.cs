@@ -10,13 +10,17 @@ namespace Spinnaker
     public class NativeException : Exception
     {
         /// <summary>The device is busy (e.g. already streaming).</summary>
-        public const int Busy = -1013;
+        public const int Busy = -1022;
+        /// <summary>An input or output operation failed (e.g. writing a file).</summary>
+        public const int IO = -1010;
         /// <summary>The operation is not available in the current state.</summary>
         public const int NotAvailable = -1014;
         /// <summary>Acquisition or the camera is not initialised.</summary>
         public const int NotInitialized = -1002;
         /// <summary>A time-out expired.</summary>
         public const int Timeout = -1011;
+        /// <summary>An image conversion or file format is not supported.</summary>
+        public const int ImageNotSupported = -3004;
         /// <summary>An invalid argument was given.</summary>
         public const int InvalidArgument = -2001;
         /// <summary>A value is outside the node's range.</summary>
