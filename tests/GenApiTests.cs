@@ -1,15 +1,30 @@
+using System;
 using System.Linq;
-using Spinnaker.Simulation;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 using Xunit;
 
 namespace SpinnakerTests
 {
-    /// <summary>The GenApi node layer over a stand-in camera's node map.</summary>
-    public class GenApiTests
+    /// <summary>The GenApi node layer over the node map of the first (GigE colour) stand-in camera.</summary>
+    [Collection("System")]
+    public class GenApiTests : IDisposable
     {
-        private readonly INodeMap _map = new NodeMap(new CameraDevice("1000", "Sim Color", true, true).Nodes.Handle);
+        private readonly ManagedSystem _system = new ManagedSystem();
+        private readonly IManagedCamera _camera;
+        private readonly INodeMap _map;
+
+        public GenApiTests()
+        {
+            _camera = _system.GetCameras()[0];
+            _map = _camera.Init();
+        }
+
+        public void Dispose()
+        {
+            _camera.DeInit();
+            _system.Dispose();
+        }
 
         [Fact]
         public void EachNodeKindIsReadAndWrittenThroughItsExactClass()
@@ -32,9 +47,14 @@ namespace SpinnakerTests
             userId.Value = "left";
             Assert.Equal("left", _map.GetNode<StringReg>("DeviceUserID").Value);
 
+            // A command acts on the device: a saved user set brings the width back when loaded.
             Assert.IsType<Command>(_map.GetNode<IValue>("UserSetSave"));
+            _map.GetNode<IEnum>("UserSetSelector").Value = new EnumValue("UserSet1");
             _map.GetNode<ICommand>("UserSetSave").Execute();
             Assert.True(_map.GetNode<ICommand>("UserSetSave").IsDone());
+            width.Value = 160;
+            _map.GetNode<ICommand>("UserSetLoad").Execute();
+            Assert.Equal(320, width.Value);
 
             IRegister lut = _map.GetNode<IRegister>("LUTValueAll");
             lut.Write(new byte[] { 1, 2, 3 });

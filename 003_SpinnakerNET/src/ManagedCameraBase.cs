@@ -10,7 +10,7 @@ namespace SpinnakerNET
     /// Do not use this to grab images or perform image manipulation; 
     /// use the derived type ManagedCamera. 
     /// </summary>
-    public class ManagedCameraBase : IManagedCameraBase, IDisposable
+    public partial class ManagedCameraBase : IManagedCameraBase, IDisposable
     {
         unsafe Spinnaker.CameraBase* m_pNativeCameraBase = null;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using SpinnakerNET;
-using SpinnakerNET.Events;
 using SpinnakerNET.GenApi;
 
 namespace SpinnakerNET

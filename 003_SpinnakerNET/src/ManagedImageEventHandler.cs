@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using SpinnakerNET;
-using SpinnakerNET.Events;
 
 namespace SpinnakerNET
 {

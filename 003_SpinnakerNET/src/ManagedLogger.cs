@@ -104,7 +104,7 @@ namespace SpinnakerNET
         /// Handlers run one after another in registration order. An exception in one handler stops
         /// the rest for that event and passes up to the caller.
         /// </summary>
-        private void DoCallback(ManagedLoggingEventData loggingEvent)
+        internal void DoCallback(ManagedLoggingEventData loggingEvent)
         {
             ManagedLoggingEventHandler handler = null;
             // With no handlers registered, the event is dropped silently.

@@ -1,5 +1,5 @@
 // Stand-in for the native library's exception: carries the library's error code, which the
-// SpinnakerNET wrapper turns into a SpinnakerException.
+// SpinnakerNET wrapper turns into a SpinnakerException, and logs the failure as the library does.
 using System;
 
 namespace Spinnaker
@@ -11,6 +11,10 @@ namespace Spinnaker
     {
         /// <summary>The device is busy (e.g. already streaming).</summary>
         public const int Busy = -1022;
+        /// <summary>The object behind a handle is gone (e.g. an unplugged camera).</summary>
+        public const int InvalidHandle = -1006;
+        /// <summary>No device memory at that address.</summary>
+        public const int InvalidAddress = -1015;
         /// <summary>An input or output operation failed (e.g. writing a file).</summary>
         public const int IO = -1010;
         /// <summary>The operation is not available in the current state.</summary>
@@ -33,6 +37,7 @@ namespace Spinnaker
             : base(message)
         {
             Code = code;
+            Simulation.Log.Write(Simulation.Log.Error, Simulation.Log.Library, message);
         }
 
         /// <summary>The native error code.</summary>

@@ -3,6 +3,7 @@
 // other nodes here.
 using System;
 using System.Linq;
+using System.Runtime.InteropServices;
 using Spinnaker.GenApi;
 
 namespace Spinnaker.Simulation
@@ -21,12 +22,18 @@ namespace Spinnaker.Simulation
         /// <param name="color">True for a colour (Bayer) sensor.</param>
         public CameraDevice(string serial, string model, bool gigE, bool color)
         {
+            Handle = GCHandle.ToIntPtr(GCHandle.Alloc(this));
             Serial = serial;
             Model = model;
             IsGigE = gigE;
             IsColor = color;
             Nodes = BuildCameraMap();
+            TransportLayerNodes = BuildDeviceMap();
+            StreamNodes = BuildStreamMap();
         }
+
+        /// <summary>The handle that names the object; wrapper pointers carry it.</summary>
+        public IntPtr Handle { get; }
 
         public string Serial { get; }
         public string Model { get; }
@@ -36,8 +43,21 @@ namespace Spinnaker.Simulation
         /// <summary>The camera's feature node map.</summary>
         public NodeMapRecord Nodes { get; }
 
-        /// <summary>True while the camera streams images; the image format is locked then.</summary>
-        public bool Streaming { get; set; }
+        /// <summary>The camera's transport-layer device node map, readable before Init.</summary>
+        public NodeMapRecord TransportLayerNodes { get; }
+
+        /// <summary>The node map of the camera's one stream.</summary>
+        public NodeMapRecord StreamNodes { get; }
+
+        /// <summary>The interface the camera is plugged into.</summary>
+        public InterfaceDevice Interface { get; internal set; }
+
+        /// <summary>The camera's current IP address (GigE cameras).</summary>
+        public long IPAddress
+        {
+            get { return (long)(Nodes.Find("GevCurrentIPAddress")?.Value ?? 0L); }
+            set { Nodes["GevCurrentIPAddress"].Set(value); }
+        }
 
         private NodeAccess Unlocked() => Streaming ? NodeAccess.RO : NodeAccess.RW;
 
@@ -60,7 +80,7 @@ namespace Spinnaker.Simulation
             NodeRecord temperature = map.Float(device, "DeviceTemperature", 40.0, -20.0, 100.0, "C");
             temperature.Access = NodeAccess.RO;
             temperature.PollingTime = 1000;
-            map.Command(device, "DeviceReset");
+            map.Command(device, "DeviceReset", _ => Shutdown());
 
             map.Integer(format, "SensorWidth", SensorWidth).Access = NodeAccess.RO;
             map.Integer(format, "SensorHeight", SensorHeight).Access = NodeAccess.RO;
@@ -95,6 +115,7 @@ namespace Spinnaker.Simulation
             width.Effect = height.Effect = offsetX.Effect = offsetY.Effect = binningH.Effect = binningV.Effect = rangeChanged;
 
             map.Enum(acquisition, "AcquisitionMode", new[] { "Continuous", "SingleFrame", "MultiFrame" });
+            map.Integer(acquisition, "AcquisitionFrameCount", 10, 1, 10000);
             map.Command(acquisition, "AcquisitionStart");
             map.Command(acquisition, "AcquisitionStop");
             NodeRecord exposureAuto = map.Enum(acquisition, "ExposureAuto", new[] { "Off", "Once", "Continuous" });
@@ -111,7 +132,7 @@ namespace Spinnaker.Simulation
             map.Enum(acquisition, "TriggerSelector", new[] { "FrameStart" });
             map.Enum(acquisition, "TriggerMode", new[] { "Off", "On" });
             map.Enum(acquisition, "TriggerSource", new[] { "Software", "Line0" });
-            map.Command(acquisition, "TriggerSoftware");
+            map.Command(acquisition, "TriggerSoftware", _ => m_trigger.Set());
 
             NodeRecord gainAuto = map.Enum(analog, "GainAuto", new[] { "Off", "Once", "Continuous" });
             NodeRecord gain = map.Float(analog, "Gain", 0.0, 0.0, 48.0, "dB");
@@ -135,8 +156,8 @@ namespace Spinnaker.Simulation
             map.Select("LUTIndex", "LUTValue");
 
             map.Enum(userSets, "UserSetSelector", new[] { "Default", "UserSet1", "UserSet2" });
-            map.Command(userSets, "UserSetLoad");
-            map.Command(userSets, "UserSetSave");
+            map.Command(userSets, "UserSetLoad", _ => LoadUserSet((string)map["UserSetSelector"].CurrentEntry.Symbolic));
+            map.Command(userSets, "UserSetSave", _ => SaveUserSet((string)map["UserSetSelector"].CurrentEntry.Symbolic));
             map.Enum(userSets, "UserSetDefault", new[] { "Default", "UserSet1", "UserSet2" });
 
             map.Integer(transport, "TLParamsLocked", 0, 0, 1);
@@ -158,6 +179,9 @@ namespace Spinnaker.Simulation
             map.Enum(events, "EventSelector", new[] { "ExposureEnd" });
             map.Enum(events, "EventNotification", new[] { "Off", "On" });
             map.Select("EventSelector", "EventNotification");
+            // The data of the last ExposureEnd event.
+            foreach (string name in new[] { "EventExposureEnd", "EventExposureEndTimestamp", "EventExposureEndFrameID" })
+                map.Integer(events, name, 0).Access = NodeAccess.RO;
             return map;
         }
     }

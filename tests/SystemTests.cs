@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Spinnaker.Simulation;
+using SpinnakerNET;
+using SpinnakerNET.GenApi;
+using Xunit;
+
+namespace SpinnakerTests
+{
+    /// <summary>Tests that open the one stand-in system run one after another.</summary>
+    [CollectionDefinition("System", DisableParallelization = true)]
+    public class SystemCollection
+    {
+    }
+
+    /// <summary>The system, its interfaces and cameras, acquisition, events and logging.</summary>
+    [Collection("System")]
+    public class SystemTests : IDisposable
+    {
+        private readonly ManagedSystem _system = new ManagedSystem();
+
+        public void Dispose() => _system.Dispose();
+
+        private IManagedCamera ColorCamera() => _system.GetCameras().GetBySerial("20000001");
+
+        private class FrameListener : ManagedImageListEventHandler
+        {
+            public readonly List<ulong> FrameIds = new List<ulong>();
+            public readonly ManualResetEventSlim ThreeFrames = new ManualResetEventSlim();
+
+            protected override void OnImageListEvent(ManagedImageList list)
+            {
+                lock (FrameIds)
+                {
+                    FrameIds.Add(list[0].FrameID);
+                    if (FrameIds.Count == 3)
+                        ThreeFrames.Set();
+                }
+                list.Release();
+            }
+        }
+
+#pragma warning disable CS0618 // the device event handler is obsolete but supported
+        private class ExposureEndListener : ManagedDeviceEventHandler
+        {
+            public string Payload;
+            public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
+
+            protected override unsafe void OnDeviceEvent(string eventName)
+            {
+                Payload = eventName + ": " + Encoding.ASCII.GetString(GetDeviceEventPayloadData(), (int)GetEventPayloadDataSize());
+                Received.Set();
+            }
+        }
+#pragma warning restore CS0618
+
+        private class ArrivalListener : ManagedInterfaceEventHandler
+        {
+            public readonly List<string> Seen = new List<string>();
+
+            protected override void OnDeviceArrival(IManagedCamera camera) => Seen.Add("+" + camera.GetDeviceSerialNumber());
+
+            protected override void OnDeviceRemoval(IManagedCamera camera) => Seen.Add("-" + camera.GetDeviceSerialNumber() + (camera.IsValid() ? " valid" : ""));
+        }
+
+        private class LogListener : ManagedLoggingEventHandler
+        {
+            public readonly List<ManagedLoggingEventData> Messages = new List<ManagedLoggingEventData>();
+
+            public override void OnLogEvent(ManagedLoggingEventData data)
+            {
+                lock (Messages)
+                    Messages.Add(data);
+            }
+        }
+
+        [Fact]
+        public void InterfacesAndCamerasAreListedWithTransportLayerNodesBeforeInit()
+        {
+            ManagedInterfaceList interfaces = _system.GetInterfaces();
+            Assert.Equal(new[] { InterfaceTypeEnum.GEV_Interface, InterfaceTypeEnum.U3V_Interface },
+                interfaces.Select(i => (InterfaceTypeEnum)i.TLInterface.InterfaceType.Value.Int));
+            Assert.Equal(2, interfaces[0].GetCameras().Count);
+            Assert.Equal(3, _system.GetCameras().Count);
+            Assert.Equal("GEV0", _system.TLSystem.InterfaceID.Value);
+
+            IManagedCamera usb = interfaces[1].GetCameras()[0];
+            Assert.False(usb.IsInitialized());
+            Assert.Equal("20000003", usb.GetDeviceSerialNumber());
+            Assert.Equal((long)DeviceTypeEnum.USB3Vision, usb.TLDevice.DeviceType.Value.Int);
+            Assert.Equal("USB3Vision", usb.TLStream.StreamType.ToString());
+            Assert.Null(usb.TLDevice.GevDeviceIPAddress);
+            var ex = Assert.Throws<SpinnakerException>(() => usb.GetNodeMap());
+            Assert.Equal(Error.SPINNAKER_ERR_NOT_INITIALIZED, ex.ErrorCode);
+            _system.DisposeInterfaces(interfaces);
+        }
+
+        [Fact]
+        public void InitFillsTheNodePropertiesAndIsSharedByEveryWrapper()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.Init();
+            Assert.IsType<Float>(camera.ExposureTime);
+            Assert.Equal("Simulated GigE Color", camera.DeviceModelName.Value);
+            Assert.Null(camera.TotalDisparity);
+
+            IManagedCamera other = ColorCamera();
+            Assert.True(other.IsInitialized());
+            other.GetNodeMap().GetNode<IInteger>("Width").Value = 320;
+            Assert.Equal(320, camera.Width.Value);
+            Assert.False(ManagedImageUtilityStereo.IsStereoCamera(camera));
+            camera.DeInit();
+            Assert.False(other.IsInitialized());
+        }
+
+        [Fact]
+        public void AcquiredFramesFollowTheImageFormatExposureAndFrameCounter()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.PixelFormat.Value = new EnumValue("RGB8");
+            camera.Width.Value = 64;
+            camera.OffsetX.Value = 576;
+            camera.ExposureTime.Value = 2500;
+            camera.BeginAcquisition();
+            Assert.Equal(Error.SPINNAKER_ERR_GENICAM_ACCESS, Assert.Throws<SpinnakerException>(() => camera.Width.Value = 32).ErrorCode);
+            using IManagedImage first = camera.GetNextImage(1000);
+            using IManagedImage second = camera.GetNextImage(1000);
+            camera.EndAcquisition();
+
+            Assert.Equal((64u, 480u, PixelFormatEnums.RGB8, 576u), (first.Width, first.Height, first.PixelFormat, first.OffsetX));
+            Assert.Equal(first.FrameID + 1, second.FrameID);
+            Assert.True(second.TimeStamp > first.TimeStamp);
+            Assert.NotEqual(0ul, first.ID);
+            // The last column is the sensor's right edge: full red, halved by half the exposure.
+            unsafe
+            {
+                Assert.Equal(128, first.NativeData[63 * 3]);
+                Assert.Equal(0, first.NativeData[1]);
+            }
+            Assert.False(camera.IsStreaming());
+            camera.DeInit();
+        }
+
+        [Fact]
+        public void AcquisitionStateErrors()
+        {
+            IManagedCamera camera = ColorCamera();
+            Assert.Equal(Error.SPINNAKER_ERR_NOT_INITIALIZED, Assert.Throws<SpinnakerException>(() => camera.BeginAcquisition()).ErrorCode);
+            camera.Init();
+            Assert.Equal(Error.SPINNAKER_ERR_NOT_AVAILABLE, Assert.Throws<SpinnakerException>(() => camera.EndAcquisition()).ErrorCode);
+            camera.BeginAcquisition();
+            Assert.Equal(Error.SPINNAKER_ERR_BUSY, Assert.Throws<SpinnakerException>(() => camera.BeginAcquisition()).ErrorCode);
+            camera.TriggerMode.Value = new EnumValue("On");
+            camera.EndAcquisition();
+            camera.BeginAcquisition();
+            Assert.Equal(Error.SPINNAKER_ERR_TIMEOUT, Assert.Throws<SpinnakerException>(() => camera.GetNextImage(100)).ErrorCode);
+            camera.TriggerSoftware.Execute();
+            using (camera.GetNextImage(1000))
+            {
+            }
+            camera.DeInit();
+            Assert.False(camera.IsStreaming());
+        }
+
+        [Fact]
+        public void ImageListAndDeviceEventHandlersReceiveFramesUntilUnregistered()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            var frames = new FrameListener();
+            var exposureEnd = new ExposureEndListener();
+            camera.RegisterEventHandler(frames);
+            camera.RegisterEventHandler(exposureEnd);
+            camera.EventNotification.Value = new EnumValue("On");
+            camera.BeginAcquisition();
+            Assert.True(frames.ThreeFrames.Wait(2000));
+            Assert.True(exposureEnd.Received.Wait(2000));
+            camera.UnregisterEventHandler(frames);
+            int count;
+            lock (frames.FrameIds)
+                count = frames.FrameIds.Count;
+            Thread.Sleep(100);
+            camera.EndAcquisition();
+
+            Assert.Equal(count, frames.FrameIds.Count);
+            Assert.Equal(new ulong[] { 0, 1, 2 }, frames.FrameIds.Take(3));
+            Assert.StartsWith("EventExposureEnd: EventExposureEnd FrameID=", exposureEnd.Payload);
+            exposureEnd.Dispose();
+            camera.DeInit();
+        }
+
+        [Fact]
+        public void ArrivalAndRemovalReachInterfaceHandlersOnTheSystem()
+        {
+            var listener = new ArrivalListener();
+            _system.RegisterEventHandler(listener);
+            IManagedCamera before = ColorCamera();
+            InterfaceDevice gev = DeviceSystem.Instance.Interfaces[0];
+            gev.AddCamera(new CameraDevice("20000009", "Simulated GigE Extra", true, false));
+            Assert.Equal(4, _system.GetCameras().Count);
+            gev.RemoveCamera("20000001");
+            listener.Dispose();
+            gev.RemoveCamera("20000002");
+
+            Assert.Equal(new[] { "+20000009", "-20000001" }, listener.Seen);
+            Assert.False(before.IsValid());
+            Assert.Equal(Error.SPINNAKER_ERR_INVALID_HANDLE, Assert.Throws<SpinnakerException>(() => before.Init()).ErrorCode);
+            Assert.Null(_system.GetCameras().GetBySerial("20000001"));
+        }
+
+        [Fact]
+        public void LogMessagesArePassedOnAtOrAboveThePriorityLevel()
+        {
+            var log = new LogListener();
+            _system.RegisterLoggingEventHandler(log);
+            _system.SetLoggingEventPriorityLevel(ManagedLoggingLevel.LOG_LEVEL_INFO);
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.BeginAcquisition();
+            camera.EndAcquisition();
+            Assert.Throws<SpinnakerException>(() => camera.EndAcquisition());
+            _system.SetLoggingEventPriorityLevel(ManagedLoggingLevel.LOG_LEVEL_OFF);
+            camera.DeInit();
+            _system.UnregisterLoggingEventHandler(log);
+
+            Assert.Contains(log.Messages, m => m.Level == ManagedLoggingLevel.LOG_LEVEL_INFO && m.Logger == "SpinnakerCallback" && m.Message.Contains("started acquisition"));
+            Assert.Contains(log.Messages, m => m.Level == ManagedLoggingLevel.LOG_LEVEL_ERROR && m.Message.Contains("not streaming"));
+            Assert.DoesNotContain(log.Messages, m => m.Level > ManagedLoggingLevel.LOG_LEVEL_INFO);
+            Assert.DoesNotContain(log.Messages, m => m.Message.Contains("deinitialised"));
+        }
+
+        [Fact]
+        public void SystemsShareOneNativeSystemUntilTheLastIsDisposed()
+        {
+            var second = new ManagedSystem();
+            IManagedCamera camera = second.GetCameras()[0];
+            camera.Init();
+            second.Dispose();
+            Assert.True(ColorCamera().IsInitialized());
+            Assert.NotNull(DeviceSystem.Instance);
+            camera.DeInit();
+        }
+    }
+}
