@@ -1,5 +1,4 @@
 using Spinnaker.Video;
-using SpinnakerNET.Exceptions;
 
 namespace SpinnakerNET.Video
 {

@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
+using SpinnakerNET.Video;
 
-// Lists the cameras, then grabs frames from the first one and saves the last as a PNG file.
+// Lists the cameras, then grabs frames from the first one, records them to an MJPG AVI file and
+// saves the last as a PNG file.
 // Usage: Acquisition [frame count] [output folder]
 int frames = args.Length > 0 ? int.Parse(args[0]) : 5;
 string folder = args.Length > 1 ? args[1] : ".";
@@ -27,6 +29,15 @@ Console.WriteLine($"Acquiring {frames} frames of {camera.Width.Value} x {camera.
 
 using var processor = new ManagedImageProcessor();
 processor.SetColorProcessing(ColorProcessingAlgorithm.HQ_LINEAR);
+using var video = new ManagedSpinVideo();
+string videoName = Path.Combine(folder, $"Acquisition-{camera.GetDeviceSerialNumber()}");
+video.Open(videoName, new MJPGOption
+{
+    frameRate = (float)camera.AcquisitionResultingFrameRate.Value,
+    quality = 75,
+    width = (int)camera.Width.Value,
+    height = (int)camera.Height.Value,
+});
 camera.BeginAcquisition();
 try
 {
@@ -44,6 +55,7 @@ try
         float mean = 0;
         statistics.GetMean(StatisticsChannel.Grey, ref mean);
         Console.WriteLine($"Frame {raw.FrameID}: {raw.Width} x {raw.Height} {raw.PixelFormatName}, mean grey {mean:F1}");
+        video.Append(raw);
         if (i == frames - 1)
         {
             string file = Path.Combine(folder, $"Acquisition-{camera.GetDeviceSerialNumber()}-{raw.FrameID}.png");
@@ -54,6 +66,8 @@ try
 }
 finally
 {
+    video.Close();
+    Console.WriteLine($"Recorded {videoName}.avi");
     camera.EndAcquisition();
     camera.DeInit();
 }

@@ -25,7 +25,9 @@ namespace Spinnaker
         public const int Timeout = -1011;
         /// <summary>An image conversion or file format is not supported.</summary>
         public const int ImageNotSupported = -3004;
-        /// <summary>An invalid argument was given.</summary>
+        /// <summary>A parameter of a library call is not valid.</summary>
+        public const int InvalidParameter = -1009;
+        /// <summary>An invalid argument was given to a node.</summary>
         public const int InvalidArgument = -2001;
         /// <summary>A value is outside the node's range.</summary>
         public const int OutOfRange = -2002;
