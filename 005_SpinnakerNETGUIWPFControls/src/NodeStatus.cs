@@ -8,7 +8,7 @@ namespace SpinnakerNET.GUI.WPFControls
     /// Snapshot of one GenApi node taken once in the constructor; fields are not updated
     /// afterwards, so a fresh instance is needed to see new values.
     /// </summary>
-    class NodeStatus
+    partial class NodeStatus
     {
         public INode CurrentNode;
         public Type NodeType;

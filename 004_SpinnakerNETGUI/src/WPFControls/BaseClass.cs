@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using log4net;
 using SpinnakerNET.GenApi;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {

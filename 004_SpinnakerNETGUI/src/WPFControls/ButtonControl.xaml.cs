@@ -8,6 +8,7 @@ using SpinnakerNET.GenApi;
 using System.Threading;
 using System.Runtime.ExceptionServices;
 using System.Security;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {

@@ -11,6 +11,7 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using Visibility = System.Windows.Visibility;
 
     /// <summary>
     /// Interaction logic for CheckboxControl.xaml

@@ -12,6 +12,7 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows.Controls;
     using Application = System.Windows.Application;
     using Image = System.Windows.Controls.Image;
+    using Visibility = System.Windows.Visibility;
 
     public sealed partial class ComboBoxControl : BaseClass
 

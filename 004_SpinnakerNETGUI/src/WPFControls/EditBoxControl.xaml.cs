@@ -10,6 +10,7 @@ using log4net.Repository.Hierarchy;
 using System.Windows.Threading;
 using Image = System.Windows.Controls.Image;
 using Microsoft.Win32;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {
@@ -465,6 +466,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
                 if (_nodeType == typeof(Float))
                 {
+                    _floatNode = _node as IFloat;
                     // The up/down spinner appears only for float nodes whose alias is a readable
                     // integer node. The spinner then edits the alias directly, using the alias's
                     // own range and step.

@@ -1,5 +1,6 @@
 using System.Windows;
 using SpinnakerNET.GenApi;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {

@@ -13,6 +13,7 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows.Input;
     using System.Windows.Threading;
     using UserControl = System.Windows.Controls.UserControl;
+    using Visibility = System.Windows.Visibility;
 
     public sealed partial class LogarithmicSliderControl : BaseClass
     {
@@ -1440,7 +1441,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                     if ((this._integerNode != null) && this._integerNode.IsWritable)
                     {
-                        double val = this.CurrentValue;
+                        double val = Math.Round(this.CurrentValue);
                         double currVal = this._integerNode.Value;
 
                         // For this feature, the written value is snapped to a point on the grid
@@ -1475,7 +1476,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         else
                         {
                             ////Calculate the value to be a factor of increment
-                            while ((val % this._integerNode.Increment) != 0)
+                            while (this._integerNode.Increment > 0 && (val % this._integerNode.Increment) != 0)
                             {
                                 if (val < currVal)
                                 {

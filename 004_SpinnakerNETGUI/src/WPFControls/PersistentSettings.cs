@@ -302,7 +302,7 @@ namespace SpinnakerNET.GUI.WPFControls
         public class ImageDrawingWindowSettings
         {
             private bool _holdLastImage = true;
-            private ColorProcessingAlgorithm _colorProcessingMethod = ColorProcessingAlgorithm.HQ_Linear;
+            private ColorProcessingAlgorithm _colorProcessingMethod = ColorProcessingAlgorithm.HQ_LINEAR;
             private bool _stretchToFit = true;
             private bool _enableDrawImage = true;
             private bool _enableCrosshair = false;
@@ -311,7 +311,7 @@ namespace SpinnakerNET.GUI.WPFControls
             private int _crosshairOffsetY = 0;
             private uint _crosshairLineLength = 100;
             private uint _crosshairStrokeThickness = 4;
-            private DisparityProcessingMethod _disparityProcessingMethod = DisparityProcessingMethod.Display;
+            private DisparityProcessingMethod _disparityProcessingMethod = DisparityProcessingMethod.NONE;
             private double _loupeZoomRatio = 0.3;
             private double _loupeWidth = 400;
             private double _loupeHeight = 400;
@@ -721,7 +721,7 @@ namespace SpinnakerNET.GUI.WPFControls
             private bool _showLibraryLog = false;
             private bool _showGenTLLog = false;
             private bool _showGUILog = true;
-            private ManagedLoggingLevel _filterByPriority = ManagedLoggingLevel.MANAGED_TO_LOGGING_LEVEL_NOTICE;
+            private ManagedLoggingLevel _filterByPriority = ManagedLoggingLevel.LOG_LEVEL_NOTICE;
             private MessageSortMethod _messageSortMethod = MessageSortMethod.Timestamp;
             private bool _columnPriorityVisible = true;
             private bool _columnTimestampVisible = true;

@@ -25,7 +25,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private bool disposed = false;
         private SortMethods _sortMethod = SortMethods.XML; // Property Tree View sorting method
         private bool _enablePolling = false;
-        private Visibility _visibility = Visibility.Guru; // Property visibility level
+        private Visibility _visibility = SpinnakerNET.GenApi.Visibility.Guru; // Property visibility level
         string _serialNumber; // Serial number of the connected camera
         private int _pollingFrequency = 5000; // Polling frequency in ms
         private ManagedSystem _system; // Create a system object for device discovery and enumeration of system-at-large characteristics
@@ -185,9 +185,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 // The finally block clears it even when a setter throws.
                 _applyingSettings = true;
                 this.TreeViewSortMethod = settings.PropertyTreeViewPersistentSettings.TreeViewSortMethod;
-                // The polling interval is not read back here, so a stored PollingFrequency is
-                // saved by FetchSettings but not restored. The field keeps its 5000 ms default
-                // until SetPollingFrequency is called.
+                this.PollingFrequency = settings.PropertyTreeViewPersistentSettings.PollingFrequency;
                 this.PollingEnabled = settings.PropertyTreeViewPersistentSettings.PollingEnabled;
 
                 this.FeatureVisibility = settings.PropertyTreeViewPersistentSettings.TreeViewVisibility;
@@ -436,8 +434,9 @@ namespace SpinnakerNET.GUI.WPFControls
             // values set before connecting reach it.
             m_grid.SetSortMethod(_sortMethod);// Set the current sorting method
 
-            // Unlike the other Connect overloads, this one does not pass the stored polling state
-            // or interval to the grid.
+            m_grid.PollingEnabled = _enablePolling;
+            m_grid.SetPollingFrequency(_pollingFrequency);
+
             m_grid.SetVisibility(_visibility);
             // The checkboxes are declared with IsChecked="False" and no three-state mode, so
             // .Value does not throw here.

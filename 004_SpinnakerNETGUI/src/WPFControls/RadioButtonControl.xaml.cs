@@ -10,6 +10,7 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows.Threading;
 
     using SpinnakerNET.GenApi;
+    using Visibility = System.Windows.Visibility;
     
 
     public sealed partial class RadioButtonControl : BaseClass

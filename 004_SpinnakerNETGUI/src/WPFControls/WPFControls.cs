@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using SpinnakerNET.GenApi;
+using Visibility = System.Windows.Visibility;
 
 
 namespace SpinnakerNET.GUI.WPFControls
