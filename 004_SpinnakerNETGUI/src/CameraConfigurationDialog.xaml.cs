@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using SpinnakerNET.GenApi;
 using SpinnakerNET.GUI.WPFControls;
 using SpinnakerNET;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI
 {

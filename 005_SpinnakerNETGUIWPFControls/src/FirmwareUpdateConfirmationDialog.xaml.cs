@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
 
-using SpinnakerNET.Native;
 using SpinnakerNET.GenApi;
 
 namespace SpinnakerNET.GUI.WPFControls

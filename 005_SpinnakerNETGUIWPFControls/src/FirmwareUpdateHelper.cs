@@ -301,6 +301,10 @@ namespace SpinnakerNET.GUI.WPFControls
       {
         throw new Exception("Firmware path can not be empty");
       }
+      if (!m_canPerformUpdate)
+      {
+        throw new Exception("Updater library not available");
+      }
       // Release throws SemaphoreFullException when the count is already 1 (a previous release not
       // yet consumed); that is swallowed so the count simply stays at 1.
       try

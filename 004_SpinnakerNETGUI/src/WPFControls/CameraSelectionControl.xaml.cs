@@ -6,7 +6,6 @@ using System.Windows.Media.Effects;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 
-using GUI.SpinnakerNET_v140;
 using System.Windows.Forms.Integration;
 
 namespace SpinnakerNET.GUI.WPFControls

@@ -2069,7 +2069,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
                         // GigE interfaces copy address, mask, MAC and filter driver state. Cameras
                         // on them inherit the filter driver flags and the IP conflict flag.
-                        if (interfaceInfo.InterfaceType.Equals(InterfaceTypeEnum.InterfaceType_GigEVision))
+                        if (interfaceInfo.InterfaceType.Equals(InterfaceTypeEnum.GEV_Interface))
                         {
                             adapter.IsGigE = true;
                             adapter.IPAddress = interfaceInfo.GevInterfaceSubnetIPAddress;
@@ -2089,7 +2089,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                 adapter.IsDiscoverEnabled = discoverableFlag.Value;
                             }
                         }
-                        else if(interfaceInfo.InterfaceType.Equals(InterfaceTypeEnum.InterfaceType_USB3Vision))
+                        else if(interfaceInfo.InterfaceType.Equals(InterfaceTypeEnum.U3V_Interface))
                         {
                             adapter.IsUSB = true;
                         }
@@ -2264,7 +2264,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                         ShowMultiDeviceSelect = MultiDeviceSelect
                                     };
 
-                                    if (info.DeviceTLType == DeviceTypeEnum.DeviceType_GigEVision)
+                                    if (info.DeviceTLType == DeviceTypeEnum.GigEVision)
                                     {
                                         camera.IsGigECamera = true;
                                         camera.IPAddress = info.GevDeviceIPAddress;

@@ -54,7 +54,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private string _deviceSubnetMask = string.Empty;
         private string _deviceFirmwareVersion = string.Empty;
         private string _deviceDisplayName = string.Empty;
-        private DeviceTypeEnum _deviceType = DeviceTypeEnum.Unknown;
+        private DeviceTypeEnum _deviceType = DeviceTypeEnum.NUMDEVICETYPE;
         private string _deviceAccessMode = string.Empty;
 
         #endregion
@@ -65,7 +65,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private string _interfaceMacAddress = string.Empty;
         private string _interfaceSubnetMask = string.Empty;
         private string _interfaceGateway = string.Empty;
-        private InterfaceTypeEnum _interfaceType = InterfaceTypeEnum.Unknown;
+        private InterfaceTypeEnum _interfaceType = InterfaceTypeEnum.Unknown_Interface;
         private string _interfaceDisplayName = string.Empty;
         private string _interfaceID = string.Empty;
 

@@ -11,6 +11,7 @@ using System.IO;
 using System.Windows;
 using SpinSwitchLibrary;
 using SpinnakerNET.GenApi;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {

@@ -595,10 +595,10 @@ namespace SpinnakerNET.GUI.WPFControls
             // Warn the user if the IP parameters are invalid
             IPConfiguration config =
                 IPAddressValidator.ValidateIPConfig(
-                    new_addr: _persistentIPAddressControl.IPAddressInString,
-                    new_mask: _persistentSubnetControl.IPAddressInString,
-                    new_gw: _persistentGatewayControl.IPAddressInString,
-                    errorDetail: ref errorString);
+                    ipAddress: _persistentIPAddressControl.IPAddressInString,
+                    netMask: _persistentSubnetControl.IPAddressInString,
+                    gateway: _persistentGatewayControl.IPAddressInString,
+                    errors: ref errorString);
             // Any text in errorString counts as a validation failure. In that case nothing is
             // written to the camera.
             if (errorString.Length > 0)
@@ -705,10 +705,10 @@ namespace SpinnakerNET.GUI.WPFControls
             // Warn the user if the IP parameters are invalid
             IPConfiguration config =
                 IPAddressValidator.ValidateIPConfig(
-                    new_addr: _persistentIPAddressControl.IPAddressInString,
-                    new_mask: _persistentSubnetControl.IPAddressInString,
-                    new_gw: _persistentGatewayControl.IPAddressInString,
-                    errorDetail: ref errorString);
+                    ipAddress: _persistentIPAddressControl.IPAddressInString,
+                    netMask: _persistentSubnetControl.IPAddressInString,
+                    gateway: _persistentGatewayControl.IPAddressInString,
+                    errors: ref errorString);
             if (errorString.Length > 0)
             {
                 MessageBox.Show(
