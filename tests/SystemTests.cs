@@ -195,6 +195,36 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public void InferenceChunksDescribeTheImageJustReceived()
+        {
+            IManagedCamera camera = ColorCamera();
+            INodeMap map = camera.Init();
+            // The right edge of the sensor, where red is strongest.
+            camera.Width.Value = 64;
+            camera.OffsetX.Value = 576;
+            camera.ChunkModeActive.Value = true;
+            map.GetNode<IBool>("InferenceEnable").Value = true;
+            map.GetNode<IEnum>("InferenceNetworkTypeSelector").Value = new EnumValue("Detection");
+            camera.BeginAcquisition();
+            using (IManagedImage image = camera.GetNextImage(1000))
+            {
+                ChunkImageInferenceInfo info = ChunkImageInferenceInfo.FromNodeMap(map);
+                Assert.Equal(0, info.InferenceResult);
+                ChunkImageInferenceInfo.BoundingBox box = Assert.Single(info.Boxes);
+                Assert.Equal((InferenceBoundingBoxType.RECTANGLE, 0L), (box.BoxType, box.ClassId));
+                Assert.InRange(box.Confidence, 0.34f, 1f);
+                Assert.True(box.RectangleTopLeftX <= box.RectangleBottomRightX && box.RectangleBottomRightX < image.Width);
+                Assert.True(box.RectangleTopLeftY <= box.RectangleBottomRightY && box.RectangleBottomRightY < image.Height);
+            }
+            camera.EndAcquisition();
+            map.GetNode<IEnum>("InferenceNetworkTypeSelector").Value = new EnumValue("Classification");
+            camera.BeginAcquisition();
+            using (camera.GetNextImage(1000))
+                Assert.Empty(ChunkImageInferenceInfo.FromNodeMap(map).Boxes);
+            camera.DeInit();
+        }
+
+        [Fact]
         public void ArrivalAndRemovalReachInterfaceHandlersOnTheSystem()
         {
             var listener = new ArrivalListener();

@@ -20,7 +20,7 @@ namespace SpinnakerNET.GUI.WPFControls
     /// <summary>
     /// Interaction logic for ColorCorrectionControl.xaml
     /// </summary>
-    public partial class ColorCorrectionControl : Window, System.ComponentModel.INotifyPropertyChanged
+    public unsafe partial class ColorCorrectionControl : Window, System.ComponentModel.INotifyPropertyChanged
     {
         public ObservableCollection<ComboBoxItem> cbApplicationItems { get; set; }
         public ObservableCollection<ComboBoxItem> cbTypeItems { get; set; }

@@ -4,8 +4,6 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK.Platform;
 using SpinnakerNET.GenApi;
 using SpinnakerNET.GUI.Properties;
-using SpinnakerNET.GUI.WPFGUI;
-using SpinVideoLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,6 +23,7 @@ using Image = System.Windows.Controls.Image;
 using Orientation = System.Windows.Controls.Orientation;
 using Point = System.Windows.Point;
 using Rectangle = System.Windows.Shapes.Rectangle;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {
@@ -818,7 +817,7 @@ namespace SpinnakerNET.GUI.WPFControls
             boundingBox.Stretch = System.Windows.Media.Stretch.Fill;
             // Applying the inverse of the grid transform keeps the stroke from being scaled with
             // the zoom.
-            boundingBox.LayoutTransform = imagegrid.LayoutTransform.Inverse; // Same as the label
+            boundingBox.LayoutTransform = (Transform)imagegrid.LayoutTransform.Inverse; // Same as the label
 
             Grid rectangleGridControl = new Grid();
             rectangleGridControl.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
@@ -1212,6 +1211,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void LoadLogoTo3DDisplay()
         {
+            _textureId = GL.GenTexture();
             GL.BindTexture(TextureTarget.Texture2D, _textureId);
 
             // The resources have to be in bitmap form.

@@ -232,7 +232,7 @@ namespace SpinnakerNET.GUI.WPFControls
             // RGGB colour, and anything without "Polarized" is not supported.
             bool isMono = isPolar && !_pixelFormat.Contains("Bayer");
 
-            PolarHandle.PolarizationSupport = isMono ? PolarizationSupport.MONO : isPolar ? PolarizationSupport.COLOR_RGGB : PolarizationSupport.NOT_SUPPORTED;
+            PolarHandle.PolarizationSupport = isMono ? PolarizationSupport.POLARSUPPORT_MONO : isPolar ? PolarizationSupport.POLARSUPPORT_COLOR : PolarizationSupport.POLARSUPPORT_NOT_AVAILABLE;
 
             // Colour processing is off for mono polarized data, for any "Mono" format, and
             // whenever IsColorProcessed is set. The menu item's enabled state follows this flag.
@@ -401,13 +401,13 @@ namespace SpinnakerNET.GUI.WPFControls
 
                         // The rectified-image options are offered only for a disparity image, and
                         // only when a rectified image is also present.
-                        if (curImageItemTag.ImageType == ImagePayloadType.Disparity)
+                        if (curImageItemTag.ImageType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
                         {
                             ShowDisparityImageMenu = true;
 
                             foreach (ImageItem curImageItem in Images)
                             {
-                                if (curImageItem.ImageTag.ImageType == ImagePayloadType.Rectified)
+                                if (curImageItem.ImageTag.ImageType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1)
                                 {
                                     ShowRectifiedImageMenu = true;
                                     break;
@@ -691,7 +691,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private void m_dp_contextmenu_Directional_Click(object sender, RoutedEventArgs e)
         {
             AnalyticsUpdate(analytics, sender);
-            CurrentColorProcessingMethod = ColorProcessingAlgorithm.DIRECTIONAL;
+            CurrentColorProcessingMethod = ColorProcessingAlgorithm.DIRECTIONAL_FILTER;
         }
 
         private void m_dp_contextmenu_Rigorous_Click(object sender, RoutedEventArgs e)
@@ -703,7 +703,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private void m_dp_contextmenu_WeightedDirectional_Click(object sender, RoutedEventArgs e)
         {
             AnalyticsUpdate(analytics, sender);
-            CurrentColorProcessingMethod = ColorProcessingAlgorithm.WEIGHTED_DIRECTIONAL;
+            CurrentColorProcessingMethod = ColorProcessingAlgorithm.WEIGHTED_DIRECTIONAL_FILTER;
         }
 
         private void uncheckAllColorProcessingMethods()

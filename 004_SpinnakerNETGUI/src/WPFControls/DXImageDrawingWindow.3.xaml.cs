@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using SpinnakerNET;
 using SpinnakerNET.GUI.WinFormControls;
 using System.IO;
-using SpinnakerNET.GUI.SpinView_WPF;
 using PixelFormat = System.Drawing.Imaging.PixelFormat;
 using log4net;
 using Point = System.Windows.Point;

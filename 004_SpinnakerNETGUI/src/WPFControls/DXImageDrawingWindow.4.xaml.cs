@@ -12,12 +12,9 @@ using System.Windows.Markup;
 using System.Windows.Threading;
 
 
-using DXlibrary;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 
-using SpinnakerNET.GUI.CommandGUI;
-using SpinnakerNET.GUI.Utilities;
 using SpinnakerNET.Video;
 
 namespace SpinnakerNET.GUI.WPFControls
@@ -701,20 +698,20 @@ namespace SpinnakerNET.GUI.WPFControls
 
                 switch (value)
                 {
-                    case DisparityProcessingMethod.None:
-                        _currentDisparityProcessingMethod = DisparityProcessingMethod.None;
+                    case DisparityProcessingMethod.NONE:
+                        _currentDisparityProcessingMethod = DisparityProcessingMethod.NONE;
                         m_dp_contextmenu_processing_method_none.IsChecked = true;
                         break;
-                    case DisparityProcessingMethod.HighDensity:
-                        _currentDisparityProcessingMethod = DisparityProcessingMethod.HighDensity;
+                    case DisparityProcessingMethod.HIGH_DENSITY:
+                        _currentDisparityProcessingMethod = DisparityProcessingMethod.HIGH_DENSITY;
                         m_dp_contextmenu_processing_method_high_density.IsChecked = true;
                         break;
-                    case DisparityProcessingMethod.Balanced:
-                        _currentDisparityProcessingMethod = DisparityProcessingMethod.Balanced;
+                    case DisparityProcessingMethod.BALANCED:
+                        _currentDisparityProcessingMethod = DisparityProcessingMethod.BALANCED;
                         m_dp_contextmenu_processing_method_balanced.IsChecked = true;
                         break;
-                    case DisparityProcessingMethod.HighPerformance:
-                        _currentDisparityProcessingMethod = DisparityProcessingMethod.HighPerformance;
+                    case DisparityProcessingMethod.HIGH_PERFORMANCE:
+                        _currentDisparityProcessingMethod = DisparityProcessingMethod.HIGH_PERFORMANCE;
                         m_dp_contextmenu_processing_method_high_performance.IsChecked = true;
                         break;
                 }

@@ -29,12 +29,9 @@ using log4net;
 using Microsoft.Win32;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using SpinVideoGUI.WPFControls;
-using SpinVideoNET;
-using SpinViewNET.GUI.Controls;
-using LineSegment = SpinVideoGUI.WPFControls.LineSegment;
 using SpinnakerNET.GenApi;
 using SpinnakerNET;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {
@@ -344,7 +341,7 @@ namespace SpinnakerNET.GUI.WPFControls
             // Disparity processing needs the Mono8 image captured alongside the Coord3D_C16
             // payload. When no Mono8 image is in the list, the raw disparity image is passed
             // through unchanged.
-            if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.Raw && srcImage.ImagePayloadType == ImagePayloadType.Coord3D_C16)
+            if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.NONE && srcImage.ImagePayloadType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
             {
                 // Get the original image (8bit GS) used to create the disparity.
                 IManagedImage OriginalmageToUse;
@@ -353,11 +350,11 @@ namespace SpinnakerNET.GUI.WPFControls
                 // _rawImageList is cleared once the worker has finished a frame.
                 if (convertCacheImage)
                 {
-                    OriginalmageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.Mono8);
+                    OriginalmageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
                 else
                 {
-                    OriginalmageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.Mono8);
+                    OriginalmageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
 
                 if (OriginalmageToUse != null)
@@ -387,7 +384,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     // A depth heatmap is drawn only for stereo disparity data. Calibration
                     // parameters are re-read for each frame; if the read fails the error is logged
                     // and the previously cached parameters are used.
-                    if (GetEnableDepthMap(imageIndex) && sourceImage1.ImagePayloadType == ImagePayloadType.Coord3D_C16)
+                    if (GetEnableDepthMap(imageIndex) && sourceImage1.ImagePayloadType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
                     {
                         /// We need to get the st. to mm scaling by calling the GetCameraCalibrationParams() function
                         /// Query the scaling parameters from the Camera FW
@@ -455,8 +452,8 @@ namespace SpinnakerNET.GUI.WPFControls
         private HeatmapSettings GetHeatmapSettings(int imageIndex)
         {
             HeatmapSettings heatmapsettings = new HeatmapSettings(false, 
-                HeatmapColor.Blue, 
-                HeatmapColor.Red, 
+                HeatmapColor.HEATMAP_BLUE, 
+                HeatmapColor.HEATMAP_RED, 
                 0, 
                 100, 
                 0);
@@ -627,7 +624,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     double tempDepthValue = double.NaN;
 
                     /// Stereo Depth is int32
-                    if (imageItem.ImageTag.ImageType == ImagePayloadType.Coord3D_C16)
+                    if (imageItem.ImageTag.ImageType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
                     {
                         int pixelStereo = BitConverter.ToInt32(depthByteData, 0);
                         /// Upper and Lower bounds check to see if we are in the invalid data range or not
@@ -950,7 +947,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private bool _imageSizeChanged = false;
         private EnumValue _tempAcquisitionNodeValue = null;
         private ColorProcessingAlgorithm _currentColorProcessingMethod = ColorProcessingAlgorithm.HQ_LINEAR;
-        private DisparityProcessingMethod _currentDisparityProcessingMethod = DisparityProcessingMethod.Both;
+        private DisparityProcessingMethod _currentDisparityProcessingMethod = DisparityProcessingMethod.NONE;
         private RotationAngle _angle = RotationAngle._0;
         private bool _saveImageAsDisplayed = false;
         private readonly object _convertWorkerFpsSync = new object();

@@ -5,15 +5,9 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using OpenTK;
-using SpinnakerNET.GUI.OpenTKControls;
-using SpinnakerNET.GUI.Video;
-using SpinnakerNET.GUI.ImageProcessing;
-using Graphics;
 using System.ComponentModel;
 using System.Windows.Forms.Integration;
 using log4net;
-using SpinnakerNET.GUI.Misc;
-using SpinnakerNET.GUI.ImageConvert;
 using System.Runtime.ExceptionServices;
 
 namespace SpinnakerNET.GUI.WPFControls
@@ -571,7 +565,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         for (short i = 0; i < chunkData.Boxes.Count; i++)
                         {
                             var inferenceBoundingBox = chunkData.Boxes[i];
-                            if (inferenceBoundingBox.BoxType == InferenceBoundingBoxType.InferenceBoundingBoxTypeRectangle)
+                            if (inferenceBoundingBox.BoxType == InferenceBoundingBoxType.RECTANGLE)
                             {
                                 var itemClassId = inferenceBoundingBox.ClassId;
                                 var itemClassConfidence = inferenceBoundingBox.Confidence;

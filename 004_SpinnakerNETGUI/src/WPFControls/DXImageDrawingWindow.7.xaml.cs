@@ -2,7 +2,6 @@ namespace SpinnakerNET.GUI.WPFControls
 {
     using log4net;
     using Microsoft.Win32;
-    using Spinnaker_Configuration_GUI;
     using SpinnakerNET;
     using SpinnakerNET.GenApi;
     using System;
@@ -14,7 +13,6 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Imaging;
-    using Vims.GUI;
 
     using MediaImage = System.Windows.Controls.Image;
     using TextBox = System.Windows.Controls.TextBox;
@@ -22,7 +20,6 @@ namespace SpinnakerNET.GUI.WPFControls
     using System.Windows.Media;
     using SpinnakerNET.GUI.WinFormControls;
     using System.Security.Policy;
-    using VisionGUI.Helpers;
 
     internal partial class DXImageDrawingWindow : UserControl, IDrawingControl, INotifyPropertyChanged
     {
@@ -98,6 +95,11 @@ namespace SpinnakerNET.GUI.WPFControls
                 if (rawChunkImage == null)
                 {
                     return;
+                }
+                if (_drawingWindow.UsingInferenceCamera)
+                {
+                    // The camera's chunk nodes hold the inference results of the image just received.
+                    _drawingWindow._rawImageChunkInferenceData = ChunkImageInferenceInfo.FromNodeMap(_drawingWindow._nodeMap);
                 }
 
                 int numImages = localRawImageList.Count;
@@ -302,8 +304,8 @@ namespace SpinnakerNET.GUI.WPFControls
             public uint PixelCeilingPercent { get; set; }
             public uint InvalidValue { get; set; }
 
-            public HeatmapSettings(bool enable = false, HeatmapColor lowerColorEnum = HeatmapColor.heat_blue,
-                HeatmapColor upperColorEnum = HeatmapColor.heat_red, uint pixelFloorPercent = 0,
+            public HeatmapSettings(bool enable = false, HeatmapColor lowerColorEnum = HeatmapColor.HEATMAP_BLUE,
+                HeatmapColor upperColorEnum = HeatmapColor.HEATMAP_RED, uint pixelFloorPercent = 0,
                 uint pixelCeilingPercent = 100, uint invalidValue = 0)
             {
                 Enable = enable;
@@ -331,8 +333,8 @@ namespace SpinnakerNET.GUI.WPFControls
                 heatmapSetting = new HeatmapSettings()
                 {
                     Enable = false,
-                    LowerColorEnum = HeatmapColor.heat_blue,
-                    UpperColorEnum = HeatmapColor.heat_red,
+                    LowerColorEnum = HeatmapColor.HEATMAP_BLUE,
+                    UpperColorEnum = HeatmapColor.HEATMAP_RED,
                     PixelFloorPercent = 0,
                     PixelCeilingPercent = 100,
                     InvalidValue = 0
@@ -342,8 +344,8 @@ namespace SpinnakerNET.GUI.WPFControls
                 if (imageName.ToLower().Contains("disparity"))
                 {
                     heatmapSetting.Enable = true;
-                    heatmapSetting.LowerColorEnum = HeatmapColor.heat_orange;
-                    heatmapSetting.UpperColorEnum = HeatmapColor.heat_green;
+                    heatmapSetting.LowerColorEnum = HeatmapColor.HEATMAP_YELLOW;
+                    heatmapSetting.UpperColorEnum = HeatmapColor.HEATMAP_GREEN;
                     heatmapSetting.PixelFloorPercent = 2;
                     heatmapSetting.PixelCeilingPercent = 31;
                     heatmapSetting.InvalidValue = 0;

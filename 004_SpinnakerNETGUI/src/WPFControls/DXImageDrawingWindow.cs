@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using Common;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 
@@ -245,8 +244,8 @@ namespace SpinnakerNET.GUI.WPFControls
                         _outputRawImageMutex.WaitOne();
                         // Both payloads are taken inside one lock so the disparity and intensity
                         // images come from the same captured set.
-                        disparityImage = _outputRawImageList.GetByPayloadType(ImagePayloadType.Disparity);
-                        intensityImage = _outputRawImageList.GetByPayloadType(ImagePayloadType.Intensity);
+                        disparityImage = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1);
+                        intensityImage = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                     }
                     finally
                     {
@@ -256,8 +255,8 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else
             {
-                disparityImage = _rawImageList.GetByPayloadType(ImagePayloadType.Disparity);
-                intensityImage = _rawImageList.GetByPayloadType(ImagePayloadType.Intensity);
+                disparityImage = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1);
+                intensityImage = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
             }
             
             // A point cloud needs both the depth and the color source; if either is absent the
@@ -271,8 +270,8 @@ namespace SpinnakerNET.GUI.WPFControls
 
             // Process0 means the raw disparity is used unchanged; any other method filters it with
             // the intensity image and the camera parameters first.
-            if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.Process0 &&
-                disparityImage.ImagePayloadType == ImagePayloadType.Disparity)
+            if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.NONE &&
+                disparityImage.ImagePayloadType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
             {
                 processedDisparityImage =
                     ManagedImageUtilityStereo.ProcessDisparity(disparityImage, intensityImage,
@@ -335,7 +334,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         log.Debug($"Stop capture exception, camera not valid: {ex}");
                     }
-                    else if (ex is SpinnakerException se && (se.ErrorCode == SpinnakerNET.Native.SPINNAKERC_E.SPINNAKERC_E_INVALID_OPERATION || se.ErrorCode == SpinnakerNET.Native.SPINNAKERC_E.SPINNAKERC_E_BUSY))
+                    else if (ex is SpinnakerException se && (se.ErrorCode == Error.SPINNAKER_ERR_NOT_AVAILABLE || se.ErrorCode == Error.SPINNAKER_ERR_BUSY))
                     {
                         log.Debug($"Stop capture exception, camera not streaming: {ex}");
                     }
@@ -344,7 +343,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         log.Error($"Stop capture exception camera valid: {ex}");
                     }
                 }
-                log.Notice(($"{_serialNumber}Acquisition Ended. [{_grabbedImagesDX}] images grabbed."));
+                Notice(log, ($"{_serialNumber}Acquisition Ended. [{_grabbedImagesDX}] images grabbed."));
 
                 // Without hold, or when no frame was drawn, the view returns to the logo and
                 // inference overlays are cleared.
@@ -1005,7 +1004,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
         public void Start()
         {
-            log.Notice($"{_serialNumber}Begin Acquisition.");
+            Notice(log, $"{_serialNumber}Begin Acquisition.");
             try
             {
                 if (!_isStarted)

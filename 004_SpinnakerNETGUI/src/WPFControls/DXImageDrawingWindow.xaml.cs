@@ -18,15 +18,11 @@ using System.Threading;
 using SpinnakerNET.GenApi;
 using SpinnakerNET.GUI.WinFormControls;
 using SpinnakerNET.GUI.WPFControls;
-using DeviceInformation = SpinnakerNET.GUI.WinFormControls.DeviceInformation;
 using System.Windows.Threading;
 using System.Linq;
-using SpinnakerNET.GenICam;
-using SpinnakerNET.GenICam.ofnc;
-using SpinnakerNET.GenICam.ofnc.CameraCalibration;
 using OpenTK.Graphics.OpenGL;
-using SpinnakerNET.GenICam.ofnc.PointClouds;
 using System.Net.NetworkInformation;
+using Visibility = System.Windows.Visibility;
 
 
 

@@ -1,7 +1,6 @@
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 using SpinnakerNET.GUI.WPFControls;
-using SpinnakerNET.GUI.WPFControls.MELREMEXControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -10,11 +9,10 @@ using System.ComponentModel;
 using System.Linq;
 using log4net;
 using System.Drawing;
-using LocalEncoding;
 using System.Threading;
-using SpinnakerNET.GUI.WPFControls.UserClasses;
 using SpinnakerNET.GUI.Properties;
 using SpinnakerNET.GUI;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {
@@ -598,7 +596,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     // If parsing or the parser fails, the default status bar flag is set and the
                     // exception is rethrown. In that case controls stay uninitialised and
                     // _isConnected stays false.
-                    XElement viewerUiElement = XElement.Parse(Resources.StatusBarXml);
+                    XElement viewerUiElement = XElement.Parse(Properties.Resources.StatusBarXml);
 
                     log.Debug(FormattedSerialNumber + "Viewer Parser Starting");
                     _viewerParser = new ViewerParser(camera, _nodeMap, null, null, viewerUiElement);

@@ -13,7 +13,6 @@ using System.Windows.Media.Imaging;
 using System.Threading;
 using OpenTK;
 using OpenTK.Graphics;
-using OpenTK.Graphics.OpenGL;
 using OpenTK.Input;
 using System.Security;
 using System.Runtime.ExceptionServices;
@@ -23,8 +22,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Collections.Concurrent;
 using Microsoft.Win32;
-using SpinnakerNET.GUI.ImageConversion;
-using SpinnakerNET.GUI.Tools.CameraConfigToolPane;
 
 using SpinnakerNET;
 
@@ -1568,8 +1565,8 @@ namespace SpinnakerNET.GUI.WPFControls
                         // Write TIFF
                         case 5://"TIFF":
                             _helper.TiffCompressionMethod = new TiffOption();
-                            // The compression method is taken from the index of the selected item
-                            _helper.TiffCompressionMethod.compression = (TIFFCompressionMethod)cbo_tiff.SelectedIndex;
+                            // The items list the compression methods in order from None = 1.
+                            _helper.TiffCompressionMethod.compression = (TIFFCompressionMethod)(cbo_tiff.SelectedIndex + 1);
                             break;
 
                         // Write PNG
@@ -1810,7 +1807,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 cbo_videoFormat.SelectedIndex = 0;
             }
 
-            foreach (string item in EnumToList<System.Windows.Media.Imaging.TiffCompressOption>())
+            foreach (string item in EnumToList<TIFFCompressionMethod>())
             {
                 cbo_tiff.Items.Add(item);
             }
@@ -1973,8 +1970,8 @@ namespace SpinnakerNET.GUI.WPFControls
             else if (format.Contains("tiff"))
             {
                 TiffGroupBox.Visibility = System.Windows.Visibility.Visible;
-                // Each switch to TIFF resets the compression choice to the second entry.
-                cbo_tiff.SelectedIndex = 1;
+                // Each switch to TIFF resets the compression choice to the first entry (None).
+                cbo_tiff.SelectedIndex = 0;
             }
 
             else if (format.Contains("jpeg2000"))

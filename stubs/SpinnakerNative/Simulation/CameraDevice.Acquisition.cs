@@ -231,6 +231,8 @@ namespace Spinnaker.Simulation
         private void Deliver(NativeImage frame)
         {
             Count("StreamReceivedFrameCount");
+            if ((bool)Nodes["ChunkModeActive"].Value && (bool)Nodes["InferenceEnable"].Value)
+                Infer(frame);
             FrameSent.Raise(frame);
             if (m_userBuffers == null || !UserBufferOwnership)
                 Enqueue(frame);
@@ -247,6 +249,56 @@ namespace Spinnaker.Simulation
                     Payload = Encoding.ASCII.GetBytes($"EventExposureEnd FrameID={frame.FrameID} Timestamp={frame.TimeStamp}"),
                 });
             }
+        }
+
+        /// <summary>
+        /// The camera's inference on a frame, written to its chunk nodes: the class is the
+        /// strongest of red (0), green (1) and blue (2) over the frame, with its share of the sum
+        /// as confidence; a detection boxes the pixels brighter than the frame's mean. The box
+        /// block holds a version byte, a 16-bit count, a box-size byte and 16-byte boxes (16-bit
+        /// type and class, float confidence, 16-bit corners).
+        /// </summary>
+        private void Infer(NativeImage frame)
+        {
+            var rgb = new int[3];
+            var sums = new double[3];
+            var grey = new int[frame.Width * frame.Height];
+            for (int y = 0; y < frame.Height; y++)
+                for (int x = 0; x < frame.Width; x++)
+                {
+                    ImageConverter.ReadRgb16(frame, x, y, true, rgb);
+                    for (int c = 0; c < 3; c++)
+                        sums[c] += rgb[c];
+                    grey[y * frame.Width + x] = rgb[0] + rgb[1] + rgb[2];
+                }
+            int best = Array.IndexOf(sums, sums.Max());
+            float confidence = (float)(sums.Sum() == 0 ? 0 : sums[best] / sums.Sum());
+            double mean = grey.Average();
+            int left = frame.Width, top = frame.Height, right = -1, bottom = -1;
+            for (int i = 0; i < grey.Length; i++)
+                if (grey[i] > mean)
+                {
+                    left = Math.Min(left, i % frame.Width);
+                    right = Math.Max(right, i % frame.Width);
+                    top = Math.Min(top, i / frame.Width);
+                    bottom = Math.Max(bottom, i / frame.Width);
+                }
+            bool detection = Nodes["InferenceNetworkTypeSelector"].CurrentEntry.Symbolic == "Detection" && right >= 0;
+            var boxes = new byte[Nodes["ChunkInferenceBoundingBoxResult"].Length];
+            boxes[0] = 1;
+            BitConverter.GetBytes((short)(detection ? 1 : 0)).CopyTo(boxes, 1);
+            boxes[3] = 16;
+            if (detection)
+            {
+                short[] box = { 0, (short)best };
+                Buffer.BlockCopy(box, 0, boxes, 4, 4);
+                BitConverter.GetBytes(confidence).CopyTo(boxes, 8);
+                Buffer.BlockCopy(new[] { (short)left, (short)top, (short)right, (short)bottom }, 0, boxes, 12, 8);
+            }
+            Nodes["ChunkInferenceFrameId"].Set((long)frame.FrameID);
+            Nodes["ChunkInferenceResult"].Set((long)best);
+            Nodes["ChunkInferenceConfidence"].Set((double)confidence);
+            Nodes["ChunkInferenceBoundingBoxResult"].Set(boxes);
         }
 
         /// <summary>Puts a frame in the stream's queue, following the buffer handling mode when it is full.</summary>

@@ -113,7 +113,7 @@ namespace Spinnaker.Simulation
             // Numbered as SpinnakerNET.StreamTypeEnum and StreamModeEnum.
             map.Enum(info, "StreamType", new[] { IsGigE ? "GigEVision" : "USB3Vision" }, new long[] { IsGigE ? 0 : 4 }).Access = NodeAccess.RO;
             if (IsGigE)
-                map.Enum(info, "StreamMode", new[] { "Socket", "LWF", "ZenritroGigeVision" });
+                map.Enum(info, "StreamMode", new[] { "Socket", "LWF", "ZenritroGigeVision" }).Set(1L);
             NodeRecord manual = map.Integer(buffers, "StreamBufferCountManual", 10, 1, 100);
             NodeRecord result = map.Integer(buffers, "StreamBufferCountResult", 10);
             result.Compute = () => manual.Value;

@@ -66,7 +66,7 @@ namespace Spinnaker.Simulation
             var map = new NodeMapRecord();
             const string device = "DeviceControl", format = "ImageFormatControl", acquisition = "AcquisitionControl",
                 analog = "AnalogControl", lut = "LUTControl", userSets = "UserSetControl", transport = "TransportLayerControl",
-                events = "EventControl";
+                events = "EventControl", chunks = "ChunkDataControl", inference = "InferenceControl";
 
             map.String(device, "DeviceVendorName", "Simulated Cameras");
             map.String(device, "DeviceModelName", Model);
@@ -179,6 +179,17 @@ namespace Spinnaker.Simulation
             map.Enum(events, "EventSelector", new[] { "ExposureEnd" });
             map.Enum(events, "EventNotification", new[] { "Off", "On" });
             map.Select("EventSelector", "EventNotification");
+            map.Bool(chunks, "ChunkModeActive", false);
+            map.Enum(chunks, "ChunkSelector", new[] { "InferenceFrameId", "InferenceResult", "InferenceConfidence", "InferenceBoundingBoxResult" });
+            map.Bool(chunks, "ChunkEnable", true);
+            map.Select("ChunkSelector", "ChunkEnable");
+            map.Integer(chunks, "ChunkInferenceFrameId", 0).Access = NodeAccess.RO;
+            map.Integer(chunks, "ChunkInferenceResult", 0).Access = NodeAccess.RO;
+            map.Float(chunks, "ChunkInferenceConfidence", 0.0, 0.0, 1.0).Access = NodeAccess.RO;
+            map.Register(chunks, "ChunkInferenceBoundingBoxResult", 4 + 16 * 8, 0x40000).Access = NodeAccess.RO;
+            map.Bool(inference, "InferenceEnable", false);
+            map.Enum(inference, "InferenceNetworkTypeSelector", new[] { "Classification", "Detection" });
+            map.Enum(acquisition, "LensShadingCorrectionMode", new[] { "Off", "Active" });
             // The data of the last ExposureEnd event.
             foreach (string name in new[] { "EventExposureEnd", "EventExposureEndTimestamp", "EventExposureEndFrameID" })
                 map.Integer(events, name, 0).Access = NodeAccess.RO;

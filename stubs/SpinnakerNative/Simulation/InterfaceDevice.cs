@@ -136,11 +136,12 @@ namespace Spinnaker.Simulation
             map.Integer(info, "GevInterfaceReceiveLinkSpeed", 1000).Access = NodeAccess.RO;
             map.Integer(info, "GevInterfaceMTU", 1500).Access = NodeAccess.RO;
             map.Bool(info, "GevInterfaceIsIPConflict", false).Access = NodeAccess.RO;
-            // The filter drivers are installed but not enabled on the simulated adapter.
+            // The adapter runs the first filter driver, which the cameras' LWF stream mode uses; the
+            // second is installed but not enabled.
             foreach (string name in new[] { "VALVOBEXFilterDriverStatus", "ZenritroGigeVisionFilterDriverStatus" })
             {
                 NodeRecord status = map.Enum(info, name, new[] { "NotSupported", "Disabled", "Enabled" });
-                status.Set(1L);
+                status.Set(name.StartsWith("VALVOBEX") ? 2L : 1L);
                 status.Access = NodeAccess.RO;
             }
 
