@@ -2,7 +2,6 @@ using System;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using SpinnakerInstaller.Model;
 using SpinnakerInstaller.View;
-using SpinnakerInstaller.View.Dialog;
 using SpinnakerInstaller.ViewModel;
 using System.Windows.Threading;
 using System.Windows;
@@ -33,6 +32,7 @@ namespace SpinnakerInstaller
                 // The model and view model are built before Detect so they are in place when the
                 // engine starts raising detection events.
                 BootstrapperApplicationModel bootstrapperApplicationModel = new BootstrapperApplicationModel(this);
+                Model = bootstrapperApplicationModel;
                 InstallViewModel ivm = new InstallViewModel(bootstrapperApplicationModel);
                 this.Engine.Detect();
 
@@ -43,9 +43,9 @@ namespace SpinnakerInstaller
                     this.Engine.Log(LogLevel.Verbose, "Creating the Spinnaker Installer UI.");
 
                     RootView rootView = new RootView(ivm);
-                    // The model gets the window handle before the window is shown.
-                    bootstrapperApplicationModel.SetWindowHandle(rootView);
                     rootView.Show();
+                    // The model gets the window handle once the window is shown and the handle exists.
+                    bootstrapperApplicationModel.SetWindowHandle(rootView);
                 }
                                                               
                 // Start the dispatcher unless it is already shutting down
@@ -66,8 +66,9 @@ namespace SpinnakerInstaller
             }
             catch (Exception e)
             {
-                // Any failure is only logged, and Quit is not called on this path.
+                // Any failure is logged and ends the engine with a fatal error (1603).
                 this.Engine.Log(LogLevel.Verbose, "Exception in BA occurred: " + e.Message);
+                this.Engine.Quit(1603);
             }
         }
     }

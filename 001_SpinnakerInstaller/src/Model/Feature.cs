@@ -1,4 +1,3 @@
-using IWshRuntimeLibrary;
 using System;
 using System.Xml.Linq;
 

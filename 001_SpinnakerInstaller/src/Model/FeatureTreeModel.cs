@@ -151,7 +151,7 @@ namespace SpinnakerInstaller.Model
                 if (_isEnabled != value)
                 {
                     _isEnabled = value;
-                    NotifyPropertyChanged("IsChecked");
+                    NotifyPropertyChanged("IsEnabled");
                 }
             }
         }

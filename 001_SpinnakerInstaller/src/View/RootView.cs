@@ -70,6 +70,11 @@ namespace SpinnakerInstaller.View
             // to the view model.
             dlgAnalyticsConsent.AnalyticsConsentCheckBox.SetBinding(CheckBox.IsCheckedProperty, myBinding);
 
+            myBinding = new Binding("DlgNewerDetectedEnabled");
+            myBinding.Source = viewModel;
+            myBinding.Converter = myconverter;
+            dlgNewerDetected.NewerDetectedDialogControl.SetBinding(Canvas.VisibilityProperty, myBinding);
+
             myBinding = new Binding("DlgVersionDetectedText");
             myBinding.Source = viewModel;
             dlgNewerDetected.dlgVersionDetectedTextBlock.SetBinding(TextBlock.TextProperty, myBinding);
@@ -234,6 +239,7 @@ namespace SpinnakerInstaller.View
 
             // Add our dialogs as children
             this.mainCanvas.Children.Add(dlgWelcome);
+            this.mainCanvas.Children.Add(dlgNewerDetected);
             this.mainCanvas.Children.Add(dlgAnalyticsConsent);
             this.mainCanvas.Children.Add(dlgDeprecation);
             this.mainCanvas.Children.Add(dlgLicense);
