@@ -64,7 +64,7 @@ namespace SpinnakerNET.GUI
     /// Builds the windows and controls for one camera from a GUI layout XML. It also acts as a
     /// log4net appender that passes events on to the registered ManagedLoggingEventHandler list.
     /// </summary>
-    public sealed class GUIFactory :
+    public sealed partial class GUIFactory :
         IGUIFactory,
         log4net.Appender.IAppender
     {
@@ -74,7 +74,7 @@ namespace SpinnakerNET.GUI
         /// Relative path, so it is resolved against the current working directory. It is read only
         /// when no layout string is passed and the camera returns none.
         /// </summary>
-        private String _path = "Input.xml";
+        private String _path = "Input.XML";
         private bool _connected = false;
         private WPFControls.IXMLParser _xmlParser = null;
         private GenApi.INodeMap _nodeMap = null;
@@ -744,18 +744,18 @@ namespace SpinnakerNET.GUI
         public delegate void DeviceFileAccessEventHandler(object sender, DeviceFileAccessEventArgs args);
 
         /// <summary>
-        /// Casts to the concrete WPFControls.XMLParser. This throws InvalidCastException for
+        /// Casts to the concrete XMLParser. This throws InvalidCastException for
         /// another IXMLParser implementation and NullReferenceException when no parser exists, for
         /// example before connecting.
         /// </summary>
         public void RegisterFileAccessStartingEvent(DeviceFileAccessEventHandler handler)
         {
-            ((WPFControls.XMLParser)_xmlParser).RegisterFileAccessStartingEvent(handler);
+            ((GUI.XMLParser)_xmlParser).RegisterFileAccessStartingEvent(handler);
         }
 
         public void RegisterFileAccessFinishedEvent(DeviceFileAccessEventHandler handler)
         {
-            ((WPFControls.XMLParser)_xmlParser).RegisterFileAccessFinishedEvent(handler);
+            ((GUI.XMLParser)_xmlParser).RegisterFileAccessFinishedEvent(handler);
         }
         #endregion
     }

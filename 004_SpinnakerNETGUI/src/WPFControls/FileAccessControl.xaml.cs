@@ -1,5 +1,4 @@
 using log4net;
-using Spinnaker.GUI.WPFControls.Interfaces;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
 using System;
@@ -10,6 +9,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
+using Visibility = System.Windows.Visibility;
 
 
 namespace SpinnakerNET.GUI.WPFControls

@@ -24,6 +24,7 @@ using ComboBox = System.Windows.Controls.ComboBox;
 using System.Linq;
 using SpinnakerNET.GenApi;
 using System.Collections.ObjectModel;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {

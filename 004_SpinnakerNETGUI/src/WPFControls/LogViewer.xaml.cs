@@ -16,8 +16,6 @@ using System.Timers;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 
-using SpinnakerNET.Logging;
-using SpinnakerNET.GUI.Components;
 using SpinnakerNET.Video;
 
 using log4net;
@@ -63,7 +61,7 @@ namespace SpinnakerNET.GUI.WPFControls
         
         private DateTime _lastUpdated;
 
-        private ManagedLoggingLevel _level;
+        private ManagedLoggingLevel _level = ManagedLoggingLevel.LOG_LEVEL_NOTICE;
         private LogEventHandler _handler;
 
         private int _maximumNumberOfMessagesToDisplay = 1000;
@@ -515,11 +513,11 @@ namespace SpinnakerNET.GUI.WPFControls
                         // Analytics gets every GUI event at Error (300) or more severe, and events
                         // from any other logger only at Fatal (0). An event can reach analytics
                         // even if the filter above did not show it.
-                        if (logEventArgs.LogEvent.Logger == "SpinnakerNETGUI" && logEventArgs.LogEvent.Level <= ManagedLoggingLevel.LOG_PRIORITY_ERROR)
+                        if (logEventArgs.LogEvent.Logger == "SpinnakerNETGUI" && logEventArgs.LogEvent.Level <= ManagedLoggingLevel.LOG_LEVEL_ERROR)
                         {
                             AnalyticsLog(logEventArgs.LogEvent.Logger, logEventArgs.LogEvent.TheadName, logEventArgs.LogEvent.Message);
                         }
-                        else if (logEventArgs.LogEvent.Level <= ManagedLoggingLevel.LOG_PRIORITY_FATAL)
+                        else if (logEventArgs.LogEvent.Level <= ManagedLoggingLevel.LOG_LEVEL_FATAL)
                         {
                             AnalyticsLog(logEventArgs.LogEvent.Logger, logEventArgs.LogEvent.TheadName, logEventArgs.LogEvent.Message);
                         }
@@ -647,28 +645,28 @@ namespace SpinnakerNET.GUI.WPFControls
 
             switch (entry.LogPriority)
             {
-                case ManagedLoggingLevel.LOG_PRIORITY_INFO:
+                case ManagedLoggingLevel.LOG_LEVEL_INFO:
                     ++NumberOfInfoMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_DEBUG:
+                case ManagedLoggingLevel.LOG_LEVEL_DEBUG:
                     ++NumberOfDebugMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_WARN:
+                case ManagedLoggingLevel.LOG_LEVEL_WARN:
                     ++NumberOfWarnMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_ERROR:
+                case ManagedLoggingLevel.LOG_LEVEL_ERROR:
                     ++NumberOfErrorMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_CRIT:
+                case ManagedLoggingLevel.LOG_LEVEL_CRIT:
                     ++NumberOfCritMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_ALERT:
+                case ManagedLoggingLevel.LOG_LEVEL_ALERT:
                     ++NumberOfAlertMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_FATAL:
+                case ManagedLoggingLevel.LOG_LEVEL_FATAL:
                     ++NumberOfFatalMessages;
                     break;
-                case ManagedLoggingLevel.LOG_PRIORITY_UNKNOWN:
+                case ManagedLoggingLevel.LOG_LEVEL_NOTSET:
                     ++NumberOfUnknownMessages;
                     break;
                 default:
@@ -698,28 +696,28 @@ namespace SpinnakerNET.GUI.WPFControls
             {
                 switch (entry.LogPriority)
                 {
-                    case ManagedLoggingLevel.LOG_PRIORITY_INFO:
+                    case ManagedLoggingLevel.LOG_LEVEL_INFO:
                         ++infoMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_DEBUG:
+                    case ManagedLoggingLevel.LOG_LEVEL_DEBUG:
                         ++debugMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_WARN:
+                    case ManagedLoggingLevel.LOG_LEVEL_WARN:
                         ++warnMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_ERROR:
+                    case ManagedLoggingLevel.LOG_LEVEL_ERROR:
                         ++errorMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_CRIT:
+                    case ManagedLoggingLevel.LOG_LEVEL_CRIT:
                         ++critMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_ALERT:
+                    case ManagedLoggingLevel.LOG_LEVEL_ALERT:
                         ++alertMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_FATAL:
+                    case ManagedLoggingLevel.LOG_LEVEL_FATAL:
                         ++fatalMessage;
                         break;
-                    case ManagedLoggingLevel.LOG_PRIORITY_UNKNOWN:
+                    case ManagedLoggingLevel.LOG_LEVEL_NOTSET:
                         ++unknownMessage;
                         break;
                     default:

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Visibility = System.Windows.Visibility;
 
 namespace SpinnakerNET.GUI.WPFControls
 {
@@ -767,6 +768,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
                     _lowerLimitNodeName = lowerLimitNodeName;
                     _upperLimitNodeName = upperLimitNodeName;
+                    _nodeMap = nodemap;
 
                     if (_nodeType == typeof(Float))
                     {

@@ -43,6 +43,7 @@ namespace SpinnakerNET.GUI.WPFControls
             InitializeComponent();
             _selectorEntryNodeUpdateWorker = new BackgroundWorker();
             _selectorEntryNodeUpdateWorker.DoWork += selectorEntryNodeUpdateWorker_DoWork;
+            _selectorEntryNodeUpdateWorker.RunWorkerCompleted += selectorEnableNodeUpdateWorker_RunWorkerCompleted;
 
             _selectorEnableNodeUpdateWorker = new BackgroundWorker();
             _selectorEnableNodeUpdateWorker.DoWork += selectorEnableNodeUpdateWorker_DoWork;
@@ -182,7 +183,7 @@ namespace SpinnakerNET.GUI.WPFControls
             try
             {
                 //Save the nodemap
-                _nodemap = nodemap;
+                _nodemap = _nodeMap = nodemap;
 
                 //Retrieve selectors
                 _selectorEnableNode = nodemap.GetNode<BoolNode>(EnableNode);
@@ -336,8 +337,7 @@ namespace SpinnakerNET.GUI.WPFControls
         }
 
         /// <summary>
-        /// Runs off the UI thread and only builds and logs a NodeStatus; no RunWorkerCompleted
-        /// handler is attached, so entry changes do not refresh the boxes.
+        /// Runs off the UI thread and only builds and logs a NodeStatus.
         /// </summary>
         private void selectorEntryNodeUpdateWorker_DoWork(object sender, DoWorkEventArgs e)
         {
