@@ -133,6 +133,7 @@ namespace SpinView
             try
             {
                 SpinnakerNET.ManagedSystem system = new SpinnakerNET.ManagedSystem(); //needed before log reading
+                system.Dispose();
             }
             catch (Exception) //except any spinnaker related exceptions
             {
@@ -230,6 +231,7 @@ namespace SpinView
             { 
                 // On failure the error is shown and the main window is never created.
                 SpinnakerNET.ManagedSystem system = new SpinnakerNET.ManagedSystem(); //needed before log reading
+                system.Dispose();
             }
             catch (Exception except) 
             {

@@ -30,7 +30,7 @@ namespace SpinView
             set 
             { 
                 formValid = value;
-                UserResponseEmail.Foreground = System.Windows.Media.Brushes.Red;
+                UserResponseEmail.Foreground = value ? System.Windows.SystemColors.ControlTextBrush : System.Windows.Media.Brushes.Red;
                 NotifyPropertyChanged();
             }
         }

@@ -45,7 +45,7 @@ namespace SpinView
         /// under the root, or holds a value bool.TryParse rejects. Collection is on only with an
         /// explicit "false".
         /// </summary>
-        private bool ReadTelemetryDisabledSetting()
+        internal static bool ReadTelemetryDisabledSetting()
         {
             try
             {

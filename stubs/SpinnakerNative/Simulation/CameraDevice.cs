@@ -81,6 +81,13 @@ namespace Spinnaker.Simulation
             temperature.Access = NodeAccess.RO;
             temperature.PollingTime = 1000;
             map.Command(device, "DeviceReset", _ => Shutdown());
+            // Link speed and throughput in bytes per second; the camera can send its frames at up to 60 fps.
+            long linkSpeed = IsGigE ? 125000000 : 500000000;
+            map.Integer(device, "DeviceLinkSpeed", linkSpeed).Access = NodeAccess.RO;
+            map.Integer(device, "DeviceLinkThroughputLimit", linkSpeed, 1000000, linkSpeed, 8000);
+            NodeRecord maxThroughput = map.Integer(device, "DeviceMaxThroughput", 0);
+            maxThroughput.Access = NodeAccess.RO;
+            maxThroughput.Compute = () => PayloadSize * 60;
 
             map.Integer(format, "SensorWidth", SensorWidth).Access = NodeAccess.RO;
             map.Integer(format, "SensorHeight", SensorHeight).Access = NodeAccess.RO;
