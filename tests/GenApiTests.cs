@@ -144,6 +144,20 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public void PollingTellsListenersOfPolledNodesOnceTheirIntervalElapsed()
+        {
+            IFloat temperature = _map.GetNode<IFloat>("DeviceTemperature");
+            int calls = 0;
+            temperature.Updated += node => calls++;
+            Assert.Equal(1000, temperature.PollingTime);
+            _map.Poll(600);
+            Assert.Equal(0, calls);
+            _map.Poll(600);
+            Assert.Equal(1, calls);
+            Assert.Equal(-1, _map.GetNode<IValue>("Width").PollingTime);
+        }
+
+        [Fact]
         public void CategoriesAndSelectorsListTheirFeatures()
         {
             var root = (ICategory)_map["Root"];

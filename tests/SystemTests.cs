@@ -168,6 +168,32 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public unsafe void UserOwnedBuffersReceiveTheFrames()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.PixelFormat.Value = new EnumValue("Mono8");
+            ulong frameSize = (ulong)(camera.Width.Value * camera.Height.Value);
+            byte[] memory = new byte[frameSize * 2 + 100];
+            fixed (byte* block = memory)
+            {
+                camera.SetUserBuffers((IntPtr)block, (ulong)memory.Length);
+                camera.SetBufferOwnership(BufferOwnership.BUFFER_OWNERSHIP_USER);
+                Assert.Equal((2ul, frameSize), (camera.GetUserBufferCount(), camera.GetUserBufferSize()));
+                camera.BeginAcquisition();
+                using IManagedImage first = camera.GetNextImage(1000);
+                using IManagedImage second = camera.GetNextImage(1000);
+                camera.EndAcquisition();
+                Assert.Equal(new[] { (IntPtr)block, (IntPtr)(block + frameSize) }, new[] { first.DataPtr, second.DataPtr });
+                Assert.True(first.IsInUse);
+                // The frame's pixels are the user's bytes.
+                Assert.Equal(memory[frameSize + 7], second.NativeData[7]);
+            }
+            camera.SetBufferOwnership(BufferOwnership.BUFFER_OWNERSHIP_SYSTEM);
+            camera.DeInit();
+        }
+
+        [Fact]
         public void ImageListAndDeviceEventHandlersReceiveFramesUntilUnregistered()
         {
             IManagedCamera camera = ColorCamera();

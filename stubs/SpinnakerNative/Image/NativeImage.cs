@@ -167,6 +167,7 @@ namespace Spinnaker
         {
             FreeData();
             Width = Height = 0;
+            InUse = false;
             GC.SuppressFinalize(this);
         }
 

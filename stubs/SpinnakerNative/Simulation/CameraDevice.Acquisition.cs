@@ -37,7 +37,10 @@ namespace Spinnaker.Simulation
         public bool Streaming { get; private set; }
         public bool Removed { get; private set; }
 
-        /// <summary>True when frames go into the user's buffers (SetUserBuffers) rather than the library's.</summary>
+        /// <summary>
+        /// True when frames go into the user's buffers (SetUserBuffers, in turn) rather than the
+        /// library's; the user keeps a buffer's frame valid until the image is released.
+        /// </summary>
         public bool UserBufferOwnership { get; set; }
 
         /// <summary>Every frame as the camera sends it; listeners copy what they keep.</summary>
@@ -84,7 +87,6 @@ namespace Spinnaker.Simulation
                 if (Streaming)
                     throw new NativeException(NativeException.Busy, $"Camera {Serial} is already streaming.");
                 Streaming = true;
-                Count("StreamStartedFrameCount", 0);
                 m_stop = new ManualResetEvent(false);
                 m_thread = new Thread(Run) { IsBackground = true, Name = "Stream " + Serial };
                 m_thread.Start(m_stop);
@@ -135,6 +137,7 @@ namespace Spinnaker.Simulation
                 else
                     m_queue.RemoveFirst();
                 Count("StreamDeliveredFrameCount");
+                image.InUse = true;
                 return image;
             }
         }
@@ -224,6 +227,7 @@ namespace Spinnaker.Simulation
                 int period = (int)Math.Ceiling(1000.0 / (double)Nodes["AcquisitionResultingFrameRate"].Value);
                 if (triggered ? WaitHandle.WaitAny(new WaitHandle[] { stop, m_trigger }) == 0 : stop.WaitOne(period))
                     return;
+                Count("StreamStartedFrameCount");
                 Deliver(Render(frames++));
             }
         }
@@ -234,10 +238,7 @@ namespace Spinnaker.Simulation
             if ((bool)Nodes["ChunkModeActive"].Value && (bool)Nodes["InferenceEnable"].Value)
                 Infer(frame);
             FrameSent.Raise(frame);
-            if (m_userBuffers == null || !UserBufferOwnership)
-                Enqueue(frame);
-            else
-                frame.InUse = true;
+            Enqueue(frame);
             if ((long)Nodes["EventNotification"].Value == 1)
             {
                 Nodes["EventExposureEnd"].Set(40003L);
