@@ -8,20 +8,11 @@ namespace Spinnaker
     /// <summary>Pointer target of the wrapper's image field; the pointer names a NativeImage.</summary>
     public struct ImagePtr { }
 
-    /// <summary>Pointer target of the wrapper's chunk data field; the pointer names a NativeChunkData.</summary>
-    public struct ChunkData { }
-
     /// <summary>
-    /// The chunk data a camera appends to a frame when chunks are enabled.
+    /// Pointer target of the wrapper's chunk data field. The cameras here report their chunk
+    /// values through their chunk nodes, so no chunk data object is handed out.
     /// </summary>
-    public sealed class NativeChunkData
-    {
-        /// <summary>The inference result: class id for classification.</summary>
-        public long InferenceResult { get; set; }
-        public double InferenceConfidence { get; set; }
-        /// <summary>The raw bounding-box result block, or null.</summary>
-        public byte[] InferenceBoundingBoxResult { get; set; }
-    }
+    public struct ChunkData { }
 
     /// <summary>
     /// One image: pixels in unmanaged memory, owned or borrowed from the caller.
@@ -64,7 +55,6 @@ namespace Spinnaker
         public int PayloadType { get; set; }
         /// <summary>0 for a complete image, else the reason it is incomplete.</summary>
         public int Status { get; set; }
-        public NativeChunkData ChunkData { get; set; }
         /// <summary>Set while the image's buffer is lent to a client.</summary>
         public bool InUse { get; set; }
 
@@ -150,7 +140,6 @@ namespace Spinnaker
             StreamIndex = source.StreamIndex;
             PayloadType = source.PayloadType;
             Status = source.Status;
-            ChunkData = source.ChunkData;
         }
 
         private void FreeData()

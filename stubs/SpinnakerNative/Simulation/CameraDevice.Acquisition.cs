@@ -370,7 +370,7 @@ namespace Spinnaker.Simulation
         }
 
         /// <summary>Red, green and blue (0..255) of the scene at a sensor pixel.</summary>
-        public static void Scene(int sensorX, int sensorY, long frame, double brightness, double[] rgb)
+        private static void Scene(int sensorX, int sensorY, long frame, double brightness, double[] rgb)
         {
             rgb[0] = Math.Min(255, sensorX * 255.0 / (SensorWidth - 1) * brightness);
             rgb[1] = Math.Min(255, sensorY * 255.0 / (SensorHeight - 1) * brightness);

@@ -22,7 +22,7 @@ namespace Spinnaker.Simulation
     /// </summary>
     public static class Log
     {
-        public const int Fatal = 0, Error = 300, Warn = 400, Notice = 500, Info = 600, Debug = 700;
+        public const int Error = 300, Info = 600, Debug = 700;
         public const string Library = "SpinnakerCallback", TransportLayer = "GenTLCallback";
 
         /// <summary>Every message the library writes.</summary>

@@ -27,9 +27,6 @@ namespace Spinnaker.Video
         private BinaryWriter m_file;
         private long m_moviStart, m_riffSizeAt, m_moviSizeAt, m_totalFramesAt, m_lengthAt;
 
-        /// <summary>The recording's files so far.</summary>
-        public List<string> Files { get; } = new List<string>();
-
         /// <summary>Splits the recording into files of at most that many MB; 0 means no limit.</summary>
         public void SetMaximumFileSize(uint megabytes)
         {
@@ -53,7 +50,6 @@ namespace Spinnaker.Video
             m_quality = quality;
             m_jpeg = quality > 0;
             m_part = 0;
-            Files.Clear();
             StartFile();
         }
 
@@ -122,7 +118,6 @@ namespace Spinnaker.Video
             {
                 throw new NativeException(NativeException.IO, $"Could not create '{name}': {e.Message}");
             }
-            Files.Add(name);
             m_index.Clear();
             int frameSize = m_jpeg ? 0 : ((m_width * 3 + 3) & ~3) * m_height;
             BinaryWriter w = m_file;
