@@ -100,12 +100,13 @@ namespace Spinnaker.GenApi
         public object Maximum => MaxRule?.Invoke() ?? Max;
 
         /// <summary>The current value, without access checks (the device's own view).</summary>
-        public object Value
+        public object Value => Compute != null ? Compute() : StoredValue;
+
+        /// <summary>The value last set (for the current selector entry), whether or not it is computed.</summary>
+        public object StoredValue
         {
             get
             {
-                if (Compute != null)
-                    return Compute();
                 object value;
                 lock (m_selectedValues)
                     return SelectedBy != null && m_selectedValues.TryGetValue(SelectedBy.Value, out value) ? value : m_value;
@@ -177,8 +178,12 @@ namespace Spinnaker.GenApi
                 default:
                     throw new NativeException(NativeException.Access, $"Node '{Name}' of kind {Kind} has no value.");
             }
-            Set(value);
+            // The effect runs before the listeners hear of the change, so that they read its result.
+            object before = Value;
+            Store(value);
             Effect?.Invoke(this);
+            if (!Equals(before, Value) || value is byte[])
+                Changed?.Invoke(this);
         }
 
         /// <summary>Runs a command node.</summary>
@@ -194,13 +199,18 @@ namespace Spinnaker.GenApi
         public void Set(object value)
         {
             bool changed = !Equals(Value, value);
+            Store(value);
+            if (changed || value is byte[])
+                Changed?.Invoke(this);
+        }
+
+        private void Store(object value)
+        {
             if (SelectedBy != null)
                 lock (m_selectedValues)
                     m_selectedValues[SelectedBy.Value] = value;
             else
                 m_value = value;
-            if (changed || value is byte[])
-                Changed?.Invoke(this);
         }
 
         /// <summary>Tells the listeners that the value, range or access mode may have changed.</summary>

@@ -157,10 +157,28 @@ namespace Spinnaker.Simulation
 
             map.Enum(lut, "LUTSelector", new[] { "LUT1" });
             map.Bool(lut, "LUTEnable", false);
-            map.Integer(lut, "LUTIndex", 0, 0, 511);
-            map.Integer(lut, "LUTValue", 0, 0, 4095);
-            map.Register(lut, "LUTValueAll", 512 * 4, 0x30000);
+            NodeRecord lutIndex = map.Integer(lut, "LUTIndex", 0, 0, 511);
+            NodeRecord lutValue = map.Integer(lut, "LUTValue", 0, 0, 4095);
+            NodeRecord lutAll = map.Register(lut, "LUTValueAll", 512 * 4, 0x30000);
             map.Select("LUTIndex", "LUTValue");
+            // LUTValue is the entry of the table at LUTIndex: 32 bits, big-endian on GigE cameras,
+            // little-endian on USB3 ones.
+            lutValue.Compute = () =>
+            {
+                byte[] entry = new byte[4];
+                Array.Copy((byte[])lutAll.Value, (long)lutIndex.Value * 4, entry, 0, 4);
+                if (IsGigE)
+                    Array.Reverse(entry);
+                return (long)BitConverter.ToInt32(entry, 0);
+            };
+            lutValue.Effect = node =>
+            {
+                byte[] table = (byte[])((byte[])lutAll.Value).Clone(), entry = BitConverter.GetBytes((int)(long)lutValue.StoredValue);
+                if (IsGigE)
+                    Array.Reverse(entry);
+                entry.CopyTo(table, (long)lutIndex.Value * 4);
+                lutAll.Set(table);
+            };
 
             map.Enum(userSets, "UserSetSelector", new[] { "Default", "UserSet1", "UserSet2" });
             map.Command(userSets, "UserSetLoad", _ => LoadUserSet((string)map["UserSetSelector"].CurrentEntry.Symbolic));
@@ -168,6 +186,8 @@ namespace Spinnaker.Simulation
             map.Enum(userSets, "UserSetDefault", new[] { "Default", "UserSet1", "UserSet2" });
 
             map.Integer(transport, "TLParamsLocked", 0, 0, 1);
+            if (!IsGigE)
+                map.Integer(transport, "U3VCPCapability", 0).Access = NodeAccess.RO;
             if (IsGigE)
             {
                 map.Integer(transport, "GevSCPSPacketSize", 1400, 576, 9000, 4);
@@ -197,6 +217,7 @@ namespace Spinnaker.Simulation
             map.Bool(inference, "InferenceEnable", false);
             map.Enum(inference, "InferenceNetworkTypeSelector", new[] { "Classification", "Detection" });
             map.Enum(acquisition, "LensShadingCorrectionMode", new[] { "Off", "Active" });
+            AddFileAccessNodes(map);
             // The data of the last ExposureEnd event.
             foreach (string name in new[] { "EventExposureEnd", "EventExposureEndTimestamp", "EventExposureEndFrameID" })
                 map.Integer(events, name, 0).Access = NodeAccess.RO;
