@@ -82,12 +82,6 @@ namespace SpinnakerNET.GenApi
             get { return (Representation)NativeNode.Representation; }
         }
 
-        /// <summary>The current access mode.</summary>
-        public AccessMode AccessMode
-        {
-            get { return (AccessMode)NativeNode.Access; }
-        }
-
         public bool IsImplemented
         {
             get { return NativeNode.IsImplemented; }
