@@ -321,7 +321,8 @@ namespace SpinnakerInstaller.ViewModel
                     next = Page.UserProfile;
                     break;
                 case Page.UserProfile:
-                    FeatureTreeModel.SetUserProfileTreeSelection(UserProfile_Developer, FeatureTreeRoot[0], _oldSaperaDetected, _oldWindowsDetected);
+                    if (!_installed)
+                        FeatureTreeModel.SetUserProfileTreeSelection(UserProfile_Developer, FeatureTreeRoot[0], _oldSaperaDetected, _oldWindowsDetected);
                     next = Page.FeatureSelection;
                     break;
                 case Page.FeatureSelection:
@@ -467,8 +468,8 @@ namespace SpinnakerInstaller.ViewModel
         }
 
         /// <summary>
-        /// Uninstall and Repair plan at once, in every display mode. Anything else goes through the
-        /// wizard; without a wizard to accept the licence in, nothing is installed.
+        /// Uninstall, and Repair of an installed product, plan at once, in every display mode. Anything
+        /// else goes through the wizard; without a wizard to accept the licence in, nothing is installed.
         /// </summary>
         private void DetectComplete(object sender, DetectCompleteEventArgs e)
         {
@@ -485,7 +486,7 @@ namespace SpinnakerInstaller.ViewModel
                     FeatureTreeModel.SetTree(FeatureTreeRoot[0], _detectedFeatures);
 
                 LaunchAction action = _model.Command.Action;
-                if (action == LaunchAction.Uninstall || action == LaunchAction.Repair)
+                if (action == LaunchAction.Uninstall || (action == LaunchAction.Repair && _installed))
                 {
                     if (HasUI)
                         ShowPage(Page.ShowProgress);
@@ -518,11 +519,11 @@ namespace SpinnakerInstaller.ViewModel
 
         /// <summary>
         /// Each MSI feature is installed when its item (heading or leaf) is checked, and left out
-        /// otherwise. An uninstall keeps the engine's plan.
+        /// otherwise. An uninstall or a repair keeps the engine's plan.
         /// </summary>
         private void PlanMsiFeature(object sender, PlanMsiFeatureEventArgs e)
         {
-            if (_model.PlannedAction != LaunchAction.Uninstall)
+            if (_model.PlannedAction == LaunchAction.Install || _model.PlannedAction == LaunchAction.Modify)
                 e.State = _selectedFeatures.Contains(e.FeatureId) ? FeatureState.Local : FeatureState.Absent;
         }
 
