@@ -303,6 +303,8 @@ namespace SpinnakerNET.GUI.WPFControls
             _loupeWindowHeight = settings.ImageDrawingWindowPersistentSettings.LoupeHeight;
             _loupeWindowWidth = settings.ImageDrawingWindowPersistentSettings.LoupeWidth;
             _loupeAspectRatio = settings.ImageDrawingWindowPersistentSettings.LoupeZoomRatio;
+            LoupeRectangle.Height = _loupeWindowHeight;
+            LoupeRectangle.Width = _loupeWindowWidth;
             _currentDisparityProcessingMethod = settings.ImageDrawingWindowPersistentSettings.DisparityProcessingMethod;
             ToggleDisplayBackground = settings.ImageDrawingWindowPersistentSettings.ImageDisplayDarkMode;
 
@@ -1064,6 +1066,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                     _crosshairControl.LineLength = _crosshairLineLength;
                 }
+                MoveCrossHair();
             }
         }
 
@@ -1085,6 +1088,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                     _crosshairControl.OffsetX = _crosshairOffsetX;
                 }
+                MoveCrossHair();
             }
         }
 
@@ -1106,6 +1110,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                     _crosshairControl.OffsetY = _crosshairOffsetY;
                 }
+                MoveCrossHair();
             }
         }
 

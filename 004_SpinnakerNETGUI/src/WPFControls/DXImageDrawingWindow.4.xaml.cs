@@ -732,9 +732,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 if (_images != value)
                 {
                     _images = value;
-                    // The notice name differs from the property name, so bindings to Images are
-                    // not told of the change by this notice.
-                    NotifyPropertyChanged("DisplayImages");
+                    NotifyPropertyChanged("Images");
                 }
             }
         }

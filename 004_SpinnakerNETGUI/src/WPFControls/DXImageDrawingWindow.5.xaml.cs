@@ -98,6 +98,14 @@ namespace SpinnakerNET.GUI.WPFControls
             viewbox.MouseLeave += viewbox_MouseLeave;
             LoupeRectangle.Visibility = Visibility.Hidden;
 
+            // Setup the crosshair: its two lines over the image, placed by MoveCrossHair
+            foreach (Line line in new[] { _horizontal, _vertical })
+            {
+                line.SetBinding(Shape.StrokeProperty, nameof(CrosshairColorBrush));
+                line.SetBinding(Shape.StrokeThicknessProperty, nameof(CrosshairStrokeThickness));
+                crosshairCanvas.Children.Add(line);
+            }
+
             // Just in case stretch-to-fit is disabled, hard code rotation angle to 0.
             rotateTransform.Angle = 0.0;
             /// Setup the image rendering scaling modes to be low quality for better performance

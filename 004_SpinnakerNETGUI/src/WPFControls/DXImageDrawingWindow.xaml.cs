@@ -987,6 +987,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void viewbox_SizeChanged(object sender, SizeChangedEventArgs e)
         {
+            MoveCrossHair();
             if (_stretchToFitEnabled)
             {
                 StretchToFit();
