@@ -99,6 +99,22 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public void AutoForceIPOnACameraMovesOnlyThatCameraIntoTheInterfaceSubnet()
+        {
+            IManagedCamera color = ColorCamera(), mono = _system.GetCameras().GetBySerial("20000002");
+            // Both onto 192.168.1.x, outside the adapter's 169.254.0.0/16.
+            color.TLDevice.GevDeviceForceIPAddress.Value = 0xC0A8010A;
+            color.TLDevice.GevDeviceForceIP.Execute();
+            mono.TLDevice.GevDeviceForceIPAddress.Value = 0xC0A8010B;
+            mono.TLDevice.GevDeviceForceIP.Execute();
+            Assert.True(color.TLDevice.GevDeviceIsWrongSubnet.Value && mono.TLDevice.GevDeviceIsWrongSubnet.Value);
+
+            color.TLDevice.GevDeviceAutoForceIP.Execute();
+            Assert.Equal((0xA9FE010AL, 0xC0A8010BL), (color.TLDevice.GevDeviceIPAddress.Value, mono.TLDevice.GevDeviceIPAddress.Value));
+            Assert.Equal((false, true), (color.TLDevice.GevDeviceIsWrongSubnet.Value, mono.TLDevice.GevDeviceIsWrongSubnet.Value));
+        }
+
+        [Fact]
         public void InitFillsTheNodePropertiesAndIsSharedByEveryWrapper()
         {
             IManagedCamera camera = ColorCamera();

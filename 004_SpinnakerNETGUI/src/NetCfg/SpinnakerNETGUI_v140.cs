@@ -238,15 +238,20 @@ namespace SpinnakerNET.GUI
                     }
                 }
 
-                // A parser already assigned through XMLParser is kept as it is. The rootNode read
-                // above is then not passed to it.
+                // A parser already assigned through XMLParser is kept, now on this camera's node
+                // map. The rootNode read above is then not passed to it.
                 if (_xmlParser == null)
                 {
                     _xmlParser = new XMLParser(_camera, _nodeMap, rootNode);
                 }
+                else
+                {
+                    ((GUI.XMLParser)_xmlParser).SetCamera(_camera, _nodeMap);
+                }
 
                 // Subscribed before CreateControls, so a completion raised while the controls are
-                // being created still reaches GUICompletedEventCallback.
+                // being created still reaches GUICompletedEventCallback (once, on a kept parser too).
+                _xmlParser.GUICompletedEventCallback -= GUICompletedEventCallback;
                 _xmlParser.GUICompletedEventCallback += GUICompletedEventCallback;
                 _xmlParser.CreateControls();
                 // _connected is set last. The Get* methods keep returning 0 or null until control

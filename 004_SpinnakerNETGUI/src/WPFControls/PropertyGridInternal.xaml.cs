@@ -42,7 +42,11 @@ namespace SpinnakerNET.GUI.WPFControls
             InitializeComponent();
             try
             {
-                _keywords.LoadKeywords();
+                // keywords.xml holds a user's own search keywords and is normally absent.
+                if (System.IO.File.Exists(_keywords.Path))
+                {
+                    _keywords.LoadKeywords();
+                }
             }
             catch (Exception ex)
             {

@@ -25,8 +25,8 @@ namespace SpinnakerNET.GUI
     {
         private static readonly ILog log = LogManager.GetLogger(typeof(XMLParser));
 
-        private readonly IManagedCamera _camera;
-        private readonly INodeMap _nodeMap;
+        private IManagedCamera _camera;
+        private INodeMap _nodeMap;
         private readonly XElement _root;
         private Mapper _mapper;
         private int _decimalPlaces = 2;
@@ -53,6 +53,13 @@ namespace SpinnakerNET.GUI
             _camera = camera;
             _nodeMap = map;
             _root = root;
+        }
+
+        /// <summary>The camera and node map that the next CreateControls builds for.</summary>
+        internal void SetCamera(IManagedCamera camera, INodeMap map)
+        {
+            _camera = camera;
+            _nodeMap = map;
         }
 
         /// <summary>True when the layout asks to show features that are not there (as dummy controls).</summary>
@@ -105,10 +112,16 @@ namespace SpinnakerNET.GUI
 
         /// <summary>
         /// Builds every control of the layout in document order, then the dialogs, and starts
-        /// polling when the layout asks for it.
+        /// polling when the layout asks for it. GUIFactory keeps its parser, so a later call first
+        /// lets go of the controls and dialogs built before.
         /// </summary>
         public void CreateControls()
         {
+            Dispose();
+            _disposed = false;
+            _controls.Clear();
+            _controlElements.Clear();
+            _dialogRequiredNodes.Clear();
             DebugModeEnabled = CheckDebugFlag(_root);
             _decimalPlaces = CheckDecimalPlaces(_root);
             _mapper = new Mapper(_root, _nodeMap);
@@ -493,7 +506,8 @@ namespace SpinnakerNET.GUI
 
         /// <summary>
         /// Stops polling, disconnects every control and closes the dialogs; it may run from the
-        /// finalizer thread, so the WPF objects are reached through their dispatcher.
+        /// finalizer thread or an event thread, so the WPF objects are reached through their
+        /// dispatcher without waiting.
         /// </summary>
         public void Dispose()
         {
@@ -504,18 +518,34 @@ namespace SpinnakerNET.GUI
             }
             foreach (BaseClass control in AllControls())
             {
-                control.Dispatcher.Invoke(new Action(control.Disconnect));
+                OnOwnThread(control, control.Disconnect);
             }
             foreach (Window dialog in _dialogs)
             {
-                dialog.Dispatcher.Invoke(new Action(() =>
+                OnOwnThread(dialog, () =>
                 {
                     dialog.Content = null;
                     dialog.Close();
-                }));
+                });
             }
             _copies.Clear();
             _dialogs.Clear();
+        }
+
+        /// <summary>
+        /// Runs the action at once on the object's own thread; from any other thread it is queued
+        /// there without waiting, as PropertyGridControl.Dispose does.
+        /// </summary>
+        private static void OnOwnThread(DispatcherObject target, Action action)
+        {
+            if (target.Dispatcher.CheckAccess())
+            {
+                action();
+            }
+            else
+            {
+                target.Dispatcher.BeginInvoke(action, DispatcherPriority.Background);
+            }
         }
     }
 }

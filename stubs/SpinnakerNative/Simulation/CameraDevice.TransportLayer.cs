@@ -91,7 +91,7 @@ namespace Spinnaker.Simulation
                 foreach (string name in new[] { "GevDeviceForceIPAddress", "GevDeviceForceSubnetMask", "GevDeviceForceGateway" })
                     map.Integer(gev, name, 0, 0, 0xFFFFFFFF).Representation = NodeRepresentation.IPV4Address;
                 map.Command(gev, "GevDeviceForceIP", _ => IPAddress = (long)map["GevDeviceForceIPAddress"].Value);
-                map.Command(gev, "GevDeviceAutoForceIP", _ => Interface?.Nodes["GevDeviceAutoForceIP"].Effect(null));
+                map.Command(gev, "GevDeviceAutoForceIP", _ => ForceIP());
             }
             else
             {
