@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Spinnaker.Simulation;
 using SpinnakerNET;
 using SpinnakerNET.GenApi;
@@ -43,6 +44,18 @@ namespace SpinnakerTests
             }
         }
 
+        private class ImageCounter : ManagedImageEventHandler
+        {
+            public int Count;
+            public readonly ManualResetEventSlim FifteenFrames = new ManualResetEventSlim();
+
+            protected override void OnImageEvent(ManagedImage image)
+            {
+                if (Interlocked.Increment(ref Count) == 15)
+                    FifteenFrames.Set();
+            }
+        }
+
 #pragma warning disable CS0618 // the device event handler is obsolete but supported
         private class ExposureEndListener : ManagedDeviceEventHandler
         {
@@ -64,6 +77,15 @@ namespace SpinnakerTests
             protected override void OnDeviceArrival(IManagedCamera camera) => Seen.Add("+" + camera.GetDeviceSerialNumber());
 
             protected override void OnDeviceRemoval(IManagedCamera camera) => Seen.Add("-" + camera.GetDeviceSerialNumber() + (camera.IsValid() ? " valid" : ""));
+        }
+
+        private class InterfaceListener : ManagedSystemEventHandler
+        {
+            public readonly List<string> Seen = new List<string>();
+
+            protected override void OnInterfaceArrival(IManagedInterface interf) => Seen.Add("+" + interf.TLInterface.InterfaceID.Value);
+
+            protected override void OnInterfaceRemoval(IManagedInterface interf) => Seen.Add("-" + interf.TLInterface.InterfaceID.Value);
         }
 
         private class LogListener : ManagedLoggingEventHandler
@@ -168,6 +190,76 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public void EndAcquisitionWakesAWaitingGetNextImage()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.TriggerMode.Value = new EnumValue("On");
+            camera.BeginAcquisition();
+            Task<IManagedImage> waiting = Task.Run(() => camera.GetNextImage());
+            Thread.Sleep(100);
+            camera.EndAcquisition();
+            var ex = Assert.Throws<AggregateException>(() => waiting.Wait(2000));
+            Assert.Equal(Error.SPINNAKER_ERR_NOT_AVAILABLE, Assert.IsType<SpinnakerException>(ex.InnerException).ErrorCode);
+            camera.DeInit();
+        }
+
+        [Fact]
+        public void ActionCommandsReachOnlyCamerasWhoseKeysAndGroupMaskMatch()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.ActionDeviceKey.Value = 0x1234;
+            camera.ActionGroupKey.Value = 7;
+            camera.ActionGroupMask.Value = 0b110;
+            camera.TriggerMode.Value = new EnumValue("On");
+            camera.TriggerSource.Value = new EnumValue("Action0");
+            camera.BeginAcquisition();
+            Assert.Empty(_system.SendActionCommand(0x1234, 8, 0b110, null, true));
+            Assert.Empty(_system.SendActionCommand(0x1234, 7, 0b001, null, true));
+            Assert.Equal(Error.SPINNAKER_ERR_TIMEOUT, Assert.Throws<SpinnakerException>(() => camera.GetNextImage(100)).ErrorCode);
+            ActionCommandResult answer = Assert.Single(_system.SendActionCommand(0x1234, 7, 0b010, null, true));
+            Assert.Equal((uint)camera.GevCurrentIPAddress.Value, answer.DeviceAddress);
+            using (camera.GetNextImage(1000))
+            {
+            }
+            camera.DeInit();
+        }
+
+        [Fact]
+        public unsafe void UserBuffersTooSmallAreRefusedAndHeldOnesAreNotOverwritten()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            camera.PixelFormat.Value = new EnumValue("Mono8");
+            camera.Width.Value = 320;
+            ulong frameSize = (ulong)(camera.Width.Value * camera.Height.Value);
+            byte[] memory = new byte[frameSize * 2];
+            fixed (byte* block = memory)
+            {
+                camera.SetUserBuffers((IntPtr)block, (ulong)memory.Length);
+                camera.SetBufferOwnership(BufferOwnership.BUFFER_OWNERSHIP_USER);
+                camera.Width.Value = 640;
+                Assert.Equal(Error.SPINNAKER_ERR_BUFFER_TOO_SMALL, Assert.Throws<SpinnakerException>(() => camera.BeginAcquisition()).ErrorCode);
+                camera.Width.Value = 320;
+                camera.BeginAcquisition();
+                using IManagedImage held = camera.GetNextImage(1000);
+                byte[] pixels = memory.Take((int)frameSize).ToArray();
+                IntPtr second;
+                using (IManagedImage image = camera.GetNextImage(1000))
+                    second = image.DataPtr;
+                // Later frames go into the released buffer only.
+                using IManagedImage third = camera.GetNextImage(1000);
+                camera.EndAcquisition();
+                Assert.Equal((IntPtr)block, held.DataPtr);
+                Assert.Equal(second, third.DataPtr);
+                Assert.Equal(pixels, memory.Take((int)frameSize));
+            }
+            camera.SetBufferOwnership(BufferOwnership.BUFFER_OWNERSHIP_SYSTEM);
+            camera.DeInit();
+        }
+
+        [Fact]
         public unsafe void UserOwnedBuffersReceiveTheFrames()
         {
             IManagedCamera camera = ColorCamera();
@@ -221,6 +313,23 @@ namespace SpinnakerTests
         }
 
         [Fact]
+        public void FramesHandedToAnImageEventHandlerAreNotQueuedAsWell()
+        {
+            IManagedCamera camera = ColorCamera();
+            camera.Init();
+            var counter = new ImageCounter();
+            camera.RegisterEventHandler(counter);
+            camera.BeginAcquisition();
+            // More frames than the stream's 10 buffers hold.
+            Assert.True(counter.FifteenFrames.Wait(2000));
+            camera.EndAcquisition();
+            Assert.Equal(camera.TLStream.StreamReceivedFrameCount.Value, counter.Count);
+            Assert.Equal(0, camera.TLStream.StreamLostFrameCount.Value);
+            counter.Dispose();
+            camera.DeInit();
+        }
+
+        [Fact]
         public void InferenceChunksDescribeTheImageJustReceived()
         {
             IManagedCamera camera = ColorCamera();
@@ -267,6 +376,24 @@ namespace SpinnakerTests
             Assert.False(before.IsValid());
             Assert.Equal(Error.SPINNAKER_ERR_INVALID_HANDLE, Assert.Throws<SpinnakerException>(() => before.Init()).ErrorCode);
             Assert.Null(_system.GetCameras().GetBySerial("20000001"));
+        }
+
+        [Fact]
+        public void InterfaceArrivalAndRemovalReachSystemHandlers()
+        {
+            var listener = new InterfaceListener();
+            _system.RegisterEventHandler(listener);
+            var usb = new InterfaceDevice(DeviceSystem.Instance, "U3V1", "Simulated USB3 Vision controller 2", false, 0);
+            usb.AddCamera(new CameraDevice("20000010", "Simulated USB3 Mono", false, false));
+            DeviceSystem.Instance.AddInterface(usb);
+            Assert.NotNull(_system.GetCameras().GetBySerial("20000010"));
+            IManagedCamera before = _system.GetCameras().GetBySerial("20000003");
+            DeviceSystem.Instance.RemoveInterface("U3V0");
+            listener.Dispose();
+
+            Assert.Equal(new[] { "+U3V1", "-U3V0" }, listener.Seen);
+            Assert.False(before.IsValid());
+            Assert.Null(_system.GetCameras().GetBySerial("20000003"));
         }
 
         [Fact]

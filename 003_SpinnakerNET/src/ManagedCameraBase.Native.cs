@@ -130,12 +130,15 @@ namespace SpinnakerNET
             return m_userBufferCount * m_userBufferSize;
         }
 
-        /// <summary>Takes separate buffers of bufferSize bytes each for the frames.</summary>
+        /// <summary>
+        /// Takes separate buffers of bufferSize bytes each for the frames; BeginAcquisition refuses
+        /// them while they hold no frame of the current payload size.
+        /// </summary>
         public virtual unsafe void SetUserBuffers(IntPtr[] ppMemBuffers, ulong bufferCount, ulong bufferSize)
         {
             IntPtr[] buffers = new IntPtr[bufferCount];
             Array.Copy(ppMemBuffers, buffers, (long)bufferCount);
-            NativeCall.Run(() => Device.SetUserBuffers(buffers));
+            NativeCall.Run(() => Device.SetUserBuffers(buffers, (long)bufferSize));
             ReleaseUnmanagedResources();
             m_ppUserNonContiguousBuffer = (byte**)Marshal.AllocHGlobal((int)bufferCount * IntPtr.Size);
             for (ulong i = 0; i < bufferCount; i++)

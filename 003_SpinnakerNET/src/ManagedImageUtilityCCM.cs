@@ -30,13 +30,18 @@ namespace SpinnakerNET
         }
 
         /// <summary>
-        /// Writes a colour-corrected copy of the image into destImage. The matrix is the custom
-        /// code's when one is set; no preset matrices are stored here, so every sensor and light
-        /// gets the identity matrix of the settings' type.
+        /// Writes a colour-corrected copy of the image into destImage with the custom code's
+        /// matrix. The preset matrices of the sensors and lights are calibration data that is not
+        /// here, so settings without a custom code throw SPINNAKER_ERR_NOT_AVAILABLE.
         /// </summary>
         public static void CreateColorCorrected(IManagedImage srcImage, IManagedImage destImage, CCMSettings settings)
         {
-            double[] matrix = string.IsNullOrEmpty(settings.CustomCCMCode) ? Identity(settings.Type) : Decode(settings.CustomCCMCode);
+            if (string.IsNullOrEmpty(settings.CustomCCMCode))
+            {
+                throw new SpinnakerException("No preset colour correction matrix is available for sensor " + settings.Sensor + " at "
+                    + settings.ColorTemperature + "; give a custom CCM code.", Error.SPINNAKER_ERR_NOT_AVAILABLE);
+            }
+            double[] matrix = Decode(settings.CustomCCMCode);
             NativeCall.Run(() => Spinnaker.ImageUtilities.ColorCorrect(((ManagedImage)srcImage).Native, ((ManagedImage)destImage).Native,
                 matrix, settings.ColorSpace == CCMColorSpace.GRAYSCALE));
         }
@@ -49,16 +54,6 @@ namespace SpinnakerNET
         {
             double[] matrix = Parse(commaSeparatedValues);
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Join(",", matrix.Select(v => v.ToString("R", CultureInfo.InvariantCulture)))));
-        }
-
-        private static double[] Identity(CCMType type)
-        {
-            double[] matrix = new double[type == CCMType.LINEAR ? 9 : 27];
-            for (int c = 0; c < 3; c++)
-            {
-                matrix[c * 3 + c] = 1;
-            }
-            return matrix;
         }
 
         private static double[] Decode(string code)

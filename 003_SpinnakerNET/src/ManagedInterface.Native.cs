@@ -72,20 +72,19 @@ namespace SpinnakerNET
         }
 
         /// <summary>
-        /// Sends an action command to the interface's GigE cameras; with requestAck, each one's
-        /// answer comes back.
+        /// Sends an action command to the interface's GigE cameras; those whose keys and group
+        /// mask match act on it, and with requestAck each of them answers.
         /// </summary>
         public virtual List<ActionCommandResult> SendActionCommand(UInt32 deviceKey, UInt32 groupKey, UInt32 groupMask,
             UInt64? actionTime, bool requestAck)
         {
             List<ActionCommandResult> results = new List<ActionCommandResult>();
-            if (!requestAck)
+            foreach (CameraDevice device in Native.Cameras.Where(camera => camera.ReceiveAction(deviceKey, groupKey, groupMask)))
             {
-                return results;
-            }
-            foreach (CameraDevice device in Native.Cameras.Where(camera => camera.IsGigE))
-            {
-                results.Add(new ActionCommandResult { DeviceAddress = (uint)device.IPAddress });
+                if (requestAck)
+                {
+                    results.Add(new ActionCommandResult { DeviceAddress = (uint)device.IPAddress });
+                }
             }
             return results;
         }

@@ -79,7 +79,7 @@ namespace SpinnakerNET
             return list;
         }
 
-        /// <summary>The interfaces of the simulated machine are fixed, so there is nothing to refresh.</summary>
+        /// <summary>GetInterfaces lists the system's interfaces as they are, so there is nothing to refresh.</summary>
         public virtual void UpdateInterfaceList()
         {
         }

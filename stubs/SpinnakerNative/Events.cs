@@ -36,6 +36,12 @@ namespace Spinnaker
                 m_listeners.Remove(key);
         }
 
+        /// <summary>True while a listener is subscribed.</summary>
+        public bool HasListeners
+        {
+            get { lock (m_listeners) return m_listeners.Count > 0; }
+        }
+
         /// <summary>Calls every listener; one that fails is logged and the others still run.</summary>
         public void Raise(T argument)
         {

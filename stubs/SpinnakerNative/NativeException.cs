@@ -21,6 +21,8 @@ namespace Spinnaker
         public const int NotAvailable = -1014;
         /// <summary>Acquisition or the camera is not initialised.</summary>
         public const int NotInitialized = -1002;
+        /// <summary>A buffer is too small (e.g. a user buffer for a frame).</summary>
+        public const int BufferTooSmall = -1016;
         /// <summary>A time-out expired.</summary>
         public const int Timeout = -1011;
         /// <summary>An image conversion or file format is not supported.</summary>

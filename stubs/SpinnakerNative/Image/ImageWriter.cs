@@ -1,7 +1,10 @@
-// Stand-in for the native library's image file writer: RAW files are the buffer's bytes; PGM, PPM,
-// BMP, PNG, JPEG, JPEG 2000 and TIFF are encoded by the served package Magick.NET.
+// Stand-in for the native library's image file writer: RAW files are the buffer's bytes, PGM and
+// PPM of 16-bit sources are written directly with 16-bit samples; the rest (PGM, PPM, BMP, PNG,
+// JPEG, JPEG 2000 and TIFF) is encoded with 8 bits per channel by the served package Magick.NET-Q8.
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using ImageMagick;
 
 namespace Spinnaker
@@ -54,10 +57,10 @@ namespace Spinnaker
         }
 
         public static void Save(NativeImage image, string fileName, PGMOption option) =>
-            Write(image, fileName, ImageFileFormat.Pgm, magick => magick.Settings.Compression = option.binaryFile ? CompressionMethod.Undefined : CompressionMethod.NoCompression);
+            Write(image, fileName, ImageFileFormat.Pgm, magick => magick.Settings.Compression = option.binaryFile ? CompressionMethod.Undefined : CompressionMethod.NoCompression, option.binaryFile);
 
         public static void Save(NativeImage image, string fileName, PPMOption option) =>
-            Write(image, fileName, ImageFileFormat.Ppm, magick => magick.Settings.Compression = option.binaryFile ? CompressionMethod.Undefined : CompressionMethod.NoCompression);
+            Write(image, fileName, ImageFileFormat.Ppm, magick => magick.Settings.Compression = option.binaryFile ? CompressionMethod.Undefined : CompressionMethod.NoCompression, option.binaryFile);
 
         public static void Save(NativeImage image, string fileName, BMPOption option) =>
             Write(image, fileName, ImageFileFormat.Bmp, magick =>
@@ -111,7 +114,7 @@ namespace Spinnaker
             }
         }
 
-        private static void Write(NativeImage image, string fileName, ImageFileFormat format, Action<MagickImage> settings)
+        private static void Write(NativeImage image, string fileName, ImageFileFormat format, Action<MagickImage> settings, bool binary = true)
         {
             if (image.Data == IntPtr.Zero)
                 throw new NativeException(NativeException.InvalidArgument, "The image has no data to save.");
@@ -129,6 +132,11 @@ namespace Spinnaker
                 // PGM is grey; PPM is colour; the others keep grey images grey.
                 bool grey = format == ImageFileFormat.Pgm
                     || (format != ImageFileFormat.Ppm && PixelFormats.Channels(image.PixelFormat) == 1 && !PixelFormats.IsBayer(image.PixelFormat));
+                if ((format == ImageFileFormat.Pgm || format == ImageFileFormat.Ppm) && PixelFormats.BytesPerChannel(image.PixelFormat) == 2)
+                {
+                    WriteNetpbm16(image, fileName, grey, binary);
+                    return;
+                }
                 using (var converted = new NativeImage())
                 {
                     ImageConverter.Convert(image, converted, (int)(grey ? PixelFormatEnums.Mono8 : PixelFormatEnums.RGB8), true);
@@ -148,6 +156,34 @@ namespace Spinnaker
             {
                 throw new NativeException(NativeException.IO, $"Could not write '{fileName}': {e.Message}");
             }
+        }
+
+        /// <summary>
+        /// Writes a 16-bit source as PGM (grey) or PPM (RGB) with maxval 65535: binary samples
+        /// take two bytes each, most significant first; plain ones are decimal numbers.
+        /// </summary>
+        private static void WriteNetpbm16(NativeImage image, string fileName, bool grey, bool binary)
+        {
+            var samples = new int[image.Width * image.Height * (grey ? 1 : 3)];
+            var rgb = new int[3];
+            for (int y = 0, i = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                {
+                    ImageConverter.ReadRgb16(image, x, y, true, rgb);
+                    if (grey)
+                        samples[i++] = ImageConverter.Grey(image, rgb);
+                    else
+                        for (int c = 0; c < 3; c++)
+                            samples[i++] = rgb[c];
+                }
+            string header = $"P{(grey ? 2 : 3) + (binary ? 3 : 0)}\n{image.Width} {image.Height}\n65535\n";
+            if (!binary)
+            {
+                File.WriteAllText(fileName, header + string.Join("\n", samples) + "\n");
+                return;
+            }
+            byte[] data = Encoding.ASCII.GetBytes(header).Concat(samples.SelectMany(v => new[] { (byte)(v >> 8), (byte)v })).ToArray();
+            File.WriteAllBytes(fileName, data);
         }
     }
 }

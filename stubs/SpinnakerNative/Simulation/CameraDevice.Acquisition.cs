@@ -26,9 +26,12 @@ namespace Spinnaker.Simulation
         private readonly SemaphoreSlim m_queued = new SemaphoreSlim(0);
         private readonly AutoResetEvent m_trigger = new AutoResetEvent(false);
         private readonly Dictionary<string, Dictionary<string, object>> m_userSets = new Dictionary<string, Dictionary<string, object>>();
-        private ManualResetEvent m_stop;
+        private CancellationTokenSource m_stop;
         private Thread m_thread;
         private IntPtr[] m_userBuffers;
+        private long m_userBufferSize;
+        /// <summary>The frame last written into each user buffer; the buffer is free once that image is released.</summary>
+        private NativeImage[] m_bufferFrames;
 
         public bool Initialized { get; private set; }
 
@@ -86,10 +89,12 @@ namespace Spinnaker.Simulation
                     throw new NativeException(NativeException.NotInitialized, $"Camera {Serial} is not initialised.");
                 if (Streaming)
                     throw new NativeException(NativeException.Busy, $"Camera {Serial} is already streaming.");
+                if (UserBufferOwnership && m_userBuffers != null && (m_userBuffers.Length == 0 || m_userBufferSize < PayloadSize))
+                    throw new NativeException(NativeException.BufferTooSmall, $"The user buffers of camera {Serial} hold no frame of {PayloadSize} bytes.");
+                m_stop = new CancellationTokenSource();
                 Streaming = true;
-                m_stop = new ManualResetEvent(false);
                 m_thread = new Thread(Run) { IsBackground = true, Name = "Stream " + Serial };
-                m_thread.Start(m_stop);
+                m_thread.Start(m_stop.Token);
             }
             Log.Write(Log.Info, Log.Library, $"Camera {Serial} started acquisition.");
             Log.Write(Log.Debug, Log.TransportLayer, $"Stream 0 of device {Serial} started.");
@@ -103,7 +108,8 @@ namespace Spinnaker.Simulation
                 if (!Streaming)
                     throw new NativeException(NativeException.NotAvailable, $"Camera {Serial} is not streaming.");
                 Streaming = false;
-                m_stop.Set();
+                // Wakes the stream thread and every GetNextImage waiting for a frame.
+                m_stop.Cancel();
                 thread = m_thread;
             }
             if (thread != Thread.CurrentThread)
@@ -126,8 +132,15 @@ namespace Spinnaker.Simulation
             if (!Streaming)
                 throw new NativeException(NativeException.NotAvailable, $"Camera {Serial} is not streaming.");
             int timeout = timeoutMs >= int.MaxValue ? Timeout.Infinite : (int)timeoutMs;
-            if (!m_queued.Wait(timeout))
-                throw new NativeException(NativeException.Timeout, $"No image arrived from camera {Serial} within {timeoutMs} ms.");
+            try
+            {
+                if (!m_queued.Wait(timeout, m_stop.Token))
+                    throw new NativeException(NativeException.Timeout, $"No image arrived from camera {Serial} within {timeoutMs} ms.");
+            }
+            catch (OperationCanceledException)
+            {
+                throw new NativeException(NativeException.NotAvailable, $"Camera {Serial} is not streaming.");
+            }
             lock (m_queue)
             {
                 bool newestFirst = (long)StreamNodes["StreamBufferHandlingMode"].Value == 3;
@@ -142,12 +155,29 @@ namespace Spinnaker.Simulation
             }
         }
 
-        /// <summary>Takes the user's buffers for the frames; each must hold a whole frame.</summary>
-        public void SetUserBuffers(IntPtr[] buffers)
+        /// <summary>Takes the user's buffers of size bytes each for the frames; BeginAcquisition checks that each holds a whole frame.</summary>
+        public void SetUserBuffers(IntPtr[] buffers, long size)
         {
             if (Streaming)
                 throw new NativeException(NativeException.Busy, "User buffers cannot change while streaming.");
             m_userBuffers = buffers;
+            m_userBufferSize = size;
+            m_bufferFrames = new NativeImage[buffers.Length];
+        }
+
+        /// <summary>
+        /// An action command reaches the camera: a GigE camera whose device key and group key
+        /// equal the command's and whose group mask shares a bit with it answers (true), and takes
+        /// a frame when it waits for an Action0 trigger.
+        /// </summary>
+        public bool ReceiveAction(long deviceKey, long groupKey, long groupMask)
+        {
+            if (!IsGigE || (long)Nodes["ActionDeviceKey"].Value != deviceKey || (long)Nodes["ActionGroupKey"].Value != groupKey
+                || ((long)Nodes["ActionGroupMask"].Value & groupMask) == 0)
+                return false;
+            if (Nodes["TriggerMode"].CurrentEntry.Symbolic == "On" && Nodes["TriggerSource"].CurrentEntry.Symbolic == "Action0")
+                m_trigger.Set();
+            return true;
         }
 
         /// <summary>Moves a GigE camera into its interface's subnet, keeping its host number.</summary>
@@ -217,7 +247,7 @@ namespace Spinnaker.Simulation
         /// <summary>The streaming thread: one frame per period, as the acquisition and trigger modes allow.</summary>
         private void Run(object stopSignal)
         {
-            var stop = (ManualResetEvent)stopSignal;
+            WaitHandle stop = ((CancellationToken)stopSignal).WaitHandle;
             long frames = 0;
             string mode = Nodes["AcquisitionMode"].CurrentEntry.Symbolic;
             long frameCount = mode == "SingleFrame" ? 1 : mode == "MultiFrame" ? (long)Nodes["AcquisitionFrameCount"].Value : long.MaxValue;
@@ -228,7 +258,11 @@ namespace Spinnaker.Simulation
                 if (triggered ? WaitHandle.WaitAny(new WaitHandle[] { stop, m_trigger }) == 0 : stop.WaitOne(period))
                     return;
                 Count("StreamStartedFrameCount");
-                Deliver(Render(frames++));
+                NativeImage frame = Render(frames++);
+                if (frame == null)
+                    Count("StreamLostFrameCount");
+                else
+                    Deliver(frame);
             }
         }
 
@@ -237,8 +271,14 @@ namespace Spinnaker.Simulation
             Count("StreamReceivedFrameCount");
             if ((bool)Nodes["ChunkModeActive"].Value && (bool)Nodes["InferenceEnable"].Value)
                 Infer(frame);
-            FrameSent.Raise(frame);
-            Enqueue(frame);
+            // A frame handed to image event handlers (which copy it) is not queued for GetNextImage as well.
+            if (FrameSent.HasListeners)
+            {
+                FrameSent.Raise(frame);
+                frame.Dispose();
+            }
+            else
+                Enqueue(frame);
             if ((long)Nodes["EventNotification"].Value == 1)
             {
                 Nodes["EventExposureEnd"].Set(40003L);
@@ -330,20 +370,28 @@ namespace Spinnaker.Simulation
         /// <summary>
         /// Renders frame n of the simulated scene: a red gradient across the sensor, a green one
         /// down it and a blue band moving with the frame counter, brightened by exposure time
-        /// (5 ms is unity) and gain, cut to the region and format.
+        /// (5 ms is unity) and gain, cut to the region and format. Null when every user buffer is
+        /// still held by an image not yet released.
         /// </summary>
         private NativeImage Render(long n)
         {
             int width = (int)(long)Nodes["Width"].Value, height = (int)(long)Nodes["Height"].Value;
             int offsetX = (int)(long)Nodes["OffsetX"].Value, offsetY = (int)(long)Nodes["OffsetY"].Value;
             var format = (PixelFormatEnums)(long)Nodes["PixelFormat"].Value;
-            IntPtr memory = m_userBuffers != null && UserBufferOwnership ? m_userBuffers[n % m_userBuffers.Length] : IntPtr.Zero;
-            var image = new NativeImage(width, height, offsetX, offsetY, (int)format, memory)
+            bool user = m_userBuffers != null && UserBufferOwnership;
+            // The next user buffer, in turn, whose last frame has been released (its image no longer points at it).
+            int buffer = user ? Enumerable.Range(0, m_userBuffers.Length).Select(i => (int)((n + i) % m_userBuffers.Length))
+                .Where(i => m_bufferFrames[i] == null || m_bufferFrames[i].Data != m_userBuffers[i]).DefaultIfEmpty(-1).First() : -1;
+            if (user && buffer < 0)
+                return null;
+            var image = new NativeImage(width, height, offsetX, offsetY, (int)format, user ? m_userBuffers[buffer] : IntPtr.Zero)
             {
                 FrameID = (ulong)n,
                 ID = (ulong)n + 1,
                 TimeStamp = (ulong)(s_clock.Elapsed.Ticks * 100),
             };
+            if (user)
+                m_bufferFrames[buffer] = image;
             double brightness = (double)Nodes["ExposureTime"].Value / 5000.0 * Math.Pow(10, (double)Nodes["Gain"].Value / 20);
             int channels = PixelFormats.Channels(format), bytes = PixelFormats.BytesPerChannel(format);
             int[] offsets = PixelFormats.RgbOffsets(format);

@@ -66,7 +66,7 @@ namespace Spinnaker.Simulation
             var map = new NodeMapRecord();
             const string device = "DeviceControl", format = "ImageFormatControl", acquisition = "AcquisitionControl",
                 analog = "AnalogControl", lut = "LUTControl", userSets = "UserSetControl", transport = "TransportLayerControl",
-                events = "EventControl", chunks = "ChunkDataControl", inference = "InferenceControl";
+                events = "EventControl", chunks = "ChunkDataControl", inference = "InferenceControl", action = "ActionControl";
 
             map.String(device, "DeviceVendorName", "Simulated Cameras");
             map.String(device, "DeviceModelName", Model);
@@ -119,7 +119,17 @@ namespace Spinnaker.Simulation
                 foreach (NodeRecord node in new[] { widthMax, heightMax, width, height, offsetX, offsetY })
                     node.RaiseChanged();
             };
-            width.Effect = height.Effect = offsetX.Effect = offsetY.Effect = binningH.Effect = binningV.Effect = rangeChanged;
+            width.Effect = height.Effect = offsetX.Effect = offsetY.Effect = rangeChanged;
+            // Binning shrinks the size and offsets to fit the binned sensor.
+            binningH.Effect = binningV.Effect = node =>
+            {
+                long fitWidth = Math.Min((long)width.Value, (long)widthMax.Value), fitHeight = Math.Min((long)height.Value, (long)heightMax.Value);
+                offsetX.Set(Math.Min((long)offsetX.Value, (long)widthMax.Value - fitWidth));
+                offsetY.Set(Math.Min((long)offsetY.Value, (long)heightMax.Value - fitHeight));
+                width.Set(fitWidth);
+                height.Set(fitHeight);
+                rangeChanged(node);
+            };
 
             map.Enum(acquisition, "AcquisitionMode", new[] { "Continuous", "SingleFrame", "MultiFrame" });
             map.Integer(acquisition, "AcquisitionFrameCount", 10, 1, 10000);
@@ -138,7 +148,7 @@ namespace Spinnaker.Simulation
             rate.Effect = rateEnable.Effect = exposure.Effect = _ => resulting.RaiseChanged();
             map.Enum(acquisition, "TriggerSelector", new[] { "FrameStart" });
             map.Enum(acquisition, "TriggerMode", new[] { "Off", "On" });
-            map.Enum(acquisition, "TriggerSource", new[] { "Software", "Line0" });
+            map.Enum(acquisition, "TriggerSource", IsGigE ? new[] { "Software", "Line0", "Action0" } : new[] { "Software", "Line0" });
             map.Command(acquisition, "TriggerSoftware", _ => m_trigger.Set());
 
             NodeRecord gainAuto = map.Enum(analog, "GainAuto", new[] { "Off", "Once", "Continuous" });
@@ -201,6 +211,9 @@ namespace Spinnaker.Simulation
                     map.Integer(transport, name, 0, 0, 0xFFFFFFFF).Representation = NodeRepresentation.IPV4Address;
                 ip.Representation = mask.Representation = NodeRepresentation.IPV4Address;
                 map.Integer(transport, "GevTimestampTickFrequency", 1000000000).Access = NodeAccess.RO;
+                // The keys and group mask that an action command must match (ReceiveAction).
+                foreach (string name in new[] { "ActionDeviceKey", "ActionGroupKey", "ActionGroupMask" })
+                    map.Integer(action, name, 0, 0, 0xFFFFFFFF);
             }
 
             map.Enum(events, "EventSelector", new[] { "ExposureEnd" });

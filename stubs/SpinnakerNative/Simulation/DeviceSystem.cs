@@ -32,16 +32,14 @@ namespace Spinnaker.Simulation
         private static readonly object s_lock = new object();
         private static DeviceSystem s_instance;
         private static int s_references;
+        private readonly List<InterfaceDevice> m_interfaces = new List<InterfaceDevice>();
 
         private DeviceSystem()
         {
             Handle = GCHandle.ToIntPtr(GCHandle.Alloc(this));
             Nodes = BuildSystemMap();
-            Interfaces = new[]
-            {
-                new InterfaceDevice(this, "GEV0", "Simulated GigE Vision adapter", true, 0xA9FE0001),
-                new InterfaceDevice(this, "U3V0", "Simulated USB3 Vision controller", false, 0),
-            };
+            m_interfaces.Add(new InterfaceDevice(this, "GEV0", "Simulated GigE Vision adapter", true, 0xA9FE0001));
+            m_interfaces.Add(new InterfaceDevice(this, "U3V0", "Simulated USB3 Vision controller", false, 0));
             Interfaces[0].AddCamera(new CameraDevice("20000001", "Simulated GigE Color", true, true));
             Interfaces[0].AddCamera(new CameraDevice("20000002", "Simulated GigE Mono", true, false));
             Interfaces[1].AddCamera(new CameraDevice("20000003", "Simulated USB3 Color", false, true));
@@ -88,12 +86,39 @@ namespace Spinnaker.Simulation
         /// <summary>The system's transport-layer node map.</summary>
         public NodeMapRecord Nodes { get; }
 
-        public InterfaceDevice[] Interfaces { get; }
+        public InterfaceDevice[] Interfaces
+        {
+            get { lock (m_interfaces) return m_interfaces.ToArray(); }
+        }
 
         public IEnumerable<CameraDevice> Cameras => Interfaces.SelectMany(i => i.Cameras);
 
-        /// <summary>Interface arrival and removal; the simulated machine's interfaces are fixed.</summary>
+        /// <summary>Interface arrival and removal.</summary>
         public readonly EventSource<InterfaceDevice> InterfaceArrived = new EventSource<InterfaceDevice>(), InterfaceRemoved = new EventSource<InterfaceDevice>();
+
+        /// <summary>Plugs an interface (with its cameras) in; the system's listeners hear of it.</summary>
+        public void AddInterface(InterfaceDevice device)
+        {
+            lock (m_interfaces)
+                m_interfaces.Add(device);
+            Log.Write(Log.Info, Log.TransportLayer, "Interface " + device.ID + " arrived.");
+            InterfaceArrived.Raise(device);
+        }
+
+        /// <summary>Unplugs the interface of that ID; its cameras stop and become invalid.</summary>
+        public void RemoveInterface(string id)
+        {
+            InterfaceDevice device;
+            lock (m_interfaces)
+            {
+                device = m_interfaces.First(i => i.ID == id);
+                m_interfaces.Remove(device);
+            }
+            foreach (CameraDevice camera in device.Cameras)
+                camera.Remove();
+            Log.Write(Log.Info, Log.TransportLayer, "Interface " + id + " was removed.");
+            InterfaceRemoved.Raise(device);
+        }
 
         /// <summary>Camera arrival and removal on any interface.</summary>
         public readonly EventSource<CameraDevice> CameraArrived = new EventSource<CameraDevice>(), CameraRemoved = new EventSource<CameraDevice>();
@@ -113,7 +138,8 @@ namespace Spinnaker.Simulation
             foreach (string name in new[] { "GenTLVersionMajor", "GenTLVersionMinor", "GenTLSFNCVersionMajor", "GenTLSFNCVersionMinor", "GenTLSFNCVersionSubMinor", "GevVersionMajor", "GevVersionMinor" })
                 map.Integer(info, name, name.EndsWith("Major") ? 1 : 0).Access = NodeAccess.RO;
             map.Command(interfaces, "InterfaceUpdateList");
-            NodeRecord selector = map.Integer(interfaces, "InterfaceSelector", 0, 0, 1);
+            NodeRecord selector = map.Integer(interfaces, "InterfaceSelector", 0, 0);
+            selector.MaxRule = () => (long)Math.Max(Interfaces.Length - 1, 0);
             NodeRecord id = map.String(interfaces, "InterfaceID", "");
             NodeRecord displayName = map.String(interfaces, "InterfaceDisplayName", "");
             id.Compute = () => Interfaces[(long)selector.Value].ID;
