@@ -215,6 +215,7 @@ namespace SpinnakerTests
             camera.TriggerMode.Value = new EnumValue("On");
             camera.TriggerSource.Value = new EnumValue("Action0");
             camera.BeginAcquisition();
+            Assert.Empty(_system.SendActionCommand(0x1235, 7, 0b110, null, true));
             Assert.Empty(_system.SendActionCommand(0x1234, 8, 0b110, null, true));
             Assert.Empty(_system.SendActionCommand(0x1234, 7, 0b001, null, true));
             Assert.Equal(Error.SPINNAKER_ERR_TIMEOUT, Assert.Throws<SpinnakerException>(() => camera.GetNextImage(100)).ErrorCode);
