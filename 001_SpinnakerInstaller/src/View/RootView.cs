@@ -144,7 +144,7 @@ namespace SpinnakerInstaller.View
 
             myBinding = new Binding("GevEnableDisableText");
             myBinding.Source = viewModel;
-            dlgInterfaceSelection.GevEnableDisableAccessTextBlock.SetBinding(TextBox.TextProperty, myBinding);
+            dlgInterfaceSelection.GevEnableDisableAccessTextBlock.SetBinding(TextBlock.TextProperty, myBinding);
 
             featureBinding = new Binding("DlgVerifyReadyEnabled");
             featureBinding.Source = viewModel;
