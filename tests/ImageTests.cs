@@ -90,6 +90,10 @@ namespace SpinnakerTests
             source.NativeData[0] = 99;
             Assert.Equal(new byte[] { 1, 2, 3 }, Bytes(copy));
             Assert.Equal(3u, copy.Width);
+
+            using ManagedImage assigned = Make(1, 1, PixelFormatEnums.Mono8, i => 7);
+            assigned.op_Assign(source);
+            Assert.Equal(new byte[] { 99, 2, 3 }, Bytes(assigned));
         }
 
         [Fact]

@@ -242,9 +242,12 @@ namespace SpinnakerNET
         }
 
         /// <summary>Copies the pixels into this image's own memory, and every attribute.</summary>
-        public virtual void DeepCopy(IManagedImage srcImage)
+        public virtual unsafe void DeepCopy(IManagedImage srcImage)
         {
             ManagedImage source = (ManagedImage)srcImage;
+            // An image released by op_Assign takes a new native image for the copy.
+            if (m_pNativeImagePtr == null)
+                m_pNativeImagePtr = Handles.New<Spinnaker.ImagePtr>(new NativeImage());
             NativeCall.Run(() => Native.DeepCopy(source.Native));
             m_colorProcessing = source.m_colorProcessing;
             m_data = null;

@@ -407,7 +407,7 @@ namespace SpinnakerNET
 
             IManagedImage m_this;
             m_this = (IManagedImage)this;
-            this.DeepCopy(((IManagedImage)m_this));
+            this.DeepCopy(((IManagedImage)other));
 
             return this;
         }
