@@ -144,9 +144,9 @@ namespace SpinnakerNET.GUI
         /// </summary>
         ~CameraSelectionWindow()
         {
-            // The finalizer goes through the public Dispose, which also suppresses further
-            // finalization of this instance.
-            this.Dispose();
+            // The finalizer passes false, so the UI-thread control is not touched from the
+            // finalizer thread.
+            this.Dispose(false);
             this._camSelCtrl = null;
         }
 
@@ -155,8 +155,7 @@ namespace SpinnakerNET.GUI
         /// </summary>
         public void Dispose()
         {
-            // Passing true disposes the hosted control; the finalizer reaches this same path
-            // through Dispose().
+            // Passing true disposes the hosted control; the finalizer passes false instead.
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
