@@ -209,6 +209,7 @@ namespace SpinnakerNET.GUI
                                         log.Error("Problem creating log message.", ex);
                                     }
                                     fileData = "";
+                                    carryOverFlag = false;
                                 }
 
                             }
@@ -296,6 +297,7 @@ namespace SpinnakerNET.GUI
                                     log.Error("Problem creating log message.", ex);
                                 }
                                 fileData = "";
+                                carryOverFlag = false;
                             }
 
                         }
