@@ -186,8 +186,7 @@ namespace SpinnakerNET.GUI
 
         ~GUIFactory()
         {
-            // This must run before DisconnectGUILibrary. Disconnecting sets _infList to null, and
-            // UnregisterInterfaceEvents returns without doing anything when _infList is null.
+            // DisconnectGUILibrary unregisters too; after this call its own call returns at once.
             UnregisterInterfaceEvents();
 
             DisconnectGUILibrary();
@@ -223,6 +222,7 @@ namespace SpinnakerNET.GUI
                 {
                     // try fetching from the camera and
                     // falls through on failure
+                    _retrievedXmlFromCamera = false;
                     string xmlString = _camera.GetGuiXml();
                     if ((null != xmlString) &&
                         (0 < xmlString.Length))
@@ -323,6 +323,7 @@ namespace SpinnakerNET.GUI
                 _xmlParser.Dispose();
 
             // Disposes camera list
+            UnregisterInterfaceEvents();
             if (null != _infList)
             {
                 // Only the interfaces obtained in RegisterInterfaceEvents are disposed. _system is
@@ -539,6 +540,7 @@ namespace SpinnakerNET.GUI
 
         public List<string> GetDialogRequiredNodes(String dialogName)
         {
+            if (!_connected) return null;
             return _xmlParser.GetDialogRequiredNodes(dialogName);
         }
 
