@@ -33,8 +33,8 @@ namespace SpinnakerNET.GUI.WPFControls
         {
             try
             {
-                // Throws on a control whose ControlID is null; the catch turns that into false.
-                var cameraControl = this.First(x => x.GetControlID().Equals(control.GetControlID()));
+                // Controls whose ControlID is null are skipped; no match throws and the catch turns that into false.
+                var cameraControl = this.First(x => x.GetControlID() != null && x.GetControlID().Equals(control.GetControlID()));
                 if (cameraControl != null)
                     return true;
                 else
@@ -49,7 +49,7 @@ namespace SpinnakerNET.GUI.WPFControls
         public BaseClass FindControlByControlID(string name)
         {
             // Throws InvalidOperationException when no control has this ID, unlike Contains.
-            var cameraControl = this.First(x => x.GetControlID().Equals(name));
+            var cameraControl = this.First(x => x.GetControlID() != null && x.GetControlID().Equals(name));
             return cameraControl;
         }
 
