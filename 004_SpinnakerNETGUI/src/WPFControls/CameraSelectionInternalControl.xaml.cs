@@ -4607,8 +4607,21 @@ namespace SpinnakerNET.GUI.WPFControls
                 }
                 else
                 {
-                    this.disconnectButton_Click(sender, null);
-                    device.CameraObject.Init();
+                    if (OnDeviceDisconnectCommandExecuted != null)
+                    {
+                        OnDeviceDisconnectCommandExecuted(this, new CameraSelectionWindow.DeviceEventArgs()
+                        {
+                            IsCamera = (!device.IsAdapter && !device.IsSystem),
+                            Interface = device.AdapterInterface,
+                            Camera = device.CameraObject,
+                            IsSystem = device.IsSystem,
+                            System = device.SystemObject
+                        });
+                    }
+                    if (device.CameraObject.IsInitialized() == false)
+                    {
+                        device.CameraObject.Init();
+                    }
                 }
                 // Locate the DeviceReset command on the device and execute it.
 
@@ -4683,7 +4696,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         IsFinished = true,
                         IsSuccessful = success,
                         ErrorMessage = _firmwareUpdateMessage,
-                        Camera = this.CurrentSelectedItem.CameraObject
+                        Camera = _deviceSelectedForUpdate.CameraObject
                     };
                     this.OnDeviceFirmwareUpdateFinished(this, args);
                 }
