@@ -293,6 +293,7 @@ namespace SpinnakerNET.GUI.WPFControls
             _lastSetting.ColorTemperature = currentSettings.ColorTemperature;
             _lastSetting.ColorSpace = currentSettings.ColorSpace;
             _lastSetting.Type = currentSettings.Type;
+            _lastSetting.CustomCCMCode = currentSettings.CustomCCMCode;
 
             //
             // Load static components from the CCMApplication enum.
