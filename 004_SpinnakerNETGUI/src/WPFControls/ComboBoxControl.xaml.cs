@@ -717,8 +717,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     CurrentlySelectedEntry != null )
                 {
                     // _skipCallback suppresses the Updated callback caused by this write. If the
-                    // write throws, the flag is not cleared here and later callbacks stay ignored
-                    // until an update cycle clears it.
+                    // write throws, the catch block below clears the flag.
                     _skipCallback = true;
                     this.LogNodeUpdateAction(log, _enumNode, CurrentlySelectedEntry.Name);
                     this.AnalyticsNodeUpdateAction(analytics, _enumNode, CurrentlySelectedEntry.Name);
@@ -739,6 +738,7 @@ namespace SpinnakerNET.GUI.WPFControls
             }   //try
             catch (Exception exc)
             {
+                _skipCallback = false;
                 log.Debug(string.Format("There was a problem updating {0} node. {1}", _propertyToControl, exc.Message));
             }   //try&catch
         }
