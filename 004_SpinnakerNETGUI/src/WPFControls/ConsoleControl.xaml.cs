@@ -355,9 +355,16 @@ namespace SpinnakerNET.GUI.WPFControls
             if (e.Key == Key.Return)
             {
                 ConsoleInput = InputBlock.Text;
-                // Exceptions from integer parsing or writes are rethrown and not caught here, so
-                // an unparseable integer escapes the key handler.
-                UpdateNodeValue(ConsoleInput);
+                // Exceptions from integer parsing or writes are rethrown by UpdateNodeValue and
+                // logged here, so they do not escape the key handler.
+                try
+                {
+                    UpdateNodeValue(ConsoleInput);
+                }
+                catch (Exception ex)
+                {
+                    log.Warn(ex.Message);
+                }
 
                 ResetInput();
                 InputBlock.Focus();
@@ -782,13 +789,17 @@ namespace SpinnakerNET.GUI.WPFControls
             // handled ones is refused below.
             _nodeType = _txNode.GetType();
 
+            _floatNode = null;
+            _stringNode = null;
+            _integerNode = null;
+
             // If this is a float control find it as a float node
             if (_nodeType == typeof(Float))
             {
                 try
                 {
-                    // A typed node is fetched only when none is cached, so choosing a different
-                    // name of the same type keeps writing to the first node fetched.
+                    // The cached typed nodes are cleared above, so the node for this name is
+                    // fetched on each call.
                     if (_floatNode == null)
                     {
                         _floatNode = _nodeMap.GetNode<IFloat>(nodeName);
@@ -803,7 +814,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
             }
 
-            if (_nodeType == typeof(StringNode) || _nodeType == typeof(StringReg))
+            else if (_nodeType == typeof(StringNode) || _nodeType == typeof(StringReg))
             {
                 try
                 {
