@@ -405,8 +405,13 @@ namespace SpinnakerNET.GUI.WPFControls
                         float camMinDepthInmm, camMaxDepthInmm;
                         // The depth image is kept in _depthImage so that the mouse-over depth
                         // readout uses the same frame that was drawn.
+                        IManagedImage previousDepthImage = _depthImage;
                         _depthImage = ManagedImageUtilityStereo.CreateDepthImage(sourceImage1, _stereoCameraParameters,
                             invalidValue, &camMinDepthInmm, &camMaxDepthInmm);
+                        if (previousDepthImage != null && !ReferenceEquals(previousDepthImage, _depthImage))
+                        {
+                            previousDepthImage.Dispose();
+                        }
 
                         IManagedImage depthHeatmap = CreateHeatmap(heatmapsettings, _depthImage);
                         var convertedHeatmap = _processor.Convert(depthHeatmap, PixelFormatEnums.RGB8);
@@ -454,6 +459,11 @@ namespace SpinnakerNET.GUI.WPFControls
                     _processor.Convert(sourceImage1, nextConvertedImage, PixelFormatEnums.BGRa8);
                 }
 
+            }
+
+            if (!ReferenceEquals(sourceImage1, srcImage))
+            {
+                sourceImage1.Dispose();
             }
         }
 

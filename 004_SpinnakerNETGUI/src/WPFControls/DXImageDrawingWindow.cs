@@ -287,7 +287,12 @@ namespace SpinnakerNET.GUI.WPFControls
                 // The paint and mouse handlers read _pointCloud under the same mutex, so the cloud
                 // is never swapped in the middle of a draw or a pick.
                 _pointCloudVerticesMutex.WaitOne();
+                ManagedPointCloud previousPointCloud = _pointCloud;
                 _pointCloud = ManagedImageUtilityStereo.ComputePointCloud(processedDisparityImage, intensityImage, _pointCloudParameters, _stereoCameraParameters);
+                if (previousPointCloud != null)
+                {
+                    previousPointCloud.Dispose();
+                }
                 _glControl.Invalidate();
             }
             catch (Exception ex)
@@ -297,6 +302,11 @@ namespace SpinnakerNET.GUI.WPFControls
             finally
             {
                 _pointCloudVerticesMutex.ReleaseMutex();
+            }
+
+            if (!ReferenceEquals(processedDisparityImage, disparityImage))
+            {
+                processedDisparityImage.Dispose();
             }
         }
 
