@@ -94,6 +94,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 IManagedImage rawChunkImage = _drawingWindow.GetBySelectedIndex(localRawImageList);
                 if (rawChunkImage == null)
                 {
+                    localRawImageList.Release();
                     return;
                 }
                 if (_drawingWindow.UsingInferenceCamera)
