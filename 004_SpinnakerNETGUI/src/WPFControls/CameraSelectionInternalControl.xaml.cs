@@ -2600,8 +2600,8 @@ namespace SpinnakerNET.GUI.WPFControls
             catch (Exception ex)
             {
                 log.Error("Error copying text to clipboard.",ex);
-                // The original exception is logged, then rethrown wrapped with only its message.
-                throw new Exception(string.Format("Error copying text to clipboard. {0}", ex.Message));
+                // The original exception is logged, then shown in a message box.
+                MessageBox.Show(string.Format("Error copying text to clipboard. {0}", ex.Message));
             }
 
         }

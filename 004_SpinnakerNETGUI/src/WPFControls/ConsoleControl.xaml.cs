@@ -381,7 +381,14 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void Copy_Click(object sender, RoutedEventArgs e)
         {
-            Copy();
+            try
+            {
+                Copy();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error copying text", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         private void chk_txNode_Click(object sender, RoutedEventArgs e)

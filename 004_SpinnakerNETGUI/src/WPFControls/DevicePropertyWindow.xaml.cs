@@ -210,13 +210,13 @@ namespace SpinnakerNET.GUI.WPFControls
             try
             {
                 // SetText can throw when another process holds the clipboard. That failure
-                // surfaces as an exception whose message starts with "Error copying text to
+                // is shown in a message box whose text starts with "Error copying text to
                 // clipboard."
                 System.Windows.Clipboard.SetText(this.ToString());
             }
             catch (Exception ex)
             {
-                throw new Exception(string.Format("Error copying text to clipboard. {0}", ex.Message));
+                MessageBox.Show(this, string.Format("Error copying text to clipboard. {0}", ex.Message));
             }
         }
 

@@ -346,9 +346,8 @@ namespace SpinnakerNET.GUI.WinFormControls
             }
             catch (System.Exception ex)
             {
-                // The exception is rethrown with only the message text kept, so the original
-                // exception type and stack trace are lost.
-                throw new System.Exception(String.Format("Error copying text to clipboard. {0}", ex.Message));
+                // The error is shown in a message box rather than escaping the click handler.
+                MessageBox.Show(String.Format("Error copying text to clipboard. {0}", ex.Message));
             }
         }
 
