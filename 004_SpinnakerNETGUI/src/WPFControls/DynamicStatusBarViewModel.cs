@@ -55,10 +55,9 @@ namespace SpinnakerNET.GUI.WPFControls
         public DynamicStatusBarViewModel(DynamicStatusBarItemTypes type, LabelControl lblControl)
         {
             this._type = type;
-            // This assigns the field rather than GeniCamLabelControl, so no OnControlUpdated
-            // handler is attached here. Text only refreshes from this control once the property
-            // setter is used.
-            this._labelControl = lblControl;
+            // This assigns through GeniCamLabelControl, so the OnControlUpdated handler is
+            // attached here and Text refreshes from this control.
+            this.GeniCamLabelControl = lblControl;
         }
 
         public string ToolTip
