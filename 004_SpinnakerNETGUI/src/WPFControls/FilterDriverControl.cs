@@ -54,11 +54,11 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private static string GetDriverInstallerName()
         {
-            // The helper is started by bare name, so it is resolved by the normal process search
-            // rather than from InstallDir.
+            // The helper is started by full path from the application folder rather than from
+            // InstallDir.
             string name = "DriverInstaller";
 
-            return name + "_v140";
+            return Path.Combine(Application.StartupPath, name + "_v140.exe");
         }
 
         internal bool IsVALVOBEXFilterDriverInstalled()
