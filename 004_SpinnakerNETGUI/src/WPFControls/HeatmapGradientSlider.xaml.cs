@@ -60,9 +60,8 @@ namespace SpinnakerNET.GUI.WPFControls
             // Require both sliders to pass the check.
             if (LowerSlider != null && UpperSlider != null && GradientSliderLowerValue < GradientSliderUpperValue)
             {
-                // Raw slider positions are cast directly. The reversed mapping of
-                // GradientSliderLowerColor is not applied here.
-                ManagedImageUtilityHeatmap.SetHeatmapColorGradient((HeatmapColor)GradientSliderLowerValue, (HeatmapColor)GradientSliderUpperValue);
+                // The colour properties apply the reversed mapping when it is in use.
+                ManagedImageUtilityHeatmap.SetHeatmapColorGradient(GradientSliderLowerColor, GradientSliderUpperColor);
             }
         }
         public HeatmapColor GradientSliderLowerColor
