@@ -139,7 +139,7 @@ namespace SpinnakerNET.GUI.WPFControls
         /// </summary>
         public void SaveSettings()
         {
-            if (_initializing || _applyingSettings)
+            if (_initializing || _applyingSettings || _DXDrawingWindow == null)
             {
                 return;
             }
@@ -622,9 +622,9 @@ namespace SpinnakerNET.GUI.WPFControls
                 // VALVOBEX driver enabled, or when the ZenritroGigeVision mode is in use. USB3 and
                 // CXP streams need neither condition.
                 bool isUnlocked = (isVALVOBEXFilterDriverConnected && isLWFMode) || isSGMode;
-                // This overrides the Start state that InitializeControls set just above, so the
-                // transport check always has the last word.
-                btn_Start.IsEnabled = ( hasUSBStream || ( hasGigEStream && isUnlocked ) ) || isCxpStream;
+                // This narrows the Start state that InitializeControls set just above by the
+                // transport check.
+                btn_Start.IsEnabled = !BeginAcquisition && ( ( hasUSBStream || ( hasGigEStream && isUnlocked ) ) || isCxpStream );
 
                 bool isSingleFrameAvailable = false;
                 SpinnakerNET.GenApi.INodeMap nodeMap = camera.GetNodeMap();
