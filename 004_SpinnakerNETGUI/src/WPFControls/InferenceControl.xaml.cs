@@ -239,7 +239,10 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void btn_Browse_Click(object sender, RoutedEventArgs e)
         {
-            _openInferenceLabelDialog.ShowDialog();
+            if (_openInferenceLabelDialog.ShowDialog() != true)
+            {
+                return;
+            }
             InferenceLabelFilePath = _openInferenceLabelDialog.FileName;
             // Setting Text raises txt_fileName_TextChanged, which assigns the same path again
             // without flagging a second change.
