@@ -255,7 +255,17 @@ namespace SpinnakerNET.GUI.WPFControls
         internal
 LUTControl(LUTControl originalControl)
         {
+            this.DataContext = this;
             InitializeComponent();
+
+            _paintedKeyPoints = new List<Ellipse>();
+
+            m_openFileDialog = new OpenFileDialog();
+            m_openFileDialog.FileName = "lutdata";
+            m_openFileDialog.Filter = "Look up table data files (*.lut)|*.lut";
+
+            m_saveFileDialog = new SaveFileDialog();
+            m_saveFileDialog.Filter = "Look up table data files (*.lut)|*.lut";
 
             SetMapper(originalControl.GetMapper());
             Connect(
@@ -1049,8 +1059,8 @@ LUTControl(LUTControl originalControl)
                 for (float j = x[0]; j <= x[numOfPoints - 1]; j++)
                 {
                     // Every whole j from the first key X to the last is written, so both ends must
-                    // lie in 0.._width-1. The cast of a value below zero to uint wraps, and the
-                    // clamp loop below catches it as greater than _height.
+                    // lie in 0.._width-1. A value below zero is raised to zero before the cast to
+                    // uint, and the clamp loop below limits values greater than _height.
                     int lutEntryIndex = Convert.ToInt32(j);
 
                     float yvalue = MathUtilities.SplineFunction(
@@ -1060,7 +1070,7 @@ LUTControl(LUTControl originalControl)
                         j,
                         numOfPoints);
 
-                    m_lutEntries[lutEntryIndex] = (uint)(_height - (int)yvalue);
+                    m_lutEntries[lutEntryIndex] = (uint)System.Math.Max(0, _height - (int)yvalue);
                 }
 
                 #endregion
@@ -1112,6 +1122,7 @@ LUTControl(LUTControl originalControl)
                 // A press near an existing key point picks it up: the point is removed now, and
                 // the dragged copy is re-inserted on release.
                 var pos = FindClosestPoint(x);
+                m_currentSelectedPoint = (Point)m_keyPoints[pos];
                 m_keyPoints.RemoveAt(pos);
             }
 
