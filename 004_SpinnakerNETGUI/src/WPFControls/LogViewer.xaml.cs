@@ -1173,9 +1173,12 @@ namespace SpinnakerNET.GUI.WPFControls
                  
                     SaveSettings();
 
-                    // Starts a batch so the new capacity takes effect without waiting for the next
-                    // tick.
-                    _updateWorker.RunWorkerAsync();
+                    // Starts a batch, unless one is already running, so the new capacity takes
+                    // effect without waiting for the next tick.
+                    if (_updateWorker != null && !_updateWorker.IsBusy)
+                    {
+                        _updateWorker.RunWorkerAsync();
+                    }
                 }
             }
         }
