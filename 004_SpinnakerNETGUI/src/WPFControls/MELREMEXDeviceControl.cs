@@ -263,10 +263,11 @@ namespace SpinnakerNET.GUI.WPFControls
         }
 
         /// <summary>
-        /// This constructor does not set the parent window or the logger.
+        /// This constructor does not set the parent window.
         /// </summary>
         public MELREMEXDeviceControl(ManagedCamera camera, bool isBad)
         {
+            log = log4net.LogManager.GetLogger(typeof(MELREMEXDeviceControl));
             _initializing = true;
             m_isBad = isBad;
             InitializeComponent(); // Required to initialize variables
@@ -878,7 +879,10 @@ namespace SpinnakerNET.GUI.WPFControls
             this.Enabled = true;
             // The camera is now deinitialized and may have a new address, so the hosting window is
             // closed rather than left on a stale connection.
-            _parentWindow.Close();
+            if (_parentWindow != null)
+            {
+                _parentWindow.Close();
+            }
             
         }
 
