@@ -423,7 +423,7 @@ namespace SpinnakerNET.GUI.WPFControls
         public bool IsFormatConversionRequired(string nodeName)
         {
             string ignoredOutputVariable = string.Empty;
-            return (this._representationTypeTable.TryGetValue(nodeName, out ignoredOutputVariable));
+            return (this._representationTypeTable.TryGetValue(nodeName.ToLower(), out ignoredOutputVariable));
         }
 
         /// <summary>
@@ -847,7 +847,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                 }
             }
-            else if (node.GetType() == typeof(SpinnakerNET.GenApi.Float))
+            else if (node.GetType() == typeof(SpinnakerNET.GenApi.Float) || node.GetType() == typeof(SpinnakerNET.GenApi.FloatReg))
             {
                 try
                 {
@@ -903,10 +903,10 @@ namespace SpinnakerNET.GUI.WPFControls
                             if (!input.ToLower().Contains("0x"))
                             {
                                 // Input without "0x" is read as hex and rewritten as "0x" followed
-                                // by the decimal digits. For example, "1F" becomes "0x31". Input
+                                // by the hex digits. For example, "1F" becomes "0x1F". Input
                                 // that is not valid hex throws, which is swallowed and leaves an
                                 // empty string.
-                                valueToString = Convert.ToInt64(input, 16).ToString();
+                                valueToString = Convert.ToInt64(input, 16).ToString("X");
                                 valueToString = "0x" + valueToString;
                             }
                             else
@@ -977,7 +977,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         {
                             if (!input.ToLower().Contains("0x"))
                             {
-                                valueToString = Convert.ToInt64(input, 16).ToString();
+                                valueToString = Convert.ToInt64(input, 16).ToString("X");
                                 valueToString = "0x" + valueToString;
                             }
                             else
