@@ -1296,19 +1296,26 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void SetValueToLowerNode()
         {
-            // Only the float node is written. For Integer pairs this returns immediately, so
-            // integer edits change the display but are never sent to the camera.
-            if (_lowerLimitFloatNode == null)
+            // The float node is written for Float pairs and the integer node for Integer pairs.
+            if (_lowerLimitFloatNode == null && _lowerLimitIntegerNode == null)
             {
                 return;
             }
 
             try
             {
-                LogNodeUpdateAction(log, _lowerLimitFloatNode, RangeSliderLowerValue.ToString());
-                // Out-of-range or rejected values throw inside the node setter and are swallowed.
-                // The read-back below then restores the value the device actually holds.
-                _lowerLimitFloatNode.Value = RangeSliderLowerValue;
+                if (_nodeType == typeof(Integer))
+                {
+                    LogNodeUpdateAction(log, _lowerLimitIntegerNode, RangeSliderLowerValue.ToString());
+                    _lowerLimitIntegerNode.Value = Convert.ToInt64(RangeSliderLowerValue);
+                }
+                else
+                {
+                    LogNodeUpdateAction(log, _lowerLimitFloatNode, RangeSliderLowerValue.ToString());
+                    // Out-of-range or rejected values throw inside the node setter and are swallowed.
+                    // The read-back below then restores the value the device actually holds.
+                    _lowerLimitFloatNode.Value = RangeSliderLowerValue;
+                }
             }
             catch (Exception)
             { }
@@ -1322,15 +1329,23 @@ namespace SpinnakerNET.GUI.WPFControls
 
         private void SetValueToUpperNode()
         {
-            if (_upperLimitFloatNode == null)
+            if (_upperLimitFloatNode == null && _upperLimitIntegerNode == null)
             {
                 return;
             }
 
             try
             {
-                LogNodeUpdateAction(log, _upperLimitFloatNode, RangeSliderUpperValue.ToString());
-                _upperLimitFloatNode.Value = RangeSliderUpperValue;
+                if (_nodeType == typeof(Integer))
+                {
+                    LogNodeUpdateAction(log, _upperLimitIntegerNode, RangeSliderUpperValue.ToString());
+                    _upperLimitIntegerNode.Value = Convert.ToInt64(RangeSliderUpperValue);
+                }
+                else
+                {
+                    LogNodeUpdateAction(log, _upperLimitFloatNode, RangeSliderUpperValue.ToString());
+                    _upperLimitFloatNode.Value = RangeSliderUpperValue;
+                }
             }
             catch (Exception)
             { }
