@@ -25,6 +25,10 @@ namespace SpinnakerNET.GUI.WPFControls
         /// Holds one tab index for each entry of ChildrenStringList, in the same order.
         /// </summary>
         private List<int> _childrenIndexList;
+        /// <summary>
+        /// Holds the tab index of each entry of _children, in the same order.
+        /// </summary>
+        private List<int> _childTabIndices = new List<int>();
         private XMLParser _parser;
         private List<string> _requiredChildren;
         /// <summary>
@@ -268,6 +272,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                 if (_childrenStringList[i].Equals(child.GetControlID()))
                                 {
                                     _children.Add(child);
+                                    _childTabIndices.Add(_childrenIndexList[i]);
                                     found = true;
                                     break;
                                 }
@@ -288,6 +293,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                         log.Warn(string.Format("{2}Creating dummy child \"{0}\" for \"{1}\" Tab container.", _childrenStringList[i], ControlID, FormattedSerialNumber));
                                         BaseClass dummyControl = _parser.CreateDummyControl(_childrenStringList[i], true);
                                         _children.Add(dummyControl);
+                                        _childTabIndices.Add(_childrenIndexList[i]);
                                     }
                                     else
                                     {
@@ -302,13 +308,13 @@ namespace SpinnakerNET.GUI.WPFControls
                                 else
                                 {
                                     // Outside debug mode a missing optional child is simply left
-                                    // out, so _children ends up shorter than _childrenIndexList.
-                                    // Every later child then lines up with the wrong tab index.
+                                    // out.
                                     if (_parser != null && _parser.DebugModeEnabled)
                                     {
                                         log.Warn(string.Format("{2}Creating dummy child \"{0}\" for \"{1}\" Tab container.", _childrenStringList[i], ControlID, FormattedSerialNumber));
                                         BaseClass dummyControl = _parser.CreateDummyControl(_childrenStringList[i], false);
                                         _children.Add(dummyControl);
+                                        _childTabIndices.Add(_childrenIndexList[i]);
                                     }
                                 }
                             }
@@ -347,7 +353,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 int i2 = 0;
 
                 // Null entries are skipped but still take up their index. This keeps the positions
-                // of _children lined up with _childrenIndexList.
+                // of _children lined up with _childTabIndices.
                 while (i2 < _children.Count)
                 {
                     UserControl ctrl = _children[i2];
@@ -367,13 +373,13 @@ namespace SpinnakerNET.GUI.WPFControls
                         ctrl = copyCtrl;
                     }
 
-                    // _childrenIndexList is parallel to _children: entry i2 names the tab for
+                    // _childTabIndices is parallel to _children: entry i2 names the tab for
                     // child i2. Both lists must stay the same length and in the same order, and
                     // every index must be below the tab count, or an ArgumentOutOfRangeException
                     // drops into the catch and the whole container reports failure. For example,
                     // with tabs "Image" and "Gain", an index list of {0, 1, 1} puts the first
                     // child on "Image" and the next two on "Gain".
-                    tabItems[_childrenIndexList[i2]].Content = ctrl;
+                    tabItems[_childTabIndices[i2]].Content = ctrl;
 
                     i2++;
                 }

@@ -22,6 +22,7 @@ namespace SpinnakerNET.GUI.WPFControls
         bool _isComplete = true;
 
         List<ControlPositionInfo> _children;
+        List<int> _childIndices = new List<int>();
         List<HorizontalAlignment> _cellHorizontalAlignmentStringList;
         List<VerticalAlignment> _cellVerticalAlignmentStringList;
 
@@ -502,6 +503,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                 if (_childrenStringList[i].Equals(control.GetControlID()))
                                 {
                                     _children.Add(new ControlPositionInfo(control, _childrenPositionList[i]));
+                                    _childIndices.Add(i);
                                     HorizontalAlignment cellHorizontalAlignment = _cellHorizontalAlignmentStringList[i];
                                     VerticalAlignment cellVerticalAlignment = _cellVerticalAlignmentStringList[i];
                                     // The alignment dictionaries are keyed by new
@@ -534,6 +536,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                         // false for an optional one.
                                         BaseClass dummy = _parser.CreateDummyControl(_childrenStringList[i], true);
                                         _children.Add(new ControlPositionInfo(dummy, _childrenPositionList[i]));
+                                        _childIndices.Add(i);
                                         HorizontalAlignment cellHorizontalAlignment = _cellHorizontalAlignmentStringList[i];
                                         VerticalAlignment cellVerticalAlignment = _cellVerticalAlignmentStringList[i];
                                         _cellHorizontalAlignment.Add(new ControlPositionInfo(dummy, _childrenPositionList[i]), cellHorizontalAlignment);
@@ -563,6 +566,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                         log.Warn(string.Format("{2}Creating dummy child \"{0}\" for \"{1}\" table container.", _childrenStringList[i], ControlID, FormattedSerialNumber));
                                         BaseClass dummy = _parser.CreateDummyControl(_childrenStringList[i], false);
                                         _children.Add(new ControlPositionInfo(dummy, _childrenPositionList[i]));
+                                        _childIndices.Add(i);
                                         HorizontalAlignment cellHorizontalAlignment = _cellHorizontalAlignmentStringList[i];
                                         VerticalAlignment cellVerticalAlignment = _cellVerticalAlignmentStringList[i];
                                         _cellHorizontalAlignment.Add(new ControlPositionInfo(dummy, _childrenPositionList[i]), cellHorizontalAlignment);
@@ -616,8 +620,8 @@ namespace SpinnakerNET.GUI.WPFControls
                         control.VerticalAlignment = VerticalAlignment.Stretch;
 
                     // configure row and column spans
-                    Grid.SetRowSpan(control, _rowSpanList[i]);
-                    Grid.SetColumnSpan(control, _columnSpanList[i]);
+                    Grid.SetRowSpan(control, _rowSpanList[_childIndices[i]]);
+                    Grid.SetColumnSpan(control, _columnSpanList[_childIndices[i]]);
 
                     grid.Children.Add(control);
                 }
