@@ -758,9 +758,14 @@ namespace SpinnakerNET.GUI.WPFControls
                         case UINameSpace.stream:
                             if (_streamNodeMap == null)
                             {
-                                // Unlike the genicam and gentl cases, a failure here is not caught
-                                // and ends this BindToViewModel call.
-                                _streamNodeMap = _camera.GetTLStreamNodeMap();
+                                // As in the genicam and gentl cases, a failure here is swallowed.
+                                try
+                                {
+                                    _streamNodeMap = _camera.GetTLStreamNodeMap();
+                                }
+                                catch
+                                {
+                                }
                             }
                             if (_streamMapper == null)
                             {
@@ -886,12 +891,11 @@ namespace SpinnakerNET.GUI.WPFControls
                     contextMenuItem.Items.Add(contextItem);
                 }
 
-                // A category whose items all failed to connect is skipped with continue, so its
-                // menu entry is never added. Any subcategory entries already attached to it are
-                // lost with it.
+                // A category with no connected item and no attached subcategory entry is skipped
+                // with continue, so its menu entry is never added.
                 if (addCheckAllMenu)
                 {
-                    bool invalid = true;
+                    bool invalid = contextMenuItem.Items.Count == 0;
                     foreach (DynamicStatusBarViewModel data in item.Children)
                     {
                         if (data.GeniCamLabelControl != null)
