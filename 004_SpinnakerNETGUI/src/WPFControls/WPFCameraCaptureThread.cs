@@ -352,9 +352,12 @@ namespace SpinnakerNET.GUI.WPFControls
                     IManagedImage result = new ManagedImage();
                     // Takes the frame out of the queue, so ConvertLoop never sees it and the
                     // caller owns and must dispose it. Blocks, polling every 1 ms, until the grab
-                    // loop queues a frame.
+                    // loop queues a frame, or returns null once capture has stopped or the grab
+                    // loop has ended.
                     while (!_localRawImageQueue.TryDequeue(out result))
                     {
+                        if (!_runStatus || _localRawImageThread == null || !_localRawImageThread.IsAlive)
+                            return null;
                         Thread.Sleep(1);
                     }
                     return result;
@@ -372,9 +375,13 @@ namespace SpinnakerNET.GUI.WPFControls
         {
             get
             {
+                bool gotMutex = false;
+
                 try
                 {
-                    this._convertedImageMutex.WaitOne(1000);
+                    gotMutex = this._convertedImageMutex.WaitOne(1000);
+                    if (!gotMutex)
+                        return null;
 
                     ManagedImage result = new ManagedImage();
                     // A deep copy, so the caller's image stays valid after ConvertLoop disposes
@@ -388,7 +395,8 @@ namespace SpinnakerNET.GUI.WPFControls
                 }
                 finally
                 {
-                    this._convertedImageMutex.ReleaseMutex();
+                    if (gotMutex)
+                        this._convertedImageMutex.ReleaseMutex();
                 }
             }
         }
@@ -751,7 +759,11 @@ namespace SpinnakerNET.GUI.WPFControls
                                     
                                     //cancel color image decoding if raw is displayed, to avoid Pseudo BayerRGBPolarized display Unsupported error.
                                     if (pixelDecodingMethod != ColorProcessingAlgorithm.NO_COLOR_PROCESSING)
-                                        this._convertedImage = this._convertedImage.Convert(PixelFormatEnums.RGB8);
+                                    {
+                                        IManagedImage polarConverted = this._convertedImage.Convert(PixelFormatEnums.RGB8);
+                                        this._convertedImage.Dispose();
+                                        this._convertedImage = polarConverted;
+                                    }
                                     break;
                                 default:
                                     // Non-polarized cameras always go straight to RGB8, whatever
@@ -788,7 +800,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                     // little-endian machine a 2-byte pixel 0x34 0x12 reads as
                                     // 4660. BitsPerPixel is divided by 8 with truncation, so 12
                                     // bits reads 1 byte.
-                                    for (int i = 0; i < bytePerPixel; i++)
+                                    for (int i = 0; i < bytePerPixel && i < data.Length; i++)
                                     {
                                         data[i] = _localRawImage.NativeData[bytePos + i];
                                     }
@@ -933,6 +945,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         IManagedImage _polarizedImageTemp = _localRawImage.ExtractPolarization(PolarizationAlgorithm.DOLP_COLOR, PolarizationResolution.FOUR_ANGLES);
                         _convertedImage = _polarizedImageTemp.Convert(PixelFormatEnums.RGB8);
+                        _polarizedImageTemp.Dispose();
                     }
                     else
                     {
@@ -944,6 +957,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         IManagedImage _polarizedImageTemp = _localRawImage.ExtractPolarization(PolarizationAlgorithm.AOP_COLOR, PolarizationResolution.FOUR_ANGLES);
                         _convertedImage = _polarizedImageTemp.Convert(PixelFormatEnums.RGB8);
+                        _polarizedImageTemp.Dispose();
                     }
                     else
                     {
@@ -955,6 +969,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         IManagedImage _polarizedImageTemp = _localRawImage.ExtractPolarization(PolarizationAlgorithm.DOLP_COLOR, PolarizationResolution.FULL_RESOLUTION);
                         _convertedImage = _polarizedImageTemp.Convert(PixelFormatEnums.RGB8);
+                        _polarizedImageTemp.Dispose();
                     }
                     else
                     {
@@ -966,6 +981,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         IManagedImage _polarizedImageTemp = _localRawImage.ExtractPolarization(PolarizationAlgorithm.AOP_COLOR, PolarizationResolution.FULL_RESOLUTION);
                         _convertedImage = _polarizedImageTemp.Convert(PixelFormatEnums.RGB8);
+                        _polarizedImageTemp.Dispose();
                     }
                     else
                     {
@@ -983,7 +999,9 @@ namespace SpinnakerNET.GUI.WPFControls
 
                     // Grayscale Stokes output is turned into RGB8 here. The heat map branch below
                     // leaves the combined image in S0's pixel format.
-                    _convertedImage = _convertedImage.Convert(PixelFormatEnums.RGB8);
+                    IManagedImage stokesCombined = _convertedImage;
+                    _convertedImage = stokesCombined.Convert(PixelFormatEnums.RGB8);
+                    stokesCombined.Dispose();
                     break;
                 case PolarizationMethod.POLAR_STOKES_HEATMAP:
                     IManagedImage stokesS0Heatmap = _localRawImage.ExtractPolarization(PolarizationAlgorithm.STOKES_S0_HEATMAP, PolarizationResolution.FOUR_ANGLES);
