@@ -59,6 +59,7 @@ namespace SpinnakerNET.GUI.WinFormControls
 
         private bool _propertiesWorkerBusy = false;
         private bool _allFeaturesWorkerBusy = false;
+        private bool _refreshPending = false;
 
         /// <summary>
         /// The GetValue handler supplies values for the top-level bag. SetValue does nothing, so
@@ -134,10 +135,19 @@ namespace SpinnakerNET.GUI.WinFormControls
 
         /// <summary>
         /// Runs on the UI thread. A cancelled or failed build leaves the previous bag in the grid
-        /// and only clears the busy flag.
+        /// and only clears the busy flag. A node change that arrived during the build starts a
+        /// new one.
         /// </summary>
         void _allFeaturesWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_refreshPending)
+            {
+                _refreshPending = false;
+                _allFeaturesWorkerBusy = false;
+                RefreshGrid();
+                return;
+            }
+
             if (e.Cancelled || e.Error != null)
             {
                 _allFeaturesWorkerBusy = false;
@@ -149,12 +159,25 @@ namespace SpinnakerNET.GUI.WinFormControls
             _bag = e.Result as PropertyBag;
             _nodeInformationGrid.SelectedObject = _bag;
             _allFeaturesWorkerBusy = false;
+
+            try
+            {
+                // Checks IsBusy together with the separate flag. RunWorkerAsync throws if the
+                // worker is still running, and any such throw is swallowed below.
+                if (!_propertiesWorker.IsBusy && !_propertiesWorker.CancellationPending && !_propertiesWorkerBusy)
+                {
+                    // Passes _node as the argument so that the properties worker reads the
+                    // node that was current when it was started.
+                    _propertiesWorker.RunWorkerAsync(_node);
+                }
+            }
+            catch (Exception) { }
         }
 
         /// <summary>
-        /// Builds the full bag for the current _node off the UI thread, and then starts the
-        /// properties worker only when that worker is idle by every measure. The properties bag is
-        /// therefore always attached to the bag that was just built.
+        /// Builds the full bag for the current _node off the UI thread. The completed handler then
+        /// starts the properties worker only when that worker is idle by every measure. The
+        /// properties bag is therefore always attached to the bag that was just built.
         /// </summary>
         void _allFeaturesWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -173,34 +196,6 @@ namespace SpinnakerNET.GUI.WinFormControls
             if (worker.CancellationPending)
             {
                 e.Cancel = true;
-            }
-            else
-            {
-                try
-                {
-                    // Checks IsBusy together with the separate flag. RunWorkerAsync throws if the
-                    // worker is still running, and any such throw is swallowed below.
-                    if (!_propertiesWorker.IsBusy && !_propertiesWorker.CancellationPending && !_propertiesWorkerBusy)
-                    {
-                        if (worker.CancellationPending)
-                        {
-                            e.Cancel = true;
-                            return;
-                        }
-                        else
-                        {
-                            // Passes _node as the argument so that the properties worker reads the
-                            // node that was current when it was started.
-                            _propertiesWorker.RunWorkerAsync(_node);
-                        }
-                    }
-                }
-                catch (Exception) { }
-
-                if (worker.CancellationPending)
-                {
-                    e.Cancel = true;
-                }
             }
         }
 
@@ -226,8 +221,7 @@ namespace SpinnakerNET.GUI.WinFormControls
                 _bag.Properties.Add(new PropertySpec("Properties", "Properties", PropertySpec.NodeType.IEnum, Visibility.Beginner, typeof(PropertyBag), _node.DisplayName, "Properties for current node", bag, null, typeof(PropertyBagTypeConverter)));
 
                 // Invoke is used even though RunWorkerCompleted normally runs on the thread that
-                // started the worker. Here that thread is the all-features worker, not the UI
-                // thread.
+                // started the worker. Here that thread is the UI thread, so Invoke runs directly.
                 this.Invoke(new ThreadStart(() =>
                 {
                     _nodeInformationGrid.SelectedObject = _bag;
@@ -334,9 +328,8 @@ namespace SpinnakerNET.GUI.WinFormControls
                     }
                     else
                     {
-                        // A leaf with a null Value throws here. The catch below then rethrows it
-                        // as a general exception, with the original message added to the text.
-                        sb.Append("- " + item.Label + ": ").Append(item.Value.ToString());
+                        // A leaf with a null Value is written with an empty value.
+                        sb.Append("- " + item.Label + ": ").Append(item.Value);
                         sb.AppendLine();
                     }
                 }
@@ -370,7 +363,7 @@ namespace SpinnakerNET.GUI.WinFormControls
                 }
                 else
                 {
-                    sb.Append(indent + "- " + subItem.Label + ": ").Append(subItem.Value.ToString());
+                    sb.Append(indent + "- " + subItem.Label + ": ").Append(subItem.Value);
                     sb.AppendLine();
                 }
             }
@@ -435,8 +428,7 @@ namespace SpinnakerNET.GUI.WinFormControls
 
         /// <summary>
         /// Cancels any running workers and then starts a new build. If the all-features worker is
-        /// still winding down, nothing is started and this node change is lost until the next
-        /// selection.
+        /// still winding down, the build is started again once that worker completes.
         /// </summary>
         private void RefreshGrid()
         {
@@ -451,7 +443,10 @@ namespace SpinnakerNET.GUI.WinFormControls
             }
 
             if (_allFeaturesWorker.IsBusy || _allFeaturesWorkerBusy)
+            {
+                _refreshPending = true;
                 return;
+            }
 
             // Clears the shown bag before the rebuild. The completed handler then replaces _bag
             // entirely.
