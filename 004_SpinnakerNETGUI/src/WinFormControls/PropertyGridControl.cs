@@ -248,6 +248,7 @@ namespace SpinnakerNET.GUI.WinFormControls
 
                 // Clears the bag before rebuilding so the previous map's properties are not kept.
                 _bag.Properties.Clear();
+                _level = 0;
                 CreatePropertyBag(_map["Root"] as ICategory, _bag, "");
 
                 Grid.SelectedObject = _bag;
@@ -284,6 +285,7 @@ namespace SpinnakerNET.GUI.WinFormControls
             try
             {
                 _bag.Properties.Clear();
+                _level = 0;
                 CreatePropertyBag(_map["Root"] as ICategory, _bag, "");
 
                 Grid.SelectedObject = _bag;
