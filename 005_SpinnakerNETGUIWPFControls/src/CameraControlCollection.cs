@@ -24,7 +24,7 @@ namespace SpinnakerNET.GUI.WPFControls
         {
             try
             {
-                BaseClass bctrl = this.First(x => x.GetControlID().Equals(control.GetControlID()));
+                BaseClass bctrl = this.First(x => x.GetControlID() != null && x.GetControlID().Equals(control.GetControlID()));
                 return bctrl != null ? true : false;
             }
             catch (Exception e)
@@ -37,7 +37,7 @@ namespace SpinnakerNET.GUI.WPFControls
         {
            // Throws InvalidOperationException when no control has this ID, unlike Contains, which
            // returns false.
-           BaseClass rst =  this.First(x => x.GetControlID().Equals(name));
+           BaseClass rst =  this.First(x => x.GetControlID() != null && x.GetControlID().Equals(name));
             return rst;
         }
 
