@@ -301,6 +301,10 @@ namespace SpinnakerNET.GUI.WPFControls
       {
         throw new Exception("Firmware path can not be empty");
       }
+      if (m_updateInProgress)
+      {
+        return;
+      }
       if (!m_canPerformUpdate)
       {
         throw new Exception("Updater library not available");
