@@ -97,10 +97,10 @@ namespace SpinView
 
                 doc.Save(PrivacyConfigPath);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                MessageBox.Show($"Error saving privacy settings: {ex.Message}", "Error", 
-                    MessageBoxButton.OK, MessageBoxImage.Error);
+                // The caller reports the error and keeps the window open.
+                throw;
             }
         }
 
