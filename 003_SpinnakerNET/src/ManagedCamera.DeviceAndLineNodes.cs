@@ -20,11 +20,7 @@ namespace SpinnakerNET
             // node.
             get
             {
-                // The local copy adds no behaviour. The getter returns exactly the field's current
-                // reference.
-                SpinnakerNET.GenApi.Enumeration T_out = _DevicePowerSupplySelector;
-
-                return T_out;
+                return _DevicePowerSupplySelector;
             }
 
             // The setter accepts any value, null included, and overwrites the previous reference.
@@ -42,9 +38,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.StringNode T_out = _SensorDescription;
-
-                return T_out;
+                return _SensorDescription;
             }
 
             set
@@ -56,9 +50,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.StringNode T_out = _DeviceModelName;
-
-                return T_out;
+                return _DeviceModelName;
             }
 
             set
@@ -70,9 +62,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DeviceTLVersionMajor;
-
-                return T_out;
+                return _DeviceTLVersionMajor;
             }
 
             set
@@ -89,9 +79,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DeviceTemperatureSelector;
-
-                return T_out;
+                return _DeviceTemperatureSelector;
             }
 
             set
@@ -103,9 +91,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _TimestampIncrement;
-
-                return T_out;
+                return _TimestampIncrement;
             }
 
             set
@@ -121,9 +107,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EnumerationCount;
-
-                return T_out;
+                return _EnumerationCount;
             }
 
             set
@@ -135,9 +119,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _PowerSupplyCurrent;
-
-                return T_out;
+                return _PowerSupplyCurrent;
             }
 
             set
@@ -149,9 +131,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.StringNode T_out = _DeviceID;
-
-                return T_out;
+                return _DeviceID;
             }
 
             set
@@ -163,9 +143,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DeviceUptime;
-
-                return T_out;
+                return _DeviceUptime;
             }
 
             set
@@ -177,9 +155,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DeviceLinkCurrentThroughput;
-
-                return T_out;
+                return _DeviceLinkCurrentThroughput;
             }
 
             set
@@ -191,9 +167,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DeviceMaxThroughput;
-
-                return T_out;
+                return _DeviceMaxThroughput;
             }
 
             set
@@ -209,9 +183,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _ControlPacketsReservedBandwidth;
-
-                return T_out;
+                return _ControlPacketsReservedBandwidth;
             }
 
             set
@@ -228,9 +200,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _FactoryReset;
-
-                return T_out;
+                return _FactoryReset;
             }
 
             set
@@ -242,9 +212,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DeviceSensorChroma;
-
-                return T_out;
+                return _DeviceSensorChroma;
             }
 
             set
@@ -256,9 +224,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _PowerSupplyVoltage;
-
-                return T_out;
+                return _PowerSupplyVoltage;
             }
 
             set
@@ -270,9 +236,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DeviceIndicatorMode;
-
-                return T_out;
+                return _DeviceIndicatorMode;
             }
 
             set
@@ -288,9 +252,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _DeviceLinkBandwidthReserve;
-
-                return T_out;
+                return _DeviceLinkBandwidthReserve;
             }
 
             set
@@ -302,9 +264,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DeviceGenCPVersionMinor;
-
-                return T_out;
+                return _DeviceGenCPVersionMinor;
             }
 
             set
@@ -321,9 +281,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LineMode;
-
-                return T_out;
+                return _LineMode;
             }
 
             set
@@ -339,9 +297,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _UserOutputValue;
-
-                return T_out;
+                return _UserOutputValue;
             }
 
             set
@@ -357,9 +313,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _ExternalVoltageSelector;
-
-                return T_out;
+                return _ExternalVoltageSelector;
             }
 
             set
@@ -371,9 +325,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _ExternalVoltageValue;
-
-                return T_out;
+                return _ExternalVoltageValue;
             }
 
             set
@@ -385,9 +337,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LineFormat;
-
-                return T_out;
+                return _LineFormat;
             }
 
             set
@@ -399,9 +349,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _ExposureActiveMode;
-
-                return T_out;
+                return _ExposureActiveMode;
             }
 
             set
@@ -413,9 +361,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _LineInverter;
-
-                return T_out;
+                return _LineInverter;
             }
 
             set
@@ -427,9 +373,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _LineFilterWidth;
-
-                return T_out;
+                return _LineFilterWidth;
             }
 
             set
@@ -441,9 +385,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _V3_3Enable;
-
-                return T_out;
+                return _V3_3Enable;
             }
 
             set
@@ -455,9 +397,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _ExternalVoltageEnable;
-
-                return T_out;
+                return _ExternalVoltageEnable;
             }
 
             set
@@ -469,9 +409,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LineSource;
-
-                return T_out;
+                return _LineSource;
             }
 
             set
@@ -487,9 +425,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LineInputFilterSelector;
-
-                return T_out;
+                return _LineInputFilterSelector;
             }
 
             set
@@ -506,9 +442,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _UserOutputValueAll;
-
-                return T_out;
+                return _UserOutputValueAll;
             }
 
             set
@@ -520,9 +454,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _LineStatus;
-
-                return T_out;
+                return _LineStatus;
             }
 
             set
@@ -538,9 +470,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LineSelector;
-
-                return T_out;
+                return _LineSelector;
             }
 
             set
@@ -552,9 +482,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _UserOutputSelector;
-
-                return T_out;
+                return _UserOutputSelector;
             }
 
             set
@@ -571,9 +499,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventTest;
-
-                return T_out;
+                return _EventTest;
             }
 
             set
@@ -585,9 +511,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventTestTimestamp;
-
-                return T_out;
+                return _EventTestTimestamp;
             }
 
             set
@@ -599,9 +523,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventExposureEnd;
-
-                return T_out;
+                return _EventExposureEnd;
             }
 
             set
@@ -613,9 +535,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventExposureEndTimestamp;
-
-                return T_out;
+                return _EventExposureEndTimestamp;
             }
 
             set
@@ -627,9 +547,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventExposureEndFrameID;
-
-                return T_out;
+                return _EventExposureEndFrameID;
             }
 
             set
@@ -641,9 +559,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventError;
-
-                return T_out;
+                return _EventError;
             }
 
             set
@@ -655,9 +571,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventErrorTimestamp;
-
-                return T_out;
+                return _EventErrorTimestamp;
             }
 
             set
@@ -669,9 +583,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventErrorFrameID;
-
-                return T_out;
+                return _EventErrorFrameID;
             }
 
             set
@@ -683,9 +595,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventErrorCode;
-
-                return T_out;
+                return _EventErrorCode;
             }
 
             set
@@ -701,9 +611,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _EventSelector;
-
-                return T_out;
+                return _EventSelector;
             }
 
             set
@@ -715,9 +623,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventSerialPortReceive;
-
-                return T_out;
+                return _EventSerialPortReceive;
             }
 
             set
@@ -733,9 +639,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.StringNode T_out = _EventSerialData;
-
-                return T_out;
+                return _EventSerialData;
             }
 
             set
@@ -747,9 +651,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventSerialDataLength;
-
-                return T_out;
+                return _EventSerialDataLength;
             }
 
             set
@@ -761,9 +663,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _EventSerialPortReceiveTimestamp;
-
-                return T_out;
+                return _EventSerialPortReceiveTimestamp;
             }
 
             set
@@ -779,9 +679,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _EventSerialReceiveOverflow;
-
-                return T_out;
+                return _EventSerialReceiveOverflow;
             }
 
             set
@@ -793,9 +691,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _EventNotification;
-
-                return T_out;
+                return _EventNotification;
             }
 
             set
@@ -811,9 +707,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FileAccessOffset;
-
-                return T_out;
+                return _FileAccessOffset;
             }
 
             set
@@ -825,9 +719,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FileAccessLength;
-
-                return T_out;
+                return _FileAccessLength;
             }
 
             set
@@ -843,9 +735,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _FileOperationStatus;
-
-                return T_out;
+                return _FileOperationStatus;
             }
 
             set
@@ -861,9 +751,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _FileOperationExecute;
-
-                return T_out;
+                return _FileOperationExecute;
             }
 
             set
@@ -875,9 +763,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _FileOpenMode;
-
-                return T_out;
+                return _FileOpenMode;
             }
 
             set
@@ -894,9 +780,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FileOperationResult;
-
-                return T_out;
+                return _FileOperationResult;
             }
 
             set
@@ -908,9 +792,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _FileOperationSelector;
-
-                return T_out;
+                return _FileOperationSelector;
             }
 
             set
@@ -926,9 +808,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _FileSelector;
-
-                return T_out;
+                return _FileSelector;
             }
 
             set
@@ -940,9 +820,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FileSize;
-
-                return T_out;
+                return _FileSize;
             }
 
             set
@@ -958,9 +836,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _BsiFlatFieldCorrectionGainSelector;
-
-                return T_out;
+                return _BsiFlatFieldCorrectionGainSelector;
             }
 
             set
@@ -976,9 +852,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _BsiFlatFieldCorrectionAuto;
-
-                return T_out;
+                return _BsiFlatFieldCorrectionAuto;
             }
 
             set
@@ -994,9 +868,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _BsiFlatFieldCorrectionAutoDamping;
-
-                return T_out;
+                return _BsiFlatFieldCorrectionAutoDamping;
             }
 
             set
@@ -1008,9 +880,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _FfcMode;
-
-                return T_out;
+                return _FfcMode;
             }
 
             set
@@ -1022,9 +892,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _BsiFlatFieldCorrectionEnable;
-
-                return T_out;
+                return _BsiFlatFieldCorrectionEnable;
             }
 
             set
@@ -1036,9 +904,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _FfcUserGain;
-
-                return T_out;
+                return _FfcUserGain;
             }
 
             set
@@ -1054,9 +920,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FfcUserTableXCoordinate;
-
-                return T_out;
+                return _FfcUserTableXCoordinate;
             }
 
             set
@@ -1068,9 +932,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _FfcUserOffset;
-
-                return T_out;
+                return _FfcUserOffset;
             }
 
             set
@@ -1087,9 +949,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _FfcUserTableSave;
-
-                return T_out;
+                return _FfcUserTableSave;
             }
 
             set
@@ -1101,9 +961,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _FfcUserTableReset;
-
-                return T_out;
+                return _FfcUserTableReset;
             }
 
             set
@@ -1115,9 +973,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _BsiFlatFieldCorrectionGain;
-
-                return T_out;
+                return _BsiFlatFieldCorrectionGain;
             }
 
             set
@@ -1129,9 +985,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _FfcEnable;
-
-                return T_out;
+                return _FfcEnable;
             }
 
             set
@@ -1147,9 +1001,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _BinningSelector;
-
-                return T_out;
+                return _BinningSelector;
             }
 
             set
@@ -1161,9 +1013,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _PixelDynamicRangeMin;
-
-                return T_out;
+                return _PixelDynamicRangeMin;
             }
 
             set
@@ -1178,9 +1028,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MaxDatarateThreshold;
-
-                return T_out;
+                return _MaxDatarateThreshold;
             }
 
             set
@@ -1198,9 +1046,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiWidth;
-
-                return T_out;
+                return _MultiRoiWidth;
             }
 
             set
@@ -1212,9 +1058,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _PixelDynamicRangeMax;
-
-                return T_out;
+                return _PixelDynamicRangeMax;
             }
 
             set
@@ -1230,9 +1074,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _BinningHorizontal;
-
-                return T_out;
+                return _BinningHorizontal;
             }
 
             set
@@ -1248,9 +1090,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _TestPatternGeneratorSelector;
-
-                return T_out;
+                return _TestPatternGeneratorSelector;
             }
 
             set
@@ -1262,9 +1102,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _MultiRoiSelector;
-
-                return T_out;
+                return _MultiRoiSelector;
             }
 
             set
@@ -1276,9 +1114,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _ReverseX;
-
-                return T_out;
+                return _ReverseX;
             }
 
             set
@@ -1290,9 +1126,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _ReverseY;
-
-                return T_out;
+                return _ReverseY;
             }
 
             set
@@ -1304,9 +1138,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _TestPattern;
-
-                return T_out;
+                return _TestPattern;
             }
 
             set
@@ -1318,9 +1150,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiOffsetY;
-
-                return T_out;
+                return _MultiRoiOffsetY;
             }
 
             set
@@ -1332,9 +1162,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiOffsetX;
-
-                return T_out;
+                return _MultiRoiOffsetX;
             }
 
             set
@@ -1346,9 +1174,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _PixelColorFilter;
-
-                return T_out;
+                return _PixelColorFilter;
             }
 
             set
@@ -1364,9 +1190,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _WidthMax;
-
-                return T_out;
+                return _WidthMax;
             }
 
             set
@@ -1378,9 +1202,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiWindows;
-
-                return T_out;
+                return _MultiRoiWindows;
             }
 
             set
@@ -1397,9 +1219,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _PixelFormat;
-
-                return T_out;
+                return _PixelFormat;
             }
 
             set
@@ -1411,9 +1231,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _CompressedFrameDropCount;
-
-                return T_out;
+                return _CompressedFrameDropCount;
             }
 
             set
@@ -1425,9 +1243,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _CompressionSaturationPriority;
-
-                return T_out;
+                return _CompressionSaturationPriority;
             }
 
             set
@@ -1439,9 +1255,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _BinningVertical;
-
-                return T_out;
+                return _BinningVertical;
             }
 
             set
@@ -1453,9 +1267,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiHeight;
-
-                return T_out;
+                return _MultiRoiHeight;
             }
 
             set
@@ -1471,9 +1283,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _MultiRoiConfigurationInvalidReasonAll;
-
-                return T_out;
+                return _MultiRoiConfigurationInvalidReasonAll;
             }
 
             set
@@ -1489,9 +1299,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _MultiRoiFeatureEnable;
-
-                return T_out;
+                return _MultiRoiFeatureEnable;
             }
 
             set
@@ -1503,9 +1311,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _AdaptiveCompressionEnable;
-
-                return T_out;
+                return _AdaptiveCompressionEnable;
             }
 
             set
@@ -1517,9 +1323,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _AdcBitDepth;
-
-                return T_out;
+                return _AdcBitDepth;
             }
 
             set
@@ -1531,9 +1335,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _ComponentActiveCount;
-
-                return T_out;
+                return _ComponentActiveCount;
             }
 
             set
@@ -1545,9 +1347,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _HeightMax;
-
-                return T_out;
+                return _HeightMax;
             }
 
             set
@@ -1563,9 +1363,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _ComponentSelector;
-
-                return T_out;
+                return _ComponentSelector;
             }
 
             set
@@ -1577,9 +1375,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _MultiRoiEnable;
-
-                return T_out;
+                return _MultiRoiEnable;
             }
 
             set
@@ -1596,9 +1392,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DecimationHorizontal;
-
-                return T_out;
+                return _DecimationHorizontal;
             }
 
             set
@@ -1610,9 +1404,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _PixelSize;
-
-                return T_out;
+                return _PixelSize;
             }
 
             set
@@ -1628,9 +1420,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _SensorHeight;
-
-                return T_out;
+                return _SensorHeight;
             }
 
             set
@@ -1642,9 +1432,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DecimationSelector;
-
-                return T_out;
+                return _DecimationSelector;
             }
 
             set
@@ -1656,9 +1444,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _IspEnable;
-
-                return T_out;
+                return _IspEnable;
             }
 
             set
@@ -1670,9 +1456,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DecimationHorizontalMode;
-
-                return T_out;
+                return _DecimationHorizontalMode;
             }
 
             set
@@ -1684,9 +1468,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _ImageCompressionMode;
-
-                return T_out;
+                return _ImageCompressionMode;
             }
 
             set
@@ -1698,9 +1480,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _DecimationVertical;
-
-                return T_out;
+                return _DecimationVertical;
             }
 
             set
@@ -1712,9 +1492,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _BinningHorizontalMode;
-
-                return T_out;
+                return _BinningHorizontalMode;
             }
 
             set
@@ -1726,9 +1504,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _MultiRoiConfigurationInvalidReason;
-
-                return T_out;
+                return _MultiRoiConfigurationInvalidReason;
             }
 
             set
@@ -1740,9 +1516,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _ComponentDestination;
-
-                return T_out;
+                return _ComponentDestination;
             }
 
             set
@@ -1754,9 +1528,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _SensorWidth;
-
-                return T_out;
+                return _SensorWidth;
             }
 
             set
@@ -1768,9 +1540,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _ComponentEnable;
-
-                return T_out;
+                return _ComponentEnable;
             }
 
             set
@@ -1782,9 +1552,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _DecimationVerticalMode;
-
-                return T_out;
+                return _DecimationVerticalMode;
             }
 
             set
@@ -1796,9 +1564,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _BinningVerticalMode;
-
-                return T_out;
+                return _BinningVerticalMode;
             }
 
             set
@@ -1816,9 +1582,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LensShadingCorrectionVersion;
-
-                return T_out;
+                return _LensShadingCorrectionVersion;
             }
 
             set
@@ -1830,9 +1594,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LensShadingCorrectionStepSize;
-
-                return T_out;
+                return _LensShadingCorrectionStepSize;
             }
 
             set
@@ -1844,9 +1606,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _LensShadingCorrectionCalibrationSetup;
-
-                return T_out;
+                return _LensShadingCorrectionCalibrationSetup;
             }
 
             set
@@ -1862,9 +1622,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LensShadingCoefficientActiveSet;
-
-                return T_out;
+                return _LensShadingCoefficientActiveSet;
             }
 
             set
@@ -1876,9 +1634,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.StringNode T_out = _LensShadingCorrectionCalibrationStatus;
-
-                return T_out;
+                return _LensShadingCorrectionCalibrationStatus;
             }
 
             set
@@ -1890,9 +1646,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LensShadingCorrectionCalibrationGainLimit;
-
-                return T_out;
+                return _LensShadingCorrectionCalibrationGainLimit;
             }
 
             set
@@ -1904,9 +1658,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LensShadingCorrectionMode;
-
-                return T_out;
+                return _LensShadingCorrectionMode;
             }
 
             set
@@ -1918,9 +1670,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Command T_out = _LensShadingCorrectionCalibration;
-
-                return T_out;
+                return _LensShadingCorrectionCalibration;
             }
 
             set
@@ -1937,9 +1687,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LogicBlockLUTRowIndex;
-
-                return T_out;
+                return _LogicBlockLUTRowIndex;
             }
 
             set
@@ -1951,9 +1699,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LogicBlockSelector;
-
-                return T_out;
+                return _LogicBlockSelector;
             }
 
             set
@@ -1965,9 +1711,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LogicBlockLUTInputActivation;
-
-                return T_out;
+                return _LogicBlockLUTInputActivation;
             }
 
             set
@@ -1979,9 +1723,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LogicBlockLUTInputSelector;
-
-                return T_out;
+                return _LogicBlockLUTInputSelector;
             }
 
             set
@@ -1993,9 +1735,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LogicBlockLUTInputSource;
-
-                return T_out;
+                return _LogicBlockLUTInputSource;
             }
 
             set
@@ -2007,9 +1747,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _LogicBlockLUTOutputValue;
-
-                return T_out;
+                return _LogicBlockLUTOutputValue;
             }
 
             set
@@ -2025,9 +1763,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LogicBlockLUTOutputValueAll;
-
-                return T_out;
+                return _LogicBlockLUTOutputValueAll;
             }
 
             set
@@ -2039,9 +1775,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LogicBlockLUTSelector;
-
-                return T_out;
+                return _LogicBlockLUTSelector;
             }
 
             set
@@ -2058,9 +1792,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LUTIndex;
-
-                return T_out;
+                return _LUTIndex;
             }
 
             set
@@ -2072,9 +1804,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _LUTSelector;
-
-                return T_out;
+                return _LUTSelector;
             }
 
             set
@@ -2086,9 +1816,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _LUTEnable;
-
-                return T_out;
+                return _LUTEnable;
             }
 
             set
@@ -2100,9 +1828,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _LUTValue;
-
-                return T_out;
+                return _LUTValue;
             }
 
             set
@@ -2118,9 +1844,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dInvalidDataValue;
-
-                return T_out;
+                return _Scan3dInvalidDataValue;
             }
 
             set
@@ -2132,9 +1856,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dFocalLength;
-
-                return T_out;
+                return _Scan3dFocalLength;
             }
 
             set
@@ -2146,9 +1868,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dCoordinateOffset;
-
-                return T_out;
+                return _Scan3dCoordinateOffset;
             }
 
             set
@@ -2160,9 +1880,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dBaseline;
-
-                return T_out;
+                return _Scan3dBaseline;
             }
 
             set
@@ -2174,9 +1892,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dPrincipalPointU;
-
-                return T_out;
+                return _Scan3dPrincipalPointU;
             }
 
             set
@@ -2188,9 +1904,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dPrincipalPointV;
-
-                return T_out;
+                return _Scan3dPrincipalPointV;
             }
 
             set
@@ -2202,9 +1916,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.BoolNode T_out = _Scan3dInvalidDataFlag;
-
-                return T_out;
+                return _Scan3dInvalidDataFlag;
             }
 
             set
@@ -2220,9 +1932,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Float T_out = _Scan3dCoordinateScale;
-
-                return T_out;
+                return _Scan3dCoordinateScale;
             }
 
             set
@@ -2239,9 +1949,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _SequencerPathSelector;
-
-                return T_out;
+                return _SequencerPathSelector;
             }
 
             set
@@ -2253,9 +1961,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _SequencerTriggerActivation;
-
-                return T_out;
+                return _SequencerTriggerActivation;
             }
 
             set
@@ -2267,9 +1973,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Enumeration T_out = _SequencerConfigurationMode;
-
-                return T_out;
+                return _SequencerConfigurationMode;
             }
 
             set
@@ -2281,9 +1985,7 @@ namespace SpinnakerNET
         {
             get
             {
-                SpinnakerNET.GenApi.Integer T_out = _SequencerSetNext;
-
-                return T_out;
+                return _SequencerSetNext;
             }
 
             set

@@ -16,11 +16,9 @@ namespace SpinnakerNET
     {
       get
       {
-        // The local copy has no effect on behaviour. The getter returns the same reference that
-        // was stored, so callers share one node object per property. Null comes back as null if
-        // that is what the field holds.
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceConnectionSpeed;
-        return retVal____;
+        // The getter returns the same reference that was stored, so callers share one node object
+        // per property. Null comes back as null if that is what the field holds.
+        return _DeviceConnectionSpeed;
       }
 
       set
@@ -35,8 +33,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceConnectionStatus;
-        return retVal____;
+        return _DeviceConnectionStatus;
       }
 
       set
@@ -53,8 +50,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceLinkSelector;
-        return retVal____;
+        return _DeviceLinkSelector;
       }
 
       set
@@ -67,8 +63,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceLinkThroughputLimitMode;
-        return retVal____;
+        return _DeviceLinkThroughputLimitMode;
       }
 
       set
@@ -81,8 +76,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceLinkConnectionCount;
-        return retVal____;
+        return _DeviceLinkConnectionCount;
       }
 
       set
@@ -95,8 +89,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceLinkHeartbeatMode;
-        return retVal____;
+        return _DeviceLinkHeartbeatMode;
       }
 
       set
@@ -112,8 +105,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _DeviceLinkHeartbeatTimeout;
-        return retVal____;
+        return _DeviceLinkHeartbeatTimeout;
       }
 
       set
@@ -126,8 +118,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _DeviceLinkCommandTimeout;
-        return retVal____;
+        return _DeviceLinkCommandTimeout;
       }
 
       set
@@ -140,8 +131,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceStreamChannelSelector;
-        return retVal____;
+        return _DeviceStreamChannelSelector;
       }
 
       set
@@ -154,8 +144,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceStreamChannelType;
-        return retVal____;
+        return _DeviceStreamChannelType;
       }
 
       set
@@ -168,8 +157,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceStreamChannelLink;
-        return retVal____;
+        return _DeviceStreamChannelLink;
       }
 
       set
@@ -182,8 +170,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceStreamChannelEndianness;
-        return retVal____;
+        return _DeviceStreamChannelEndianness;
       }
 
       set
@@ -196,8 +183,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _DeviceStreamChannelPacketSize;
-        return retVal____;
+        return _DeviceStreamChannelPacketSize;
       }
 
       set
@@ -214,8 +200,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _DeviceFeaturePersistenceStart;
-        return retVal____;
+        return _DeviceFeaturePersistenceStart;
       }
 
       set
@@ -232,8 +217,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _DeviceFeaturePersistenceEnd;
-        return retVal____;
+        return _DeviceFeaturePersistenceEnd;
       }
 
       set
@@ -246,8 +230,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _DeviceRegistersStreamingStart;
-        return retVal____;
+        return _DeviceRegistersStreamingStart;
       }
 
       set
@@ -260,8 +243,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _DeviceRegistersStreamingEnd;
-        return retVal____;
+        return _DeviceRegistersStreamingEnd;
       }
 
       set
@@ -274,8 +256,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _DeviceRegistersCheck;
-        return retVal____;
+        return _DeviceRegistersCheck;
       }
 
       set
@@ -292,8 +273,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode retVal____ = _DeviceRegistersValid;
-        return retVal____;
+        return _DeviceRegistersValid;
       }
 
       set
@@ -306,8 +286,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceClockSelector;
-        return retVal____;
+        return _DeviceClockSelector;
       }
 
       set
@@ -320,8 +299,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _DeviceClockFrequency;
-        return retVal____;
+        return _DeviceClockFrequency;
       }
 
       set
@@ -334,8 +312,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceSerialPortSelector;
-        return retVal____;
+        return _DeviceSerialPortSelector;
       }
 
       set
@@ -348,8 +325,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _DeviceSerialPortBaudRate;
-        return retVal____;
+        return _DeviceSerialPortBaudRate;
       }
 
       set
@@ -366,8 +342,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _Timestamp;
-        return retVal____;
+        return _Timestamp;
       }
 
       set
@@ -380,8 +355,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _SensorTaps;
-        return retVal____;
+        return _SensorTaps;
       }
 
       set
@@ -394,8 +368,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _SensorDigitizationTaps;
-        return retVal____;
+        return _SensorDigitizationTaps;
       }
 
       set
@@ -412,8 +385,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _RegionSelector;
-        return retVal____;
+        return _RegionSelector;
       }
 
       set
@@ -426,8 +398,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _RegionMode;
-        return retVal____;
+        return _RegionMode;
       }
 
       set
@@ -440,8 +411,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _RegionDestination;
-        return retVal____;
+        return _RegionDestination;
       }
 
       set
@@ -454,8 +424,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _ImageComponentSelector;
-        return retVal____;
+        return _ImageComponentSelector;
       }
 
       set
@@ -468,8 +437,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode retVal____ = _ImageComponentEnable;
-        return retVal____;
+        return _ImageComponentEnable;
       }
 
       set
@@ -486,8 +454,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _Width;
-        return retVal____;
+        return _Width;
       }
 
       set
@@ -500,8 +467,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _Height;
-        return retVal____;
+        return _Height;
       }
 
       set
@@ -514,8 +480,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _OffsetX;
-        return retVal____;
+        return _OffsetX;
       }
 
       set
@@ -528,8 +493,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _OffsetY;
-        return retVal____;
+        return _OffsetY;
       }
 
       set
@@ -542,8 +506,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _LinePitch;
-        return retVal____;
+        return _LinePitch;
       }
 
       set
@@ -556,8 +519,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _PixelFormatInfoSelector;
-        return retVal____;
+        return _PixelFormatInfoSelector;
       }
 
       set
@@ -570,8 +532,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _PixelFormatInfoID;
-        return retVal____;
+        return _PixelFormatInfoID;
       }
 
       set
@@ -584,8 +545,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _Deinterlacing;
-        return retVal____;
+        return _Deinterlacing;
       }
 
       set
@@ -598,8 +558,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _ImageCompressionRateOption;
-        return retVal____;
+        return _ImageCompressionRateOption;
       }
 
       set
@@ -616,8 +575,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _ImageCompressionQuality;
-        return retVal____;
+        return _ImageCompressionQuality;
       }
 
       set
@@ -630,8 +588,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _ImageCompressionBitrate;
-        return retVal____;
+        return _ImageCompressionBitrate;
       }
 
       set
@@ -644,8 +601,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _ImageCompressionJPEGFormatOption;
-        return retVal____;
+        return _ImageCompressionJPEGFormatOption;
       }
 
       set
@@ -661,8 +617,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _AcquisitionAbort;
-        return retVal____;
+        return _AcquisitionAbort;
       }
 
       set
@@ -675,8 +630,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _AcquisitionArm;
-        return retVal____;
+        return _AcquisitionArm;
       }
 
       set
@@ -689,8 +643,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _AcquisitionStatusSelector;
-        return retVal____;
+        return _AcquisitionStatusSelector;
       }
 
       set
@@ -707,8 +660,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode retVal____ = _AcquisitionStatus;
-        return retVal____;
+        return _AcquisitionStatus;
       }
 
       set
@@ -725,8 +677,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _TriggerDivider;
-        return retVal____;
+        return _TriggerDivider;
       }
 
       set
@@ -739,8 +690,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _TriggerMultiplier;
-        return retVal____;
+        return _TriggerMultiplier;
       }
 
       set
@@ -753,8 +703,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _ExposureTimeMode;
-        return retVal____;
+        return _ExposureTimeMode;
       }
 
       set
@@ -767,8 +716,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _ExposureTimeSelector;
-        return retVal____;
+        return _ExposureTimeSelector;
       }
 
       set
@@ -781,8 +729,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _ExposureTime;
-        return retVal____;
+        return _ExposureTime;
       }
 
       set
@@ -795,8 +742,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _Gain;
-        return retVal____;
+        return _Gain;
       }
 
       set
@@ -809,8 +755,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _GainAutoBalance;
-        return retVal____;
+        return _GainAutoBalance;
       }
 
       set
@@ -823,8 +768,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _BlackLevelAuto;
-        return retVal____;
+        return _BlackLevelAuto;
       }
 
       set
@@ -837,8 +781,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _BlackLevelAutoBalance;
-        return retVal____;
+        return _BlackLevelAutoBalance;
       }
 
       set
@@ -851,8 +794,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _WhiteClipSelector;
-        return retVal____;
+        return _WhiteClipSelector;
       }
 
       set
@@ -865,8 +807,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _WhiteClip;
-        return retVal____;
+        return _WhiteClip;
       }
 
       set
@@ -883,8 +824,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Register retVal____ = _LUTValueAll;
-        return retVal____;
+        return _LUTValueAll;
       }
 
       set
@@ -897,8 +837,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _LineStatusAll;
-        return retVal____;
+        return _LineStatusAll;
       }
 
       set
@@ -914,8 +853,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _UserOutputValueAllMask;
-        return retVal____;
+        return _UserOutputValueAllMask;
       }
 
       set
@@ -928,8 +866,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _CounterReset;
-        return retVal____;
+        return _CounterReset;
       }
 
       set
@@ -946,8 +883,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _TimerSelector;
-        return retVal____;
+        return _TimerSelector;
       }
 
       set
@@ -960,8 +896,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _TimerDuration;
-        return retVal____;
+        return _TimerDuration;
       }
 
       set
@@ -974,8 +909,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _TimerDelay;
-        return retVal____;
+        return _TimerDelay;
       }
 
       set
@@ -988,8 +922,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _TimerReset;
-        return retVal____;
+        return _TimerReset;
       }
 
       set
@@ -1006,8 +939,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _TimerValue;
-        return retVal____;
+        return _TimerValue;
       }
 
       set
@@ -1020,8 +952,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _TimerStatus;
-        return retVal____;
+        return _TimerStatus;
       }
 
       set
@@ -1034,8 +965,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _TimerTriggerSource;
-        return retVal____;
+        return _TimerTriggerSource;
       }
 
       set
@@ -1048,8 +978,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _TimerTriggerActivation;
-        return retVal____;
+        return _TimerTriggerActivation;
       }
 
       set
@@ -1066,8 +995,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderSelector;
-        return retVal____;
+        return _EncoderSelector;
       }
 
       set
@@ -1080,8 +1008,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderSourceA;
-        return retVal____;
+        return _EncoderSourceA;
       }
 
       set
@@ -1094,8 +1021,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderSourceB;
-        return retVal____;
+        return _EncoderSourceB;
       }
 
       set
@@ -1108,8 +1034,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderMode;
-        return retVal____;
+        return _EncoderMode;
       }
 
       set
@@ -1122,8 +1047,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EncoderDivider;
-        return retVal____;
+        return _EncoderDivider;
       }
 
       set
@@ -1136,8 +1060,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderOutputMode;
-        return retVal____;
+        return _EncoderOutputMode;
       }
 
       set
@@ -1150,8 +1073,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderStatus;
-        return retVal____;
+        return _EncoderStatus;
       }
 
       set
@@ -1164,8 +1086,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Float retVal____ = _EncoderTimeout;
-        return retVal____;
+        return _EncoderTimeout;
       }
 
       set
@@ -1178,8 +1099,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderResetSource;
-        return retVal____;
+        return _EncoderResetSource;
       }
 
       set
@@ -1192,8 +1112,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _EncoderResetActivation;
-        return retVal____;
+        return _EncoderResetActivation;
       }
 
       set
@@ -1210,8 +1129,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _EncoderReset;
-        return retVal____;
+        return _EncoderReset;
       }
 
       set
@@ -1224,8 +1142,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EncoderValue;
-        return retVal____;
+        return _EncoderValue;
       }
 
       set
@@ -1238,8 +1155,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EncoderValueAtReset;
-        return retVal____;
+        return _EncoderValueAtReset;
       }
 
       set
@@ -1252,8 +1168,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration retVal____ = _SoftwareSignalSelector;
-        return retVal____;
+        return _SoftwareSignalSelector;
       }
 
       set
@@ -1270,8 +1185,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command retVal____ = _SoftwareSignalPulse;
-        return retVal____;
+        return _SoftwareSignalPulse;
       }
 
       set
@@ -1289,8 +1203,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTrigger;
-        return retVal____;
+        return _EventAcquisitionTrigger;
       }
 
       set
@@ -1306,8 +1219,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTriggerTimestamp;
-        return retVal____;
+        return _EventAcquisitionTriggerTimestamp;
       }
 
       set
@@ -1324,8 +1236,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTriggerFrameID;
-        return retVal____;
+        return _EventAcquisitionTriggerFrameID;
       }
 
       set
@@ -1338,8 +1249,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionStart;
-        return retVal____;
+        return _EventAcquisitionStart;
       }
 
       set
@@ -1352,8 +1262,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionStartTimestamp;
-        return retVal____;
+        return _EventAcquisitionStartTimestamp;
       }
 
       set
@@ -1366,8 +1275,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionStartFrameID;
-        return retVal____;
+        return _EventAcquisitionStartFrameID;
       }
 
       set
@@ -1380,8 +1288,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionEnd;
-        return retVal____;
+        return _EventAcquisitionEnd;
       }
 
       set
@@ -1394,8 +1301,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionEndTimestamp;
-        return retVal____;
+        return _EventAcquisitionEndTimestamp;
       }
 
       set
@@ -1408,8 +1314,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionEndFrameID;
-        return retVal____;
+        return _EventAcquisitionEndFrameID;
       }
 
       set
@@ -1422,8 +1327,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferStart;
-        return retVal____;
+        return _EventAcquisitionTransferStart;
       }
 
       set
@@ -1436,8 +1340,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferStartTimestamp;
-        return retVal____;
+        return _EventAcquisitionTransferStartTimestamp;
       }
 
       set
@@ -1450,8 +1353,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferStartFrameID;
-        return retVal____;
+        return _EventAcquisitionTransferStartFrameID;
       }
 
       set
@@ -1464,8 +1366,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferEnd;
-        return retVal____;
+        return _EventAcquisitionTransferEnd;
       }
 
       set
@@ -1478,8 +1379,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferEndTimestamp;
-        return retVal____;
+        return _EventAcquisitionTransferEndTimestamp;
       }
 
       set
@@ -1492,8 +1392,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionTransferEndFrameID;
-        return retVal____;
+        return _EventAcquisitionTransferEndFrameID;
       }
 
       set
@@ -1506,8 +1405,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionError;
-        return retVal____;
+        return _EventAcquisitionError;
       }
 
       set
@@ -1520,8 +1418,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionErrorTimestamp;
-        return retVal____;
+        return _EventAcquisitionErrorTimestamp;
       }
 
       set
@@ -1534,8 +1431,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventAcquisitionErrorFrameID;
-        return retVal____;
+        return _EventAcquisitionErrorFrameID;
       }
 
       set
@@ -1551,8 +1447,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTrigger;
-        return retVal____;
+        return _EventFrameTrigger;
       }
 
       set
@@ -1565,8 +1460,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTriggerTimestamp;
-        return retVal____;
+        return _EventFrameTriggerTimestamp;
       }
 
       set
@@ -1579,8 +1473,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTriggerFrameID;
-        return retVal____;
+        return _EventFrameTriggerFrameID;
       }
 
       set
@@ -1593,8 +1486,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameStart;
-        return retVal____;
+        return _EventFrameStart;
       }
 
       set
@@ -1607,8 +1499,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameStartTimestamp;
-        return retVal____;
+        return _EventFrameStartTimestamp;
       }
 
       set
@@ -1621,8 +1512,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameStartFrameID;
-        return retVal____;
+        return _EventFrameStartFrameID;
       }
 
       set
@@ -1635,8 +1525,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameEnd;
-        return retVal____;
+        return _EventFrameEnd;
       }
 
       set
@@ -1649,8 +1538,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameEndTimestamp;
-        return retVal____;
+        return _EventFrameEndTimestamp;
       }
 
       set
@@ -1663,8 +1551,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameEndFrameID;
-        return retVal____;
+        return _EventFrameEndFrameID;
       }
 
       set
@@ -1677,8 +1564,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstStart;
-        return retVal____;
+        return _EventFrameBurstStart;
       }
 
       set
@@ -1691,8 +1577,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstStartTimestamp;
-        return retVal____;
+        return _EventFrameBurstStartTimestamp;
       }
 
       set
@@ -1705,8 +1590,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstStartFrameID;
-        return retVal____;
+        return _EventFrameBurstStartFrameID;
       }
 
       set
@@ -1719,8 +1603,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstEnd;
-        return retVal____;
+        return _EventFrameBurstEnd;
       }
 
       set
@@ -1733,8 +1616,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstEndTimestamp;
-        return retVal____;
+        return _EventFrameBurstEndTimestamp;
       }
 
       set
@@ -1747,8 +1629,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameBurstEndFrameID;
-        return retVal____;
+        return _EventFrameBurstEndFrameID;
       }
 
       set
@@ -1761,8 +1642,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferStart;
-        return retVal____;
+        return _EventFrameTransferStart;
       }
 
       set
@@ -1775,8 +1655,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferStartTimestamp;
-        return retVal____;
+        return _EventFrameTransferStartTimestamp;
       }
 
       set
@@ -1789,8 +1668,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferStartFrameID;
-        return retVal____;
+        return _EventFrameTransferStartFrameID;
       }
 
       set
@@ -1803,8 +1681,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferEnd;
-        return retVal____;
+        return _EventFrameTransferEnd;
       }
 
       set
@@ -1817,8 +1694,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferEndTimestamp;
-        return retVal____;
+        return _EventFrameTransferEndTimestamp;
       }
 
       set
@@ -1831,8 +1707,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventFrameTransferEndFrameID;
-        return retVal____;
+        return _EventFrameTransferEndFrameID;
       }
 
       set
@@ -1848,8 +1723,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventExposureStart;
-        return retVal____;
+        return _EventExposureStart;
       }
 
       set
@@ -1862,8 +1736,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventExposureStartTimestamp;
-        return retVal____;
+        return _EventExposureStartTimestamp;
       }
 
       set
@@ -1876,8 +1749,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventExposureStartFrameID;
-        return retVal____;
+        return _EventExposureStartFrameID;
       }
 
       set
@@ -1894,8 +1766,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferStart;
-        return retVal____;
+        return _EventStream0TransferStart;
       }
 
       set
@@ -1908,8 +1779,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferStartTimestamp;
-        return retVal____;
+        return _EventStream0TransferStartTimestamp;
       }
 
       set
@@ -1922,8 +1792,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferStartFrameID;
-        return retVal____;
+        return _EventStream0TransferStartFrameID;
       }
 
       set
@@ -1936,8 +1805,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferEnd;
-        return retVal____;
+        return _EventStream0TransferEnd;
       }
 
       set
@@ -1950,8 +1818,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferEndTimestamp;
-        return retVal____;
+        return _EventStream0TransferEndTimestamp;
       }
 
       set
@@ -1964,8 +1831,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferEndFrameID;
-        return retVal____;
+        return _EventStream0TransferEndFrameID;
       }
 
       set
@@ -1978,8 +1844,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferPause;
-        return retVal____;
+        return _EventStream0TransferPause;
       }
 
       set
@@ -1992,8 +1857,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferPauseTimestamp;
-        return retVal____;
+        return _EventStream0TransferPauseTimestamp;
       }
 
       set
@@ -2006,8 +1870,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferPauseFrameID;
-        return retVal____;
+        return _EventStream0TransferPauseFrameID;
       }
 
       set
@@ -2020,8 +1883,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferResume;
-        return retVal____;
+        return _EventStream0TransferResume;
       }
 
       set
@@ -2034,8 +1896,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferResumeTimestamp;
-        return retVal____;
+        return _EventStream0TransferResumeTimestamp;
       }
 
       set
@@ -2048,8 +1909,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferResumeFrameID;
-        return retVal____;
+        return _EventStream0TransferResumeFrameID;
       }
 
       set
@@ -2062,8 +1922,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockStart;
-        return retVal____;
+        return _EventStream0TransferBlockStart;
       }
 
       set
@@ -2076,8 +1935,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockStartTimestamp;
-        return retVal____;
+        return _EventStream0TransferBlockStartTimestamp;
       }
 
       set
@@ -2090,8 +1948,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockStartFrameID;
-        return retVal____;
+        return _EventStream0TransferBlockStartFrameID;
       }
 
       set
@@ -2104,8 +1961,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockEnd;
-        return retVal____;
+        return _EventStream0TransferBlockEnd;
       }
 
       set
@@ -2118,8 +1974,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockEndTimestamp;
-        return retVal____;
+        return _EventStream0TransferBlockEndTimestamp;
       }
 
       set
@@ -2132,8 +1987,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockEndFrameID;
-        return retVal____;
+        return _EventStream0TransferBlockEndFrameID;
       }
 
       set
@@ -2150,8 +2004,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockTrigger;
-        return retVal____;
+        return _EventStream0TransferBlockTrigger;
       }
 
       set
@@ -2164,8 +2017,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockTriggerTimestamp;
-        return retVal____;
+        return _EventStream0TransferBlockTriggerTimestamp;
       }
 
       set
@@ -2178,8 +2030,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer retVal____ = _EventStream0TransferBlockTriggerFrameID;
-        return retVal____;
+        return _EventStream0TransferBlockTriggerFrameID;
       }
 
       set
