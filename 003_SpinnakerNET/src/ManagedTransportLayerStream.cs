@@ -148,7 +148,6 @@ namespace SpinnakerNET
       // holds the previous block's result, but the catch never reads it. Every block also
       // overwrites node before testing it, so no stale value carries into the next lookup.
       SpinnakerNET.GenApi.Node node = null;
-      node = null;
       SpinnakerNET.GenApi.Integer streamBlockTransferSizeNode;
       SpinnakerNET.GenApi.BoolNode streamLogMessagesEnableNode;
       SpinnakerNET.GenApi.Command streamResetCountersNode;
@@ -1395,10 +1394,7 @@ namespace SpinnakerNET
     {
       get
       {
-        // Copying the field to a local and returning it behaves exactly like returning the field
-        // directly.
-        SpinnakerNET.GenApi.StringNode node = this.streamID;
-        return node;
+        return this.streamID;
       }
       set
       {
@@ -1417,8 +1413,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration node = this.streamType;
-        return node;
+        return this.streamType;
       }
       set
       {
@@ -1434,8 +1429,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration node = this.streamMode;
-        return node;
+        return this.streamMode;
       }
       set
       {
@@ -1451,8 +1445,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamBufferCountManual;
-        return node;
+        return this.streamBufferCountManual;
       }
       set
       {
@@ -1464,8 +1457,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamBufferCountResult;
-        return node;
+        return this.streamBufferCountResult;
       }
       set
       {
@@ -1477,8 +1469,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamBufferCountMax;
-        return node;
+        return this.streamBufferCountMax;
       }
       set
       {
@@ -1494,8 +1485,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration node = this.streamBufferCountMode;
-        return node;
+        return this.streamBufferCountMode;
       }
       set
       {
@@ -1510,8 +1500,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Enumeration node = this.streamBufferHandlingMode;
-        return node;
+        return this.streamBufferHandlingMode;
       }
       set
       {
@@ -1523,8 +1512,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamAnnounceBufferMinimum;
-        return node;
+        return this.streamAnnounceBufferMinimum;
       }
       set
       {
@@ -1536,8 +1524,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamAnnouncedBufferCount;
-        return node;
+        return this.streamAnnouncedBufferCount;
       }
       set
       {
@@ -1549,8 +1536,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamStartedFrameCount;
-        return node;
+        return this.streamStartedFrameCount;
       }
       set
       {
@@ -1562,8 +1548,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamDeliveredFrameCount;
-        return node;
+        return this.streamDeliveredFrameCount;
       }
       set
       {
@@ -1575,8 +1560,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamReceivedFrameCount;
-        return node;
+        return this.streamReceivedFrameCount;
       }
       set
       {
@@ -1592,8 +1576,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFrameCount;
-        return node;
+        return this.streamIncompleteFrameCount;
       }
       set
       {
@@ -1605,8 +1588,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFrameTimeoutCount;
-        return node;
+        return this.streamIncompleteFrameTimeoutCount;
       }
       set
       {
@@ -1618,8 +1600,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFramePacketsMissingUnavailableCount;
-        return node;
+        return this.streamIncompleteFramePacketsMissingUnavailableCount;
       }
       set
       {
@@ -1631,8 +1612,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFramePacketsMissingThresholdOverrunCount;
-        return node;
+        return this.streamIncompleteFramePacketsMissingThresholdOverrunCount;
       }
       set
       {
@@ -1644,8 +1624,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFrameResendRequestQueueOverrunCount;
-        return node;
+        return this.streamIncompleteFrameResendRequestQueueOverrunCount;
       }
       set
       {
@@ -1657,8 +1636,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFrameResendRequestsThresholdOverrunCount;
-        return node;
+        return this.streamIncompleteFrameResendRequestsThresholdOverrunCount;
       }
       set
       {
@@ -1670,8 +1648,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFrameTransferQueueOverrunCount;
-        return node;
+        return this.streamIncompleteFrameTransferQueueOverrunCount;
       }
       set
       {
@@ -1683,8 +1660,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFramePayloadTypeNotSupportedCount;
-        return node;
+        return this.streamIncompleteFramePayloadTypeNotSupportedCount;
       }
       set
       {
@@ -1696,8 +1672,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamIncompleteFramePayloadProcessingFailedCount;
-        return node;
+        return this.streamIncompleteFramePayloadProcessingFailedCount;
       }
       set
       {
@@ -1713,8 +1688,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamLostFrameCount;
-        return node;
+        return this.streamLostFrameCount;
       }
       set
       {
@@ -1726,8 +1700,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamLostFrameTrashedCount;
-        return node;
+        return this.streamLostFrameTrashedCount;
       }
       set
       {
@@ -1739,8 +1712,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamLostFrameReceptionStorageOverrunCount;
-        return node;
+        return this.streamLostFrameReceptionStorageOverrunCount;
       }
       set
       {
@@ -1752,8 +1724,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamLostFrameReceptionQueueOverrunCount;
-        return node;
+        return this.streamLostFrameReceptionQueueOverrunCount;
       }
       set
       {
@@ -1765,8 +1736,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamLostFrameUserMessageQueueOverrunCount;
-        return node;
+        return this.streamLostFrameUserMessageQueueOverrunCount;
       }
       set
       {
@@ -1778,8 +1748,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamDroppedFrameCount;
-        return node;
+        return this.streamDroppedFrameCount;
       }
       set
       {
@@ -1791,8 +1760,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamInputBufferCount;
-        return node;
+        return this.streamInputBufferCount;
       }
       set
       {
@@ -1804,8 +1772,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamOutputBufferCount;
-        return node;
+        return this.streamOutputBufferCount;
       }
       set
       {
@@ -1821,8 +1788,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode node = this.streamIsGrabbing;
-        return node;
+        return this.streamIsGrabbing;
       }
       set
       {
@@ -1834,8 +1800,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamChunkCountMaximum;
-        return node;
+        return this.streamChunkCountMaximum;
       }
       set
       {
@@ -1847,8 +1812,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamBufferAlignment;
-        return node;
+        return this.streamBufferAlignment;
       }
       set
       {
@@ -1863,8 +1827,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode node = this.streamCRCCheckEnable;
-        return node;
+        return this.streamCRCCheckEnable;
       }
       set
       {
@@ -1876,8 +1839,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamReceivedPacketCount;
-        return node;
+        return this.streamReceivedPacketCount;
       }
       set
       {
@@ -1889,8 +1851,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamMissedPacketCount;
-        return node;
+        return this.streamMissedPacketCount;
       }
       set
       {
@@ -1907,8 +1868,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode node = this.streamPacketResendEnable;
-        return node;
+        return this.streamPacketResendEnable;
       }
       set
       {
@@ -1920,8 +1880,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendTimeout;
-        return node;
+        return this.streamPacketResendTimeout;
       }
       set
       {
@@ -1933,8 +1892,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendMaxRequests;
-        return node;
+        return this.streamPacketResendMaxRequests;
       }
       set
       {
@@ -1946,8 +1904,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendRequestCount;
-        return node;
+        return this.streamPacketResendRequestCount;
       }
       set
       {
@@ -1959,8 +1916,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendRequestTimeoutCount;
-        return node;
+        return this.streamPacketResendRequestTimeoutCount;
       }
       set
       {
@@ -1972,8 +1928,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendRequestedPacketCount;
-        return node;
+        return this.streamPacketResendRequestedPacketCount;
       }
       set
       {
@@ -1985,8 +1940,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketResendReceivedPacketCount;
-        return node;
+        return this.streamPacketResendReceivedPacketCount;
       }
       set
       {
@@ -1998,8 +1952,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsDuplicatedCount;
-        return node;
+        return this.streamPacketsDuplicatedCount;
       }
       set
       {
@@ -2011,8 +1964,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsTimeoutCount;
-        return node;
+        return this.streamPacketsTimeoutCount;
       }
       set
       {
@@ -2024,8 +1976,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsNotYetAvailableCount;
-        return node;
+        return this.streamPacketsNotYetAvailableCount;
       }
       set
       {
@@ -2037,8 +1988,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsTemporarilyUnavailableCount;
-        return node;
+        return this.streamPacketsTemporarilyUnavailableCount;
       }
       set
       {
@@ -2050,8 +2000,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsPerFrameCount;
-        return node;
+        return this.streamPacketsPerFrameCount;
       }
       set
       {
@@ -2063,8 +2012,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsUnavailableCount;
-        return node;
+        return this.streamPacketsUnavailableCount;
       }
       set
       {
@@ -2076,8 +2024,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamPacketsRejectedCount;
-        return node;
+        return this.streamPacketsRejectedCount;
       }
       set
       {
@@ -2093,8 +2040,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameReceptionTimeLast;
-        return node;
+        return this.streamFrameReceptionTimeLast;
       }
       set
       {
@@ -2110,8 +2056,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameReceptionTimeMin;
-        return node;
+        return this.streamFrameReceptionTimeMin;
       }
       set
       {
@@ -2123,8 +2068,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameReceptionTimeMax;
-        return node;
+        return this.streamFrameReceptionTimeMax;
       }
       set
       {
@@ -2140,8 +2084,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameProcessingTimeLast;
-        return node;
+        return this.streamFrameProcessingTimeLast;
       }
       set
       {
@@ -2153,8 +2096,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameProcessingTimeMin;
-        return node;
+        return this.streamFrameProcessingTimeMin;
       }
       set
       {
@@ -2166,8 +2108,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamFrameProcessingTimeMax;
-        return node;
+        return this.streamFrameProcessingTimeMax;
       }
       set
       {
@@ -2183,8 +2124,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Command node = this.streamResetCounters;
-        return node;
+        return this.streamResetCounters;
       }
       set
       {
@@ -2199,8 +2139,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.BoolNode node = this.streamLogMessagesEnable;
-        return node;
+        return this.streamLogMessagesEnable;
       }
       set
       {
@@ -2216,8 +2155,7 @@ namespace SpinnakerNET
     {
       get
       {
-        SpinnakerNET.GenApi.Integer node = this.streamBlockTransferSize;
-        return node;
+        return this.streamBlockTransferSize;
       }
       set
       {
