@@ -43,8 +43,7 @@ namespace SpinnakerNET
             {
                 // The native field is cast without a range check. A value outside the declared
                 // InferenceBoundingBoxType members comes through as an unnamed enum value.
-                InferenceBoundingBoxType boxType = (InferenceBoundingBoxType)m_nativeBoundingBox->boxType;
-                return boxType;
+                return (InferenceBoundingBoxType)m_nativeBoundingBox->boxType;
             }
         }
 
@@ -112,8 +111,7 @@ namespace SpinnakerNET
             get
             {
                 // SByte limits the reported version to the range -128 to 127.
-                System.SByte version = m_nativeResult->GetVersion();
-                return version;
+                return m_nativeResult->GetVersion();
             }
         }
 
@@ -127,8 +125,7 @@ namespace SpinnakerNET
             get
             {
                 // Int16 caps the reported count at 32767 boxes.
-                System.Int16 boxCount = m_nativeResult->GetBoxCount();
-                return boxCount;
+                return m_nativeResult->GetBoxCount();
             }
         }
 
@@ -142,8 +139,7 @@ namespace SpinnakerNET
             get
             {
                 // SByte, so the reported per-box size lies between -128 and 127.
-                System.SByte boxSize = m_nativeResult->GetBoxSize();
-                return boxSize;
+                return m_nativeResult->GetBoxSize();
             }
         }
 
@@ -300,8 +296,7 @@ namespace SpinnakerNET
         /// </summary>
         unsafe internal ImageStatistics* GetNativeImageStatistics()
         {
-            ImageStatistics* ret = m_pImageStats;
-            return ret;
+            return m_pImageStats;
         }
 
         // Summary:
@@ -405,9 +400,7 @@ namespace SpinnakerNET
             // Native resources held by this image are released before the copy is taken.
             UnmanagedDispose();
 
-            IManagedImage m_this;
-            m_this = (IManagedImage)this;
-            this.DeepCopy(((IManagedImage)other));
+            this.DeepCopy(other);
 
             return this;
         }
@@ -502,8 +495,7 @@ namespace SpinnakerNET
         /// </summary>
         unsafe internal Spinnaker.ImagePtr* GetNativeImagePointer()
         {
-            Spinnaker.ImagePtr* ret = m_pNativeImagePtr;
-            return ret;
+            return m_pNativeImagePtr;
         }
 
         /// <summary>
