@@ -76,34 +76,29 @@ namespace SpinnakerNET
         /// </summary>
         public virtual LibraryVersion GetLibraryVersion()
         {
-            LibraryVersion version = null, version2 = null;
-            version2 = null;
-            version = new LibraryVersion();
+            LibraryVersion version = new LibraryVersion();
             version.major = 4;
             version.minor = 3;
             version.type = 0;
             version.build = 190;
-            version2 = version;
-            return version2;
+            return version;
         }
         public virtual Boolean UpdateCameras(Boolean updateInterfaces)
         {
             // Asks each interface to refresh its cameras and disposes the temporary interface list
             // afterwards. An empty list returns false.
-            ManagedInterfaceList IL = null;
-            IL = this.GetInterfaces(updateInterfaces);
-            Boolean hasCameraChanged, retVal;
-            uint ILCount = (uint)IL.Count;
+            ManagedInterfaceList interfaces = this.GetInterfaces(updateInterfaces);
+            Boolean hasCameraChanged;
+            uint interfaceCount = (uint)interfaces.Count;
             hasCameraChanged = false;
-            for (uint i = 0; i < ILCount; i++)
+            for (uint i = 0; i < interfaceCount; i++)
             {
                 // The non-short-circuit |= makes every interface update, even after one has
                 // already reported a change. The result is true if any interface changed.
-                hasCameraChanged |= IL[(int)i].UpdateCameras();
+                hasCameraChanged |= interfaces[(int)i].UpdateCameras();
             }
-            DisposeInterfaces(IL);
-            retVal = hasCameraChanged;
-            return retVal;
+            DisposeInterfaces(interfaces);
+            return hasCameraChanged;
         }
         public virtual Boolean UpdateCameras()
         {
@@ -115,11 +110,9 @@ namespace SpinnakerNET
             // this call. Null entries are skipped.
             foreach (IManagedInterface item in interfaceList)
             {
-                IDisposable tempItem = null;
-                tempItem = item;
-                if (tempItem != null)
+                if (item != null)
                 {
-                    tempItem.Dispose();
+                    item.Dispose();
                 }
             }
         }
