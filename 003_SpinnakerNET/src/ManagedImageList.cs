@@ -24,9 +24,7 @@ namespace SpinnakerNET {
 		/// </summary>
 		public virtual void RemoveByPixelFormat(PixelFormatEnums pixelFormat)
 		{
-			IManagedImage image = null;
-
-			image = GetByPixelFormat(pixelFormat);
+			IManagedImage image = GetByPixelFormat(pixelFormat);
 
 			if (image == null)
 			{
@@ -38,9 +36,7 @@ namespace SpinnakerNET {
 
 		public virtual void RemoveByPayloadType(ImagePayloadType imagePayloadType)
 		{
-			IManagedImage image = null;
-
-			image = GetByPayloadType(imagePayloadType);
+			IManagedImage image = GetByPayloadType(imagePayloadType);
 
 			if (image == null)
 			{
@@ -56,8 +52,7 @@ namespace SpinnakerNET {
 		/// </summary>
 		public virtual void RemoveByStreamIndex(uint streamIndex)
 		{
-			IManagedImage image = null;
-			image = GetByStreamIndex(streamIndex);
+			IManagedImage image = GetByStreamIndex(streamIndex);
 
 			if (image == null)
 			{
@@ -69,9 +64,7 @@ namespace SpinnakerNET {
 
 		public virtual void Append(IManagedImageList otherList)
 		{
-			// The cast needs otherList to enumerate IManagedImage, otherwise it throws
-			// InvalidCastException.
-			AddRange((IEnumerable<IManagedImage>)otherList);
+			AddRange(otherList);
 		}
 	}
 }
