@@ -138,9 +138,8 @@ namespace SpinnakerNET.GenApi
       {
          // A null obj throws NullReferenceException. Each conversion queries the node's Value
          // again.
-         double retValue = obj.Value;
          // Returned as a double with no rounding or range check here.
-         return retValue;
+         return obj.Value;
 
       }// END implicit operator overload()
 

@@ -150,9 +150,8 @@ namespace SpinnakerNET.GenApi
       {
          // No null check, so a null obj throws NullReferenceException. The value is read from the
          // node on every conversion.
-         long retValue = obj.Value;
          // The long is returned as read, with no conversion of its own here.
-         return retValue;
+         return obj.Value;
 
       }// END implicit operator overload()
 

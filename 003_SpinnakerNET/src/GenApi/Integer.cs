@@ -166,9 +166,8 @@ namespace SpinnakerNET.GenApi
       {
          // Throws NullReferenceException for a null obj. Each conversion reads the value from the
          // device node again rather than from a cache.
-         long retValue = obj.Value;
          // Returns the 64-bit value unchanged.
-         return retValue;
+         return obj.Value;
 
       }// END implicit operator overload()
 

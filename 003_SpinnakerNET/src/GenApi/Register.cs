@@ -134,8 +134,7 @@ namespace SpinnakerNET.GenApi
       {
          // Throws NullReferenceException when obj is null, since no null check is made before
          // ToString.
-         string retStr = obj.ToString();
-         return retStr;
+         return obj.ToString();
 
       }// END implicit operator overload()
 

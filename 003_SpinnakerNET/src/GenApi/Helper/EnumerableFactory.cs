@@ -15,8 +15,7 @@ namespace SpinnakerNET.GenApi.Helper
         /// </summary>
         public virtual IEnumerator GetEnumerator()
         {
-            IEnumerator enumerator = DoGetEnumerator();
-            return enumerator;
+            return DoGetEnumerator();
         }
 
         #endregion
@@ -32,8 +31,7 @@ namespace SpinnakerNET.GenApi.Helper
         /// </summary>
         public virtual new IEnumerator<KeyValuePair<string, INode>> GetEnumerator()
         {
-            IEnumerator<KeyValuePair<string, INode>> enumerator = DoGetEnumerator();
-            return enumerator;
+            return DoGetEnumerator();
         }
 
         #endregion
