@@ -82,12 +82,10 @@ namespace SpinnakerNET
         {
             get
             {
-                String str = null;
                 // The result always includes the header and source line, even when no native
                 // details were added to Data.
-                str = "Error Trace:" + Environment.NewLine +
+                return "Error Trace:" + Environment.NewLine +
                         "Source: " + FormatErrorInfo();
-                return str;
             }
         }
 

@@ -48,20 +48,17 @@ namespace SpinnakerNET
         /// </summary>
         internal static Spinnaker.StatisticsChannel translate(StatisticsChannel channel)
         {
-            Spinnaker.StatisticsChannel native = (Spinnaker.StatisticsChannel)channel;
-            return native;
+            return (Spinnaker.StatisticsChannel)channel;
         }
 
         internal static Spinnaker.TIFFCompressionMethod translate(TIFFCompressionMethod method)
         {
-            Spinnaker.TIFFCompressionMethod native = (Spinnaker.TIFFCompressionMethod)method;
-            return native;
+            return (Spinnaker.TIFFCompressionMethod)method;
         }
 
         internal static Spinnaker.ImageFileFormat translate(ImageFileFormat fileFmt)
         {
-            Spinnaker.ImageFileFormat native = (Spinnaker.ImageFileFormat)fileFmt;
-            return native;
+            return (Spinnaker.ImageFileFormat)fileFmt;
         }
 
         private Translate()
