@@ -2,6 +2,7 @@ namespace SpinnakerNET
 {
     using System;
     using System.Collections.Generic;
+    using System.Runtime.InteropServices;
     using SpinnakerNET.GenApi;
 
     ///
@@ -15,8 +16,8 @@ namespace SpinnakerNET
         unsafe Spinnaker.CameraBase* m_pNativeCameraBase = null;
 
         /// <summary>
-        /// Released with CStdLib.free in ReleaseUnmanagedResources, so whatever is stored here must
-        /// come from the matching C allocator. Null means there is nothing to free.
+        /// Released with Marshal.FreeHGlobal in ReleaseUnmanagedResources, so whatever is stored here
+        /// must come from Marshal.AllocHGlobal. Null means there is nothing to free.
         /// </summary>
         unsafe byte** m_ppUserNonContiguousBuffer = null;
 
@@ -49,7 +50,7 @@ namespace SpinnakerNET
         {
             if (m_ppUserNonContiguousBuffer != null)
             {
-                CStdLib.free(m_ppUserNonContiguousBuffer);
+                Marshal.FreeHGlobal((IntPtr)m_ppUserNonContiguousBuffer);
                 // Nulling the pointer after free makes a repeated Dispose skip the free instead of
                 // freeing the same block twice.
                 m_ppUserNonContiguousBuffer = null;

@@ -3,18 +3,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// Stand-in for the C runtime's heap functions that the wrapper calls without a namespace.
-/// </summary>
-public static unsafe class CStdLib
-{
-    /// <summary>Frees memory allocated in the unmanaged heap (Marshal.AllocHGlobal).</summary>
-    public static void free(void* memory)
-    {
-        Marshal.FreeHGlobal((IntPtr)memory);
-    }
-}
-
 namespace Spinnaker
 {
     /// <summary>
