@@ -32,7 +32,7 @@ namespace SpinnakerNET
 			if (this == otherPointCloud) return; //break out self-assignment copy
 			
 			//copy the point cloud contents
-			Library.cpcDeepCopy(m_pPointCloud,otherPointCloud.m_pPointCloud);
+			Library.DeepCopyPointCloud(m_pPointCloud,otherPointCloud.m_pPointCloud);
 		}		
 		
         /// <summary>

@@ -10,7 +10,7 @@ using System.IO;
 public static unsafe class Library
 {
     /// <summary>Copies the points of one cloud into another.</summary>
-    public static void cpcDeepCopy(Spinnaker.PointCloud* dst, Spinnaker.PointCloud* src)
+    public static void DeepCopyPointCloud(Spinnaker.PointCloud* dst, Spinnaker.PointCloud* src)
     {
         var target = Spinnaker.Handles.Get<Spinnaker.NativePointCloud>(dst);
         target.Points.Clear();
