@@ -72,42 +72,42 @@ namespace SpinView
         public void ShowCompactErrorDialog(Exception ex, string menuTitle)
         {
             string typeName = "System.Windows.Forms.PropertyGridInternal.GridErrorDlg";
-            Type myType = typeof(System.Windows.Forms.Form).Assembly.GetType(typeName);
+            Type dialogType = typeof(System.Windows.Forms.Form).Assembly.GetType(typeName);
             // The dialog's constructor needs a PropertyGrid owner, so a new, unused one is passed.
-            System.Windows.Forms.Form obj = (System.Windows.Forms.Form)Activator.CreateInstance(myType, new object[] { new System.Windows.Forms.PropertyGrid() });
+            System.Windows.Forms.Form errorDialog = (System.Windows.Forms.Form)Activator.CreateInstance(dialogType, new object[] { new System.Windows.Forms.PropertyGrid() });
             // set text of GridErrorDlg window
-            obj.Text = menuTitle;
+            errorDialog.Text = menuTitle;
             // hide useless OK button
-            var elem1 = obj.Controls.Find("okBtn", true);
-            elem1[0].Visible = false;
+            var okButtons = errorDialog.Controls.Find("okBtn", true);
+            okButtons[0].Visible = false;
             // change Cancel button text to OK
-            var elem2 = obj.Controls.Find("cancelBtn", true);
+            var cancelButtons = errorDialog.Controls.Find("cancelBtn", true);
             // Copies the hidden OK button's caption, so the one remaining button reads OK.
-            elem2[0].Text = elem1[0].Text;
+            cancelButtons[0].Text = okButtons[0].Text;
             // add padding to main content area in GridErrorDlg to push down text
-            var elem3 = obj.Controls.Find("pictureBox", true);
-            ((System.Windows.Forms.PictureBox)elem3[0]).Padding = new System.Windows.Forms.Padding(0, 22, 0, 0);
+            var pictureBoxes = errorDialog.Controls.Find("pictureBox", true);
+            ((System.Windows.Forms.PictureBox)pictureBoxes[0]).Padding = new System.Windows.Forms.Padding(0, 22, 0, 0);
             // show Exception message and stack trace
             // hide 'Details' button & set caption as 'Warning' if hardware trigger error is thrown
             if (ex as SpinnakerException != null && (int)((SpinnakerException)ex).ErrorCode == -1003)
             {
                 // Only a SpinnakerException with error code -1003 takes this path. Every other
                 // exception, including non-Spinnaker ones, gets the error icon.
-                var elem4 = obj.Controls.Find("detailsBtn", true);
-                elem4[0].Visible = false;
-                obj.Text = "Application Warning";
+                var detailsButtons = errorDialog.Controls.Find("detailsBtn", true);
+                detailsButtons[0].Visible = false;
+                errorDialog.Text = "Application Warning";
             }
             // else show 'Error' icon
             else
             {
-                ((System.Windows.Forms.PictureBox)elem3[0]).Image = System.Drawing.SystemIcons.Error.ToBitmap(); // icons are pretty small in compact form, so using .ToBitmap()
+                ((System.Windows.Forms.PictureBox)pictureBoxes[0]).Image = System.Drawing.SystemIcons.Error.ToBitmap(); // icons are pretty small in compact form, so using .ToBitmap()
             }
 
             // Message shows every nested message, but Details shows only the outer stack trace.
-            myType.GetProperty("Message").SetValue(obj, GetAllExceptionMessages(ex), null);
-            myType.GetProperty("Details").SetValue(obj, ex.StackTrace, null);
+            dialogType.GetProperty("Message").SetValue(errorDialog, GetAllExceptionMessages(ex), null);
+            dialogType.GetProperty("Details").SetValue(errorDialog, ex.StackTrace, null);
             // finally show that bad boy and get out of here
-            var result = obj.ShowDialog();
+            var result = errorDialog.ShowDialog();
         }
 
         void Application_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
