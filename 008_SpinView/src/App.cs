@@ -107,15 +107,11 @@ namespace SpinView
             dialogType.GetProperty("Message").SetValue(errorDialog, GetAllExceptionMessages(ex), null);
             dialogType.GetProperty("Details").SetValue(errorDialog, ex.StackTrace, null);
             // finally show that bad boy and get out of here
-            var result = errorDialog.ShowDialog();
+            errorDialog.ShowDialog();
         }
 
         void Application_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
-            string st = "";
-
-            st = GetAllExceptionMessages(e.Exception);
-
             ShowCompactErrorDialog(e.Exception, "Application Exception");
 
             // Without this, WPF treats the exception as unhandled and the process terminates after
