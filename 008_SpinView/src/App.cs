@@ -89,7 +89,7 @@ namespace SpinView
             ((System.Windows.Forms.PictureBox)pictureBoxes[0]).Padding = new System.Windows.Forms.Padding(0, 22, 0, 0);
             // show Exception message and stack trace
             // hide 'Details' button & set caption as 'Warning' if hardware trigger error is thrown
-            if (ex as SpinnakerException != null && (int)((SpinnakerException)ex).ErrorCode == -1003)
+            if (ex as SpinnakerException != null && ((SpinnakerException)ex).ErrorCode == Error.SPINNAKER_ERR_NOT_IMPLEMENTED)
             {
                 // Only a SpinnakerException with error code -1003 takes this path. Every other
                 // exception, including non-Spinnaker ones, gets the error icon.
