@@ -331,16 +331,16 @@ namespace SpinnakerNET.GUI.WPFControls
                 MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
             if (res == MessageBoxResult.Yes)
             {
-                DeviceRecord res1;
+                DeviceRecord selectedDevice;
                 try
                 {
-                    res1 = (DeviceRecord)DeviceTreeView.SelectedItem;
+                    selectedDevice = (DeviceRecord)DeviceTreeView.SelectedItem;
                 }
                 catch
                 {
                     return;
                 }
-                if(res1 == null || res1.CameraObject == null)
+                if(selectedDevice == null || selectedDevice.CameraObject == null)
                 {
                     return;
                 }
@@ -351,11 +351,11 @@ namespace SpinnakerNET.GUI.WPFControls
                 bool shouldFinallyDeinit = false;
                 try
                 { 
-                    if(!res1.CameraObject.IsInitialized())
+                    if(!selectedDevice.CameraObject.IsInitialized())
                     { 
                         try
                         {
-                            res1.CameraObject.Init();
+                            selectedDevice.CameraObject.Init();
                             shouldFinallyDeinit = true;
                         }
                         catch
@@ -365,10 +365,10 @@ namespace SpinnakerNET.GUI.WPFControls
                             return;
                         }
                     }
-                    INodeMap res2;
+                    INodeMap nodeMap;
                     try
                     {
-                        res2 = res1.CameraObject.GetNodeMap();
+                        nodeMap = selectedDevice.CameraObject.GetNodeMap();
                     }
                     catch
                     {
@@ -379,7 +379,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     // The selector is set first because UserSetSave writes to the set that
                     // UserSetSelector names.
                     EnumValue ev = new EnumValue("UserSet1");	
-                    Enumeration selector = res2.GetNode<Enumeration>("UserSetSelector");
+                    Enumeration selector = nodeMap.GetNode<Enumeration>("UserSetSelector");
                     if(selector != null && selector.IsWritable)
                     {
                         try
@@ -400,7 +400,7 @@ namespace SpinnakerNET.GUI.WPFControls
                            return;
                     }
             
-                    ICommand cmd = res2.GetNode<ICommand>("UserSetSave");
+                    ICommand cmd = nodeMap.GetNode<ICommand>("UserSetSave");
                     string message = string.Format("The current user set is changed to user set 1; however, the"
                         +" user set was not saved to the device. {0}Please make sure that this functionality is"
                         +" enabled on your device.", Environment.NewLine);
@@ -426,7 +426,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     }
                     // Each step returns on failure and leaves the later steps undone. A failed
                     // save still leaves User Set 1 selected, as the message above says.
-                    Enumeration default_setting = res2.GetNode<Enumeration>("UserSetDefault");
+                    Enumeration default_setting = nodeMap.GetNode<Enumeration>("UserSetDefault");
                     if(default_setting != null && default_setting.IsWritable)
                     {
                         try
@@ -456,7 +456,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         try
                         {
-                            res1.CameraObject.DeInit();
+                            selectedDevice.CameraObject.DeInit();
                         }
                         catch
                         {
@@ -2177,11 +2177,11 @@ namespace SpinnakerNET.GUI.WPFControls
                                                     try
                                                     {
                                                         IPAddress camIP = IPAddress.Parse(iCamera.IPAddress);
-                                                        IPAddress adaIP = IPAddress.Parse(adapter.IPAddress);
-                                                        IPAddress adaIPSM = IPAddress.Parse(adapter.SubnetMask);
-                                                        IPAddress adaIPtmpBeforeAnd = GetNetworkAddress(camIP, adaIPSM);
-                                                        IPAddress camIPtmpAfterAnd = GetNetworkAddress(adaIP, adaIPSM);
-                                                        if (!adaIPtmpBeforeAnd.Equals(camIPtmpAfterAnd))
+                                                        IPAddress adapterIP = IPAddress.Parse(adapter.IPAddress);
+                                                        IPAddress adapterSubnetMask = IPAddress.Parse(adapter.SubnetMask);
+                                                        IPAddress cameraNetwork = GetNetworkAddress(camIP, adapterSubnetMask);
+                                                        IPAddress adapterNetwork = GetNetworkAddress(adapterIP, adapterSubnetMask);
+                                                        if (!cameraNetwork.Equals(adapterNetwork))
                                                         {
                                                             iCamera.BadSubnet = true;
                                                         }
@@ -3976,10 +3976,10 @@ namespace SpinnakerNET.GUI.WPFControls
                         // This IP is good to assign to camera.
                         serialIpMap.Add(camera.Serial, ipaddress);
                         badCompCounter++;
-                        string[] state01 = new string[] { string.Empty, string.Empty };
-                        state01[0] = "Calculating IP's";
-                        state01[1] = string.Format(" Assigning IP's to set for each camera on {0}", interfaceInfo.InterfaceDisplayName);
-                        worker.ReportProgress(progress += percentIncrement, state01);
+                        string[] progressState = new string[] { string.Empty, string.Empty };
+                        progressState[0] = "Calculating IP's";
+                        progressState[1] = string.Format(" Assigning IP's to set for each camera on {0}", interfaceInfo.InterfaceDisplayName);
+                        worker.ReportProgress(progress += percentIncrement, progressState);
                     }
 
                     // Check if enough adresses are left in this subnet for the cameras already.  If not, don't ForceIP, and throw warning.
@@ -4036,10 +4036,10 @@ namespace SpinnakerNET.GUI.WPFControls
                             INodeMap cameraNodeMap = camera.GetTLDeviceNodeMap();
                             ICommand forceIPCmd = cameraNodeMap.GetNode<ICommand>("GevDeviceForceIP");
 
-                            string[] state01 = new string[] { string.Empty, string.Empty };
-                            state01[0] = "Executing Force IP";
-                            state01[1] = string.Format(" Executing force IP on each camera under {0}", interfaceInfo.InterfaceDisplayName);
-                            worker.ReportProgress(progress += 5, state01);
+                            string[] progressState = new string[] { string.Empty, string.Empty };
+                            progressState[0] = "Executing Force IP";
+                            progressState[1] = string.Format(" Executing force IP on each camera under {0}", interfaceInfo.InterfaceDisplayName);
+                            worker.ReportProgress(progress += 5, progressState);
 
                             forceIPCmd.Execute();
                         }
@@ -4521,8 +4521,8 @@ namespace SpinnakerNET.GUI.WPFControls
             else
             {
                 _helper.Path = upDialog.FilePath;
-                MessageBoxResult Res = MessageBox.Show(string.Format("WARNING. {0}Do not connect or disconnect ANY cameras while updating firmware!{0}Continue?", Environment.NewLine), string.Format("Firmware Update Notice for {0}", info.DeviceDisplayName), MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
-                if (Res == MessageBoxResult.Yes)
+                MessageBoxResult confirmResult = MessageBox.Show(string.Format("WARNING. {0}Do not connect or disconnect ANY cameras while updating firmware!{0}Continue?", Environment.NewLine), string.Format("Firmware Update Notice for {0}", info.DeviceDisplayName), MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
+                if (confirmResult == MessageBoxResult.Yes)
                 {
                     log.Debug(string.Format("{0}Performing firmware update", (string.IsNullOrEmpty(info.DeviceSerialNumber) ? " " : Environment.NewLine + "[SN:" + info.DeviceSerialNumber + "] ") ));
 
