@@ -3708,7 +3708,6 @@ namespace SpinnakerNET.GUI.WPFControls
                 return;
             }
 
-            string caption = "Problem encountered while forcing IP";
             string interfaceName = "";
             try
             {
@@ -3822,7 +3821,6 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             catch (Exception ex)
             {
-                caption = ex.Message;
                 log.Error(ex);
             }
         }
@@ -4031,7 +4029,6 @@ namespace SpinnakerNET.GUI.WPFControls
                         foreach (KeyValuePair<string, ulong> entry in serialIpMap)
                         {
                             string cameraSerial = entry.Key;
-                            ulong ipAddr = entry.Value;
                             var camera = adaptCameraList.GetBySerial(cameraSerial);
                             INodeMap cameraNodeMap = camera.GetTLDeviceNodeMap();
                             ICommand forceIPCmd = cameraNodeMap.GetNode<ICommand>("GevDeviceForceIP");
@@ -4049,10 +4046,6 @@ namespace SpinnakerNET.GUI.WPFControls
                 {
                     try
                     {
-                        string[] state2 = new string[] { string.Empty, string.Empty };
-                        state2[0] = "Executing command...";
-                        state2[1] = "Performing Auto Force IP for all cameras on the system";
-                        
                         // Iterate over GigE adapters
                         foreach (DeviceRecord dev in device.Items)
                         {
@@ -4147,7 +4140,6 @@ namespace SpinnakerNET.GUI.WPFControls
                 return;
             }
 
-            string caption = "Problem encountered while forcing IP";
             string interfaceName = "";
             try
             {
@@ -4238,7 +4230,6 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             catch (Exception ex)
             {
-                caption = ex.Message;
                 log.Error(ex);
             }
         }
