@@ -3953,7 +3953,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     badComponentList = device.Items.Where(cr => cr.BadSubnet).ToList();
                     // Progress is 10 at this point, and the remaining 90 is split evenly in
                     // integer steps. Three bad cameras advance it by 30 each.
-                    int percentIncrement = badComponentList.Count > 0 ? (int)(100 - progress) / badComponentList.Count : 0;
+                    int percentIncrement = badComponentList.Count > 0 ? (100 - progress) / badComponentList.Count : 0;
                     int badCompCounter = 0;
                     Dictionary<string, ulong> serialIpMap = new Dictionary<string, ulong>();
                     for (var ipaddress = subnetAddress + 1; ipaddress < broadcastIP && badCompCounter < badComponentList.Count; ++ipaddress)
@@ -4379,7 +4379,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 worker.ReportProgress(75, record);
                 if(persistdefaultgateway != null && persistdefaultgateway.IsWritable)
                 {
-                    persistdefaultgateway.Value = (long)ipAddress;
+                    persistdefaultgateway.Value = ipAddress;
                 }
 
                 worker.ReportProgress(100, record);
@@ -4726,7 +4726,7 @@ namespace SpinnakerNET.GUI.WPFControls
             byte[] broadcastAddress = new byte[ipAdressBytes.Length];
             for (int i = 0; i < broadcastAddress.Length; i++)
             {
-                broadcastAddress[i] = (byte)(ipAdressBytes[i] & ((byte)subnetMaskBytes[i]));
+                broadcastAddress[i] = (byte)(ipAdressBytes[i] & subnetMaskBytes[i]);
             }
             return new IPAddress(broadcastAddress);
         }
