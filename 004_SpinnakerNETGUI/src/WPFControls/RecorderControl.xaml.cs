@@ -981,27 +981,27 @@ namespace SpinnakerNET.GUI.WPFControls
                         switch (helper.VideoFileTypeToUse)
                         {
                             case VideoFileType.Uncompressed:
-                                SpinnakerNET.Video.AviOption option = new SpinnakerNET.Video.AviOption();
-                                option.frameRate = helper.VideoFileFrameRate;
-                                option.height = Convert.ToInt32(cached_image.Height);
-                                option.width = Convert.ToInt32(cached_image.Width);
-                                VideoRecorder.Open(saveName, option);
+                                SpinnakerNET.Video.AviOption aviOption = new SpinnakerNET.Video.AviOption();
+                                aviOption.frameRate = helper.VideoFileFrameRate;
+                                aviOption.height = Convert.ToInt32(cached_image.Height);
+                                aviOption.width = Convert.ToInt32(cached_image.Width);
+                                VideoRecorder.Open(saveName, aviOption);
                                 break;
                             case VideoFileType.Mjpg:
-                                SpinnakerNET.Video.MJPGOption option2 = new SpinnakerNET.Video.MJPGOption();
-                                option2.frameRate = helper.VideoFileFrameRate;
-                                option2.quality = helper.MjpgQuality;
-                                option2.height = Convert.ToInt32(cached_image.Height);
-                                option2.width = Convert.ToInt32(cached_image.Width);
-                                VideoRecorder.Open(saveName, option2);
+                                SpinnakerNET.Video.MJPGOption mjpgOption = new SpinnakerNET.Video.MJPGOption();
+                                mjpgOption.frameRate = helper.VideoFileFrameRate;
+                                mjpgOption.quality = helper.MjpgQuality;
+                                mjpgOption.height = Convert.ToInt32(cached_image.Height);
+                                mjpgOption.width = Convert.ToInt32(cached_image.Width);
+                                VideoRecorder.Open(saveName, mjpgOption);
                                 break;
                             case VideoFileType.H264:
-                                SpinnakerNET.Video.H264Option option3 = new SpinnakerNET.Video.H264Option();
-                                option3.bitrate = helper.H264Bitrate;
-                                option3.frameRate = helper.VideoFileFrameRate;
-                                option3.height = Convert.ToInt32(cached_image.Height);
-                                option3.width = Convert.ToInt32(cached_image.Width);
-                                VideoRecorder.Open(saveName, option3);
+                                SpinnakerNET.Video.H264Option h264Option = new SpinnakerNET.Video.H264Option();
+                                h264Option.bitrate = helper.H264Bitrate;
+                                h264Option.frameRate = helper.VideoFileFrameRate;
+                                h264Option.height = Convert.ToInt32(cached_image.Height);
+                                h264Option.width = Convert.ToInt32(cached_image.Width);
+                                VideoRecorder.Open(saveName, h264Option);
                                 break;
                         }
 
