@@ -399,9 +399,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     // still key on the original entry in _children.
                     if (tempControl.Parent != null)
                     {
-                        UserControl newElement;                        
-                        newElement = (UserControl)Parser.GetControlByName(_children[i].GetControlID());
-                        tempControl =  newElement; 
+                        tempControl = (UserControl)Parser.GetControlByName(_children[i].GetControlID());
                     }
 
                     HorizontalAlignment childHorzAlignment;
