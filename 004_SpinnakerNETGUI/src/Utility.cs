@@ -18,7 +18,7 @@ namespace SpinnakerNET.GUI
                 "Columns",
                 typeof(int),
                 typeof(CenteredUniformGrid),
-                new FrameworkPropertyMetadata((int)0, FrameworkPropertyMetadataOptions.AffectsMeasure),
+                new FrameworkPropertyMetadata(0, FrameworkPropertyMetadataOptions.AffectsMeasure),
                 new ValidateValueCallback(ValidateColumns));
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace SpinnakerNET.GUI
                 "FallbackCellWidth",
                 typeof(double),
                 typeof(CenteredUniformGrid),
-                new FrameworkPropertyMetadata((double)0.0, FrameworkPropertyMetadataOptions.AffectsMeasure));
+                new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
         /// <summary>
         /// Identifies the FallbackCellHeight dependency property.
@@ -39,7 +39,7 @@ namespace SpinnakerNET.GUI
                 "FallbackCellHeight",
                 typeof(double),
                 typeof(CenteredUniformGrid),
-                new FrameworkPropertyMetadata((double)0.0, FrameworkPropertyMetadataOptions.AffectsMeasure));
+                new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.AffectsMeasure));
 
         /// <summary>
         /// Gets or sets the number of columns to display.

@@ -1276,40 +1276,40 @@ namespace SpinnakerNET.GUI.WPFControls
                 // string.
                 if (value.GetType() == typeof(StringReg))
                 {
-                    IString StringRegInterface = ((INode)value).NodeMap.GetNode<IString>(((INode)value).Name);
+                    IString StringRegInterface = value.NodeMap.GetNode<IString>(value.Name);
                     return StringRegInterface.Value;
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.Category))
                 {
-                    ICategory CategoryInterface = ((INode)value).NodeMap.GetNode<ICategory>(((INode)value).Name);
+                    ICategory CategoryInterface = value.NodeMap.GetNode<ICategory>(value.Name);
                     // A category carries no value, so its name is returned.
                     return CategoryInterface.Name;
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.Enumeration))
                 {
-                    IEnum EnumerationInterface = ((INode)value).NodeMap.GetNode<IEnum>(((INode)value).Name);
+                    IEnum EnumerationInterface = value.NodeMap.GetNode<IEnum>(value.Name);
                     return (string)EnumerationInterface.Value;
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.Float))
                 {
-                    IFloat FloatInterface = ((INode)value).NodeMap.GetNode<IFloat>(((INode)value).Name);
+                    IFloat FloatInterface = value.NodeMap.GetNode<IFloat>(value.Name);
                     // Float, Integer and Bool values use plain ToString with the current culture
                     // and ignore DecimalPlaces.
                     return FloatInterface.Value.ToString();
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.Integer))
                 {
-                    IInteger IntegerInterface = ((INode)value).NodeMap.GetNode<IInteger>(((INode)value).Name);
+                    IInteger IntegerInterface = value.NodeMap.GetNode<IInteger>(value.Name);
                     return IntegerInterface.Value.ToString();
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.BoolNode))
                 {
-                    IBool BoolInterface = ((INode)value).NodeMap.GetNode<IBool>(((INode)value).Name);
+                    IBool BoolInterface = value.NodeMap.GetNode<IBool>(value.Name);
                     return BoolInterface.Value.ToString();
                 }
                 else if (value.GetType() == typeof(SpinnakerNET.GenApi.Command))
                 {
-                    ICommand CommandInterface = ((INode)value).NodeMap.GetNode<ICommand>(((INode)value).Name);
+                    ICommand CommandInterface = value.NodeMap.GetNode<ICommand>(value.Name);
                     // A command carries no value, so its tooltip text is returned.
                     return CommandInterface.ToolTip;
                 }

@@ -285,12 +285,10 @@ namespace SpinnakerNET.GUI.WPFControls
         {
             set
             {
-                // The checked state of the menu item is the only store for this flag. The getter
-                // casts the nullable IsChecked, so it requires the item to be in a checked or
-                // unchecked state, never null.
+                // The checked state of the menu item is the only store for this flag.
                 m_dp_contextmenu_hold.IsChecked = value;
             }
-            get { return (bool)m_dp_contextmenu_hold.IsChecked; }
+            get { return m_dp_contextmenu_hold.IsChecked; }
         }
 
         // Properties for toggle letterboxed image dislay

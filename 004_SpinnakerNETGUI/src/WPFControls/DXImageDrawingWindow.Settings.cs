@@ -788,7 +788,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     DependencyObject child = VisualTreeHelper.GetChild(depObj, i);
                     if (child is T castedChild)
                     {
-                        yield return (T)(object)child;
+                        yield return castedChild;
                     }
 
                     foreach (T childOfChild in FindVisualChildren<T>(child))

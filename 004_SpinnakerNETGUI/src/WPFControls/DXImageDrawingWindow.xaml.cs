@@ -426,7 +426,7 @@ namespace SpinnakerNET.GUI.WPFControls
         {
             // TotalDisparity is read as an integer node, unlike the float Scan3d nodes. It is cast
             // to uint when stored.
-            Integer totalDisparity = (Integer)nodeMap.GetNode<Integer>("TotalDisparity");
+            Integer totalDisparity = nodeMap.GetNode<Integer>("TotalDisparity");
 
             // Unlike the float reads, this check looks only at readability and logs nothing here;
             // the caller does the logging.

@@ -1484,7 +1484,7 @@ namespace SpinnakerNET.GUI.WPFControls
                             }
                             
                             // Reduce the exposure time a bit.
-                            estExposureTime = 0.96 * (double)_camera.ExposureTime.Value;
+                            estExposureTime = 0.96 * _camera.ExposureTime.Value;
                             _camera.ExposureTime.Value = estExposureTime;
                             matchFrameRateIterationCount++;
                         }

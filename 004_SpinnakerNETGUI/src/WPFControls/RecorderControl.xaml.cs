@@ -665,7 +665,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                     }
                                     else // converts
                                     {
-                                        ManagedImage _processedImage = (ManagedImage)helper.Images.Dequeue();
+                                        ManagedImage _processedImage = helper.Images.Dequeue();
                                         if (_processedImage != null)
                                         {
                                             // Colour processing converts the buffered frame to
