@@ -737,8 +737,8 @@ namespace SpinnakerNET.GUI.WPFControls
             compSetting.ColorTemperature = currentSettings.ColorTemperature;
             compSetting.Type = currentSettings.Type;
 
-            bool or = false;
-            bool or2 = false;
+            bool settingsSensorSelected = false;
+            bool cameraSensorSelected = false;
 
             //
             // Loop through all possible color correction combinations to see which are supported in the current configuration
@@ -785,14 +785,14 @@ namespace SpinnakerNET.GUI.WPFControls
                 //
                 // Ensure first sensor is selected
                 //
-                bool sup = false;
+                bool isCameraSensor = false;
                 // The camera's sensor is recognized by a substring match of the enum name in its
                 // description. Its item gets a " (Current Sensor)" suffix, which must be stripped
                 // before the name is parsed back.
-                if (!sup && !string.IsNullOrEmpty(_currentCamSensor) && _currentCamSensor.Contains(sensor.ToString()))
+                if (!isCameraSensor && !string.IsNullOrEmpty(_currentCamSensor) && _currentCamSensor.Contains(sensor.ToString()))
                 {
                     cbSensorItems.Add(new ComboBoxItem { Content = sensor.ToString() + " (Current Sensor)" });
-                    sup = true;
+                    isCameraSensor = true;
                 }
                 else
                 {
@@ -802,14 +802,14 @@ namespace SpinnakerNET.GUI.WPFControls
                 if (currentSettings.Sensor == sensor)
                 {
                     SelectedSensor = cbSensorItems.Last();
-                    or = true;
+                    settingsSensorSelected = true;
                 }
-                else if (sup && !or)
+                else if (isCameraSensor && !settingsSensorSelected)
                 {
                     SelectedSensor = cbSensorItems.Last();
-                    or2 = true;
+                    cameraSensorSelected = true;
                 }
-                else if (sensor == CCMSensor.SENSOR_DEFAULT && !or && !or2)
+                else if (sensor == CCMSensor.SENSOR_DEFAULT && !settingsSensorSelected && !cameraSensorSelected)
                 {
                     SelectedSensor = cbSensorItems.Last();
                 }
@@ -849,7 +849,7 @@ namespace SpinnakerNET.GUI.WPFControls
             compSetting.ColorTemperature = currentSettings.ColorTemperature;
             compSetting.Type = currentSettings.Type;
 
-            bool or = true;
+            bool selectionPending = true;
 
             //
             // Loop through all possible color correction combinations to see which are supported in the current configuration
@@ -857,7 +857,7 @@ namespace SpinnakerNET.GUI.WPFControls
             //
             for (int t = 0; t < 14; t++)
             {
-                bool supp = false;
+                bool temperatureSupported = false;
                 CCMColorTemperature temp = (CCMColorTemperature)t;
                 compSetting.ColorTemperature = temp;
                 for (int i = 0; i < 2; i++)
@@ -868,14 +868,14 @@ namespace SpinnakerNET.GUI.WPFControls
                     {
                         ManagedImage image = new ManagedImage(1, 1, 0, 0, PixelFormatEnums.BGR8, null);
                         IManagedImage newImage = ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
-                        supp = true;
+                        temperatureSupported = true;
                     }
                     catch (Exception)
                     {
 
                     }
                 }
-                if (!supp)
+                if (!temperatureSupported)
                 {
                     continue;
                 }
@@ -885,12 +885,12 @@ namespace SpinnakerNET.GUI.WPFControls
                 //
                 // Ensure first color temperature is selected
                 //
-                if (or)
+                if (selectionPending)
                 {
                     if (currentSettings.ColorTemperature == temp)
                     {
                         SelectedTemperature = cbTemperatureItems.Last();
-                        or = false;
+                        selectionPending = false;
                     }
                     else if (temp == CCMColorTemperature.ClearView)
                     {
@@ -927,7 +927,7 @@ namespace SpinnakerNET.GUI.WPFControls
             compSetting.ColorTemperature = currentSettings.ColorTemperature;
             compSetting.Type = currentSettings.Type;
 
-            bool or = true;
+            bool selectionPending = true;
 
             //
             // Loop through all possible color correction combinations to see which are supported in the current configuration
@@ -959,7 +959,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 //
                 // Ensure first type is selected, advanced is skiped as it should not be the default for auto
                 //
-                if (or)
+                if (selectionPending)
                 {
                     if (currentSettings.Type == type)
                     {
@@ -971,7 +971,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         {
                             TypeAdvancedSelected = true;
                         }
-                        or = false;
+                        selectionPending = false;
                     }
                     else if (type == CCMType.LINEAR)
                     {
