@@ -132,13 +132,13 @@ namespace SpinnakerNET.GUI.WPFControls
                 if (contentPresenter != null)
                 {
                     // Get the bound object.
-                    object obj2 = ImageItemsControl.ItemContainerGenerator.ItemFromContainer(contentPresenter);
+                    object boundObject = ImageItemsControl.ItemContainerGenerator.ItemFromContainer(contentPresenter);
                     // ItemFromContainer returns DependencyProperty.UnsetValue when the presenter
                     // is not a generated container of this ItemsControl. That value must not be
                     // treated as an item.
-                    if (obj2 != DependencyProperty.UnsetValue)
+                    if (boundObject != DependencyProperty.UnsetValue)
                     {
-                        ImageItem item = obj2 as ImageItem;
+                        ImageItem item = boundObject as ImageItem;
                         // Check for the depth info.
                         if (item != null)
                         {
@@ -298,10 +298,10 @@ namespace SpinnakerNET.GUI.WPFControls
                         {
                             // Get the Image Item.
                             relativeMousePosition = Mouse.GetPosition(contentPresenter);
-                            object obj2 = ImageItemsControl.ItemContainerGenerator.ItemFromContainer(contentPresenter);
-                            if (obj2 != DependencyProperty.UnsetValue)
+                            object boundObject = ImageItemsControl.ItemContainerGenerator.ItemFromContainer(contentPresenter);
+                            if (boundObject != DependencyProperty.UnsetValue)
                             {
-                                imageItem = obj2 as ImageItem;
+                                imageItem = boundObject as ImageItem;
                             }
                             if (imageItem != null)
                             {
