@@ -166,18 +166,18 @@ namespace SpinnakerNET.GUI.WPFControls
             //getting others
             if (this.NodeType == typeof(Float) || this.NodeType == typeof(FloatReg))
             {
-                IFloat node_ = this.CurrentNode as IFloat;
+                IFloat floatNode = this.CurrentNode as IFloat;
 
                 // Unit is read outside the try block, so a failure here propagates out of the
                 // constructor.
-                this.Unit = node_.Unit;
+                this.Unit = floatNode.Unit;
                 
                if (this.IsReadable)
                 {
                     //get value, min and max
                     try
                     {
-                        this.CurrentValue = node_.Value;
+                        this.CurrentValue = floatNode.Value;
                         string str = "";
                         // The mapper, when present, formats from the node name rather than from
                         // the value just read, so the two can differ.
@@ -188,8 +188,8 @@ namespace SpinnakerNET.GUI.WPFControls
                         this.CurrentStringValue = str;
                         // Min and Max are read after the value; if the value read throws, the
                         // range stays 0 to 0.
-                        this.Min = node_.Min;
-                        this.Max = node_.Max;
+                        this.Min = floatNode.Min;
+                        this.Max = floatNode.Max;
                     }
                     catch (Exception ex)
                     {
@@ -200,21 +200,21 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else if (this.NodeType == typeof(Integer) || this.NodeType == typeof(IntReg) )
             {
-                IInteger node_ = this.CurrentNode as IInteger;
+                IInteger integerNode = this.CurrentNode as IInteger;
                 if (this.IsReadable)
                 {
                     //get value, min and max
                     try
                     {
-                        this.CurrentValue = node_.Value;
+                        this.CurrentValue = integerNode.Value;
                         // Integer values are widened to double; with no mapper they print without
                         // decimal places, for example 1024 becomes "1024".
                         if (this.Mapper != null)
                             this.CurrentStringValue = this.Mapper.FormatNodeValueToString(this.NodeName, "", 2);
                         else
                             this.CurrentStringValue = this.CurrentValue.ToString();
-                        this.Min = node_.Min;
-                        this.Max = node_.Max;
+                        this.Min = integerNode.Min;
+                        this.Max = integerNode.Max;
                     }
                     catch (Exception ex)
                     {
@@ -225,22 +225,22 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else if (this.NodeType == typeof(Enumeration))
             {
-                IEnum node_ = this.CurrentNode as IEnum;
+                IEnum enumNode = this.CurrentNode as IEnum;
                 if (this.IsReadable)
                 {
                     //get value and entries
                     try
                     {
-                        this.CurrentEnumValue = node_.Value;
+                        this.CurrentEnumValue = enumNode.Value;
                         this.CurrentStringValue = this.CurrentEnumValue.ToString();
 
                         // Only entries that are both implemented and available become choices, so
                         // the list can be shorter than the node's entry array or empty.
-                        for (int i = 0; i < node_.Entries.Length; i++)
+                        for (int i = 0; i < enumNode.Entries.Length; i++)
                         {
-                            if (node_.Entries[i].IsImplemented && node_.Entries[i].IsAvailable)
+                            if (enumNode.Entries[i].IsImplemented && enumNode.Entries[i].IsAvailable)
                             {
-                                ComboBoxControl.Entry item = new ComboBoxControl.Entry(node_.Entries[i].DisplayName, node_.Entries[i].Value);
+                                ComboBoxControl.Entry item = new ComboBoxControl.Entry(enumNode.Entries[i].DisplayName, enumNode.Entries[i].Value);
                                 if(item!=null)
                                     this.Entries.Add(item);
                             }
@@ -256,7 +256,7 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else if (NodeType == typeof(StringNode) || this.NodeType == typeof(StringReg))
             {
-                IString node_ = this.CurrentNode as IString;
+                IString stringNode = this.CurrentNode as IString;
                 if (IsReadable)
                 {
                     try
@@ -264,7 +264,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         if (this.Mapper != null)
                             this.CurrentStringValue = this.Mapper.FormatNodeValueToString(this.NodeName, "", 2);
                         else
-                            this.CurrentStringValue = node_.Value;
+                            this.CurrentStringValue = stringNode.Value;
                     }
                     catch (Exception ex)
                     {
@@ -278,12 +278,12 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else if (this.NodeType == typeof(BoolNode))
             {
-                IBool node_ = this.CurrentNode as IBool;
+                IBool boolNode = this.CurrentNode as IBool;
                 if (IsReadable)
                 {
                     try
                     {
-                        this.CurrentBooleanValue = node_.Value;
+                        this.CurrentBooleanValue = boolNode.Value;
                         if (this.Mapper != null)
                             this.CurrentStringValue = this.Mapper.FormatNodeValueToString(this.NodeName, "", 2);
                         else
