@@ -746,11 +746,11 @@ namespace SpinnakerNET.GUI.WPFControls
                 var fileAccessLength = _fileAccessLengthNode.Value;
                 // The default of 256 is used when the buffer register's length cannot be read. Any
                 // exception from that lookup is swallowed on purpose, so the default stands.
-                long numstoBeRead = 256;
+                long bufferLength = 256;
                 try
                 {
                     if (_fileAccessBufferNode != null)
-                        numstoBeRead = _fileAccessBufferNode.Length;
+                        bufferLength = _fileAccessBufferNode.Length;
                 }
                 catch
                 {
@@ -759,11 +759,11 @@ namespace SpinnakerNET.GUI.WPFControls
                 // node allows writing. Each operation then moves as many bytes as the buffer
                 // holds, which reduces the number of device round trips. If the write fails, the
                 // old length is kept and only logged.
-                if (fileAccessLength < numstoBeRead && _fileAccessLengthNode.IsWritable)
+                if (fileAccessLength < bufferLength && _fileAccessLengthNode.IsWritable)
                 {
                     try
                     {
-                        _fileAccessLengthNode.Value = numstoBeRead;
+                        _fileAccessLengthNode.Value = bufferLength;
                         fileAccessLength = _fileAccessLengthNode.Value;
                     }
                     catch (Exception ex)
@@ -923,12 +923,12 @@ namespace SpinnakerNET.GUI.WPFControls
             // no name.
             if ((interfaceNetwork != null) && (_fileSelectorNode.Value.Int == interfaceNetwork.Value))
             {
-                StringReg s_node = null;
+                StringReg networkNameNode = null;
                 try
                 {
-                    s_node = NodeMap.GetNode<StringReg>(_inferenceNetworkName);
-                    if (s_node == null) { return saveFileName; }
-                    if (!s_node.IsReadable) { return saveFileName; }
+                    networkNameNode = NodeMap.GetNode<StringReg>(_inferenceNetworkName);
+                    if (networkNameNode == null) { return saveFileName; }
+                    if (!networkNameNode.IsReadable) { return saveFileName; }
                 }
                 catch (SpinnakerException se)
                 {
@@ -937,7 +937,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 }
                 try
                 {
-                    return s_node.Value;
+                    return networkNameNode.Value;
                 }
                 catch (Exception e)
                 {
@@ -1073,20 +1073,20 @@ namespace SpinnakerNET.GUI.WPFControls
                 var fileAccessLength = _fileAccessLengthNode.Value;
                 // As with download, the length falls back to 256 when the buffer register length
                 // cannot be read.
-                long numstoBeRead = 256;
+                long bufferLength = 256;
                 try
                 {
                     if (_fileAccessBufferNode != null)
-                        numstoBeRead = _fileAccessBufferNode.Length;
+                        bufferLength = _fileAccessBufferNode.Length;
                 }
                 catch 
                 {
                 }
-                if (fileAccessLength < numstoBeRead && _fileAccessLengthNode.IsWritable)
+                if (fileAccessLength < bufferLength && _fileAccessLengthNode.IsWritable)
                 {
                     try
                     {
-                        _fileAccessLengthNode.Value = numstoBeRead;
+                        _fileAccessLengthNode.Value = bufferLength;
                         fileAccessLength = _fileAccessLengthNode.Value;
                     }
                     catch (Exception ex)
@@ -1183,19 +1183,19 @@ namespace SpinnakerNET.GUI.WPFControls
                     // Execute write command
                     //
                     ExecuteWriteCommand();
-                    long numBytesWrit = _fileOperationResultNode.Value;
+                    long bytesWritten = _fileOperationResultNode.Value;
                     // Update User
                     progressUpdate[0] = "File Upload In Progress";
                     progressUpdate[1] = String.Format("Writing - {0} / {1} bytes", totalBytesWritten, fileSize);
                     // The progress arithmetic matches the download loop: 10 + 80 * i / n, so the
                     // bar stays below the 90 reported at cleanup.
                     worker.ReportProgress((int)(10 + (80 * i / expectedNumberWriteOperations)), progressUpdate);
-                    log.Debug(FormattedSerialNumber + "Written " + numBytesWrit + " bytes.");
+                    log.Debug(FormattedSerialNumber + "Written " + bytesWritten + " bytes.");
                     if (_fileAccessOffsetNode.IsReadable)
                     {
                         log.Debug(FormattedSerialNumber + "File Access Offset: " + _fileAccessOffsetNode.Value);
                     }
-                    totalBytesWritten += (int)numBytesWrit;
+                    totalBytesWritten += (int)bytesWritten;
                     log.Debug(FormattedSerialNumber + "Total bytes written: " + totalBytesWritten + " of " + fileSize);
                     // The remaining length is recomputed from what the device reports it wrote
                     // (FileOperationResult), not from what was copied. The next chunk's size and
@@ -1289,13 +1289,13 @@ namespace SpinnakerNET.GUI.WPFControls
         /// <param name="fileName"> Open Dialog selected file location and file name. </param>
         private void WriteToInterfaceNetworkNameNode(string fileName)
         {
-            StringReg s_node = null;
+            StringReg networkNameNode = null;
             try
             {
-                s_node = NodeMap.GetNode<StringReg>(_inferenceNetworkName);
+                networkNameNode = NodeMap.GetNode<StringReg>(_inferenceNetworkName);
                 // If the node is not writable, the upload still completes and only the name update
                 // is skipped.
-                if (!s_node.IsWritable) { return; }
+                if (!networkNameNode.IsWritable) { return; }
             }
             catch (SpinnakerException se)
             {
@@ -1311,7 +1311,7 @@ namespace SpinnakerNET.GUI.WPFControls
             int index = fileName.LastIndexOf("\\");
             try
             {
-                s_node.Value = fileName.Substring(index + 1);
+                networkNameNode.Value = fileName.Substring(index + 1);
             }
             catch (Exception ex)
             {
