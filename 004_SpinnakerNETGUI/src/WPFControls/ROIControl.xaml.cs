@@ -589,7 +589,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     return;
                 }
 
-                var d1 = imgCamera.CaptureMouse();
+                imgCamera.CaptureMouse();
                 startDrawingPoint = e.GetPosition(imgCamera);
 
                 _edge = DetectMouseOnrectangleEdge(startDrawingPoint);
@@ -630,7 +630,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     return;
                 }
 
-                var d1 = imgCamera.CaptureMouse();
+                imgCamera.CaptureMouse();
                 startDraggingPoint = e.GetPosition(imgCamera);
 
                 // The move starts only when the press is strictly inside the rectangle; a press
