@@ -552,7 +552,7 @@ namespace SpinnakerNET.GUI.WPFControls
         /// between the top and bottom rows, and the test order makes the left edge win where bands
         /// overlap.
         /// </summary>
-        private RectangleEdge DetectMouseOnrectangleEdge(Point mouseLocation)
+        private RectangleEdge DetectMouseOnRectangleEdge(Point mouseLocation)
         {
             // Check on left of rectangle
             if (mouseLocation.X < (LeftOffset + 10) && mouseLocation.X > (LeftOffset - 10) && mouseLocation.Y < BottomYOffset && mouseLocation.Y > TopOffset)
@@ -592,7 +592,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 imgCamera.CaptureMouse();
                 startDrawingPoint = e.GetPosition(imgCamera);
 
-                _edge = DetectMouseOnrectangleEdge(startDrawingPoint);
+                _edge = DetectMouseOnRectangleEdge(startDrawingPoint);
                 if (_edge != RectangleEdge.Unknown)
                 {
                     _isLeftButtonDraggingRectEdge = true;
@@ -647,7 +647,7 @@ namespace SpinnakerNET.GUI.WPFControls
         private void imgCamera_MouseMove(object sender, MouseEventArgs e)
         {
             Point mouseLocation = e.GetPosition(imgCamera);
-            RectangleEdge rectangleEdgeMouseOn = DetectMouseOnrectangleEdge(mouseLocation);
+            RectangleEdge rectangleEdgeMouseOn = DetectMouseOnRectangleEdge(mouseLocation);
             if (rectangleEdgeMouseOn == RectangleEdge.Left || rectangleEdgeMouseOn == RectangleEdge.Right)
             {
                 Mouse.OverrideCursor = Cursors.ScrollWE;
