@@ -352,24 +352,24 @@ namespace SpinnakerNET.GUI.WPFControls
             if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.NONE && srcImage.ImagePayloadType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
             {
                 // Get the original image (8bit GS) used to create the disparity.
-                IManagedImage OriginalmageToUse;
+                IManagedImage originalImageToUse;
 
                 // A cached-image conversion reads the list already handed to output, because
                 // _rawImageList is cleared once the worker has finished a frame.
                 if (convertCacheImage)
                 {
-                    OriginalmageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
+                    originalImageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
                 else
                 {
-                    OriginalmageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
+                    originalImageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
 
-                if (OriginalmageToUse != null)
+                if (originalImageToUse != null)
                 {
                     sourceImage1 = ManagedImageUtilityStereo.ProcessDisparity(
                         srcImage,
-                        OriginalmageToUse,
+                        originalImageToUse,
                         CurrentDisparityProcessingMethod, _stereoCameraParameters);
                 }
             }

@@ -614,24 +614,24 @@ namespace SpinnakerNET.GUI.WPFControls {
                                 CreateSelectorNodes(pgfeature, map, mapper, selectedFeature, selectedControlType);
                             } else {
                                 ControlType selectedControlType = DetermineControlType(map, mapper, selectedFeature);
-                                PropertyGridFeature selectedPropertFeature = new PropertyGridFeature();
-                                selectedPropertFeature = CreateControlForFeature(selectedFeature, map, mapper, selectedControlType, true);
-                                selectedPropertFeature.ToolTipString = selectedFeature.ToolTip;
-                                selectedPropertFeature.NodeVisibility = selectedFeature.Visibility;
-                                selectedPropertFeature.Model = this;
-                                selectedPropertFeature.Node = selectedFeature;
-                                selectedPropertFeature.NodeType = selectedFeature.GetType();
+                                PropertyGridFeature selectedPropertyFeature = new PropertyGridFeature();
+                                selectedPropertyFeature = CreateControlForFeature(selectedFeature, map, mapper, selectedControlType, true);
+                                selectedPropertyFeature.ToolTipString = selectedFeature.ToolTip;
+                                selectedPropertyFeature.NodeVisibility = selectedFeature.Visibility;
+                                selectedPropertyFeature.Model = this;
+                                selectedPropertyFeature.Node = selectedFeature;
+                                selectedPropertyFeature.NodeType = selectedFeature.GetType();
                                 if (selectedFeature.GetType() == typeof(GenApi.Enumeration)) {
                                     // Load up the enum entries
                                     var entries = selectedFeature as GenApi.Enumeration;
                                     if (entries != null) {
                                         foreach (GenApi.EnumEntry entry in entries.Entries) {
-                                            selectedPropertFeature.EnumEntries.Add(entry.DisplayName);
+                                            selectedPropertyFeature.EnumEntries.Add(entry.DisplayName);
                                         }
                                     }
                                 }
 
-                                pgfeature.ChildFeatures.Add(selectedPropertFeature);
+                                pgfeature.ChildFeatures.Add(selectedPropertyFeature);
                             }
 
                             // Runs only if no exception occurred. A feature that failed is not

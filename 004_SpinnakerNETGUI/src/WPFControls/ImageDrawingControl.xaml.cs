@@ -628,10 +628,10 @@ namespace SpinnakerNET.GUI.WPFControls
 
                 bool isSingleFrameAvailable = false;
                 SpinnakerNET.GenApi.INodeMap nodeMap = camera.GetNodeMap();
-                SpinnakerNET.GenApi.Enumeration aquisitionModeNode = nodeMap.GetNode<SpinnakerNET.GenApi.Enumeration>("AcquisitionMode");
-                if (aquisitionModeNode != null && aquisitionModeNode.IsReadable)
+                SpinnakerNET.GenApi.Enumeration acquisitionModeNode = nodeMap.GetNode<SpinnakerNET.GenApi.Enumeration>("AcquisitionMode");
+                if (acquisitionModeNode != null && acquisitionModeNode.IsReadable)
                 {
-                    SpinnakerNET.GenApi.IEnumEntry singleFrameOption = aquisitionModeNode.GetEntryByName("SingleFrame");
+                    SpinnakerNET.GenApi.IEnumEntry singleFrameOption = acquisitionModeNode.GetEntryByName("SingleFrame");
                     if (singleFrameOption != null && singleFrameOption.IsReadable)
                     {
                         isSingleFrameAvailable = true;

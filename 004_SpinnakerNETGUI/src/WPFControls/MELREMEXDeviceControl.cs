@@ -298,7 +298,7 @@ namespace SpinnakerNET.GUI.WPFControls
             // nothing to undo.
             if (!m_isBad)
             {
-                UnregisterGeniCamCAllbacks();
+                UnregisterGeniCamCallbacks();
                 //
                 // Deinitialize the camera
                 //
@@ -514,7 +514,7 @@ namespace SpinnakerNET.GUI.WPFControls
             
         }
 
-        private void UnregisterGeniCamCAllbacks()
+        private void UnregisterGeniCamCallbacks()
         {
             // Exceptions are swallowed so Disconnect can still go on to DeInit when nodes are null
             // or the link has dropped.

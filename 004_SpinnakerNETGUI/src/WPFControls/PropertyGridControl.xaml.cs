@@ -1052,10 +1052,10 @@ namespace SpinnakerNET.GUI.WPFControls
             {
                 overFlowGrid.Visibility = System.Windows.Visibility.Collapsed;
             }
-            var mainPanelBoarder = toolBar.Template.FindName("MainPanelBorder", toolBar) as FrameworkElement;
-            if (mainPanelBoarder != null)
+            var mainPanelBorder = toolBar.Template.FindName("MainPanelBorder", toolBar) as FrameworkElement;
+            if (mainPanelBorder != null)
             {
-                mainPanelBoarder.Margin = new Thickness();
+                mainPanelBorder.Margin = new Thickness();
             }
         }
 
