@@ -25,7 +25,7 @@ namespace SpinnakerInstaller.Model
             get; 
             set; 
         }
-        private string Descripton 
+        private string Description 
         {
             get; 
             set; }
