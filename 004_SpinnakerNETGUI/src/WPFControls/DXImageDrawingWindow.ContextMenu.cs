@@ -15,7 +15,6 @@ using log4net;
 using Color = System.Windows.Media.Color;
 using Point = System.Drawing.Point;
 using SizeF = System.Drawing.SizeF;
-using WindowsFormsIntegration = System.Windows.Forms.Integration.WindowsFormsHost;
 using System.Windows.Forms.Integration;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
@@ -59,7 +58,7 @@ namespace SpinnakerNET.GUI.WPFControls
             _histogramWindow = new Window();
             _histogramControl = new HistogramControlInternal();
             _histogramControl.Margin = new System.Windows.Forms.Padding(3);
-            WindowsFormsIntegration histCtrlHost = new WindowsFormsIntegration();
+            WindowsFormsHost histCtrlHost = new WindowsFormsHost();
             histCtrlHost.Child = _histogramControl;
             histCtrlHost.Padding = new Thickness(30);
             _histogramWindow.Content = histCtrlHost;
