@@ -994,11 +994,11 @@ namespace SpinnakerNET.GUI.WPFControls
                     SpinnakerNET.SpinnakerException se = (SpinnakerNET.SpinnakerException)ex;
                     // Invalid-buffer and out-of-memory errors are shown to the user, and the
                     // buttons are already reset. All other errors propagate.
-                    if ((int)se.ErrorCode == -1013)
+                    if (se.ErrorCode == Error.SPINNAKER_ERR_INVALID_BUFFER)
                     {
                         System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Invalid Buffer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
-                    else if ((int)se.ErrorCode == -1021)
+                    else if (se.ErrorCode == Error.SPINNAKER_ERR_OUT_OF_MEMORY)
                     {
                         System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Out of Memory", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
