@@ -1079,11 +1079,9 @@ namespace SpinnakerNET.GUI.WPFControls
         private string _selectedImageName = "All Images";
         /// <summary>
         /// Set the user selected image index.  
-        /// All Image == 0
-        /// Actual Image == 1..n  All other Valuee
-        /// -99 in Invalid (Initial) value
+        /// _allImagesIndex, the initial value, selects all images; 0..n-1 selects one image.
         /// </summary>
-        private int _selectedImageIndex = -99;
+        private int _selectedImageIndex = _allImagesIndex;
         /// <summary>
         /// The selected image index when the context menu opens. Used for displaying the context menu for the right image.
         /// </summary>
