@@ -612,13 +612,13 @@ namespace SpinnakerNET.GUI.WPFControls
                     Pan3d(PanDelta);
                     break;
                 case System.Windows.Forms.Keys.D:
-                    Pan3d(-0.1f);
+                    Pan3d(-PanDelta);
                     break;
                 case System.Windows.Forms.Keys.S:
                     Zoom3d(PanDelta);
                     break;
                 case System.Windows.Forms.Keys.W:
-                    Zoom3d(-0.1f);
+                    Zoom3d(-PanDelta);
                     break;
             }
         }
@@ -669,7 +669,7 @@ namespace SpinnakerNET.GUI.WPFControls
         void GLControl_MouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Wheel forward zooms in by lowering _zoom3D, which brings the cloud closer along -z.
-            float zoomDelta = (e.Delta > 0) ? -0.1f : PanDelta;
+            float zoomDelta = (e.Delta > 0) ? -PanDelta : PanDelta;
             Zoom3d(zoomDelta);
         }
 
