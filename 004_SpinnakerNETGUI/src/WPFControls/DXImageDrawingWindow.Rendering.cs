@@ -352,24 +352,24 @@ namespace SpinnakerNET.GUI.WPFControls
             if (CurrentDisparityProcessingMethod != DisparityProcessingMethod.NONE && srcImage.ImagePayloadType == ImagePayloadType.IMAGE_PAYLOAD_TYPE_DISPARITY_SENSOR1)
             {
                 // Get the original image (8bit GS) used to create the disparity.
-                IManagedImage OriginalmageToUse;
+                IManagedImage originalImageToUse;
 
                 // A cached-image conversion reads the list already handed to output, because
                 // _rawImageList is cleared once the worker has finished a frame.
                 if (convertCacheImage)
                 {
-                    OriginalmageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
+                    originalImageToUse = _outputRawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
                 else
                 {
-                    OriginalmageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
+                    originalImageToUse = _rawImageList.GetByPayloadType(ImagePayloadType.IMAGE_PAYLOAD_TYPE_RECTIFIED_SENSOR1);
                 }
 
-                if (OriginalmageToUse != null)
+                if (originalImageToUse != null)
                 {
                     sourceImage1 = ManagedImageUtilityStereo.ProcessDisparity(
                         srcImage,
-                        OriginalmageToUse,
+                        originalImageToUse,
                         CurrentDisparityProcessingMethod, _stereoCameraParameters);
                 }
             }
@@ -1079,11 +1079,9 @@ namespace SpinnakerNET.GUI.WPFControls
         private string _selectedImageName = "All Images";
         /// <summary>
         /// Set the user selected image index.  
-        /// All Image == 0
-        /// Actual Image == 1..n  All other Valuee
-        /// -99 in Invalid (Initial) value
+        /// _allImagesIndex, the initial value, selects all images; 0..n-1 selects one image.
         /// </summary>
-        private int _selectedImageIndex = -99;
+        private int _selectedImageIndex = _allImagesIndex;
         /// <summary>
         /// The selected image index when the context menu opens. Used for displaying the context menu for the right image.
         /// </summary>

@@ -628,10 +628,10 @@ namespace SpinnakerNET.GUI.WPFControls
 
                 bool isSingleFrameAvailable = false;
                 SpinnakerNET.GenApi.INodeMap nodeMap = camera.GetNodeMap();
-                SpinnakerNET.GenApi.Enumeration aquisitionModeNode = nodeMap.GetNode<SpinnakerNET.GenApi.Enumeration>("AcquisitionMode");
-                if (aquisitionModeNode != null && aquisitionModeNode.IsReadable)
+                SpinnakerNET.GenApi.Enumeration acquisitionModeNode = nodeMap.GetNode<SpinnakerNET.GenApi.Enumeration>("AcquisitionMode");
+                if (acquisitionModeNode != null && acquisitionModeNode.IsReadable)
                 {
-                    SpinnakerNET.GenApi.IEnumEntry singleFrameOption = aquisitionModeNode.GetEntryByName("SingleFrame");
+                    SpinnakerNET.GenApi.IEnumEntry singleFrameOption = acquisitionModeNode.GetEntryByName("SingleFrame");
                     if (singleFrameOption != null && singleFrameOption.IsReadable)
                     {
                         isSingleFrameAvailable = true;
@@ -994,11 +994,11 @@ namespace SpinnakerNET.GUI.WPFControls
                     SpinnakerNET.SpinnakerException se = (SpinnakerNET.SpinnakerException)ex;
                     // Invalid-buffer and out-of-memory errors are shown to the user, and the
                     // buttons are already reset. All other errors propagate.
-                    if ((int)se.ErrorCode == -1013)
+                    if (se.ErrorCode == Error.SPINNAKER_ERR_INVALID_BUFFER)
                     {
                         System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Invalid Buffer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
-                    else if ((int)se.ErrorCode == -1021)
+                    else if (se.ErrorCode == Error.SPINNAKER_ERR_OUT_OF_MEMORY)
                     {
                         System.Windows.Forms.MessageBox.Show(ex.Message.ToString(), "Out of Memory", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
@@ -1484,7 +1484,7 @@ namespace SpinnakerNET.GUI.WPFControls
                             }
                             
                             // Reduce the exposure time a bit.
-                            estExposureTime = 0.96 * (double)_camera.ExposureTime.Value;
+                            estExposureTime = 0.96 * _camera.ExposureTime.Value;
                             _camera.ExposureTime.Value = estExposureTime;
                             matchFrameRateIterationCount++;
                         }
