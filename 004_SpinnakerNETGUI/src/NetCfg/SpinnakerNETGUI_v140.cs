@@ -494,32 +494,27 @@ namespace SpinnakerNET.GUI
 
         public CameraSelectionWindow GetCameraSelectionWindow()
         {
-            CameraSelectionWindow window = new CameraSelectionWindow();
-            return window;
+            return new CameraSelectionWindow();
         }
 
         public ImageDrawingWindow GetImageDrawingWindow()
         {
-            ImageDrawingWindow window = new ImageDrawingWindow();
-            return window;
+            return new ImageDrawingWindow();
         }
 
         public UserControl GetCameraSelectionControl()
         {
-            WPFControls.CameraSelectionControl control = new WPFControls.CameraSelectionControl();
-            return control;
+            return new WPFControls.CameraSelectionControl();
         }
 
         public UserControl GetPropertyGridControl()
         {
-            WPFControls.PropertyGridControl control = new WPFControls.PropertyGridControl();
-            return control;
+            return new WPFControls.PropertyGridControl();
         }
 
         public UserControl GetImageDrawingControl()
         {
-            WPFControls.ImageDrawingControl control = new WPFControls.ImageDrawingControl(false);
-            return control;
+            return new WPFControls.ImageDrawingControl(false);
         }
 
         public int GetNumOfDialogs()
