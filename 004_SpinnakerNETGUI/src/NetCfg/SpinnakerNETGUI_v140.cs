@@ -275,8 +275,6 @@ namespace SpinnakerNET.GUI
         {
             try
             {
-                string curWorkingDir = Environment.CurrentDirectory;
-
                 if (false == File.Exists(_path))
                 {
                     throw new FileNotFoundException(
