@@ -316,8 +316,7 @@ namespace SpinnakerNET.GUI
         {
             // Removes every colon, so both ":" and "::" separators give plain hex digits,
             // "00::11::22" becoming "001122". The result is still a string.
-            string numaddress = macaddress.Replace(":", "");
-            return numaddress;
+            return macaddress.Replace(":", "");
         }
 
         public static string IntegerToBinaryString(long input)
