@@ -49,16 +49,14 @@ namespace SpinnakerNET.GUI.WPFControls
         public BaseClass FindControlByControlID(string name)
         {
             // Throws InvalidOperationException when no control has this ID, unlike Contains.
-            var cameraControl = this.First(x => x.GetControlID() != null && x.GetControlID().Equals(name));
-            return cameraControl;
+            return this.First(x => x.GetControlID() != null && x.GetControlID().Equals(name));
         }
 
         public List<BaseClass> FindControlByNodeName(string nodeName)
         {
             try
             {
-                var cameraControlList = this.Where(x => x.GetNodeToControl().Equals(nodeName)).ToList();
-                return cameraControlList;
+                return this.Where(x => x.GetNodeToControl().Equals(nodeName)).ToList();
             }
             catch (Exception ex)
             {
