@@ -105,8 +105,7 @@ namespace SpinnakerNET.GUI.WPFControls {
             this._nodeMap = map;
             this._visibility = visibility;
 
-            XElement xmlRoot = null;
-            xmlRoot = LoadGUIXML(xmlRoot);
+            XElement xmlRoot = LoadGUIXML(null);
 
             this._debugModeActive = GUI.XMLParser.CheckDebugFlag(xmlRoot);
             this._decimalPlaces = GUI.XMLParser.CheckDecimalPlaces(xmlRoot);
@@ -129,8 +128,7 @@ namespace SpinnakerNET.GUI.WPFControls {
             this._nodeMaps = maps;
             this._visibility = visibility;
 
-            XElement xmlRoot = null;
-            xmlRoot = LoadGUIXML(xmlRoot);
+            XElement xmlRoot = LoadGUIXML(null);
 
             this._debugModeActive = GUI.XMLParser.CheckDebugFlag(xmlRoot);
             this._decimalPlaces = GUI.XMLParser.CheckDecimalPlaces(xmlRoot);
@@ -177,11 +175,10 @@ namespace SpinnakerNET.GUI.WPFControls {
             this._nodeMap = map;
             this._visibility = visibility;
 
-            XElement xmlRoot = null;
             // Resetting the list makes duplicate suppression apply only within one build. A stale
             // list would otherwise hide every feature from the previous model.
             this._knownNodeNames = null;
-            xmlRoot = LoadGUIXML(xmlRoot);
+            XElement xmlRoot = LoadGUIXML(null);
 
             this._debugModeActive = GUI.XMLParser.CheckDebugFlag(xmlRoot);
             this._decimalPlaces = GUI.XMLParser.CheckDecimalPlaces(xmlRoot);
