@@ -651,8 +651,7 @@ namespace SpinnakerNET.GUI.WPFControls {
         }
 
         private ControlType DetermineControlType(GenApi.INodeMap map, Mapper mapper, GenApi.IValue value) {
-            ControlType controlType = mapper.DetermineControlTypeFromNodeName(value.Name);
-            return controlType;
+            return mapper.DetermineControlTypeFromNodeName(value.Name);
         }
 
         private PropertyGridFeature CreateControlForFeature(GenApi.IValue value, GenApi.INodeMap map, Mapper mapper, ControlType controlType, bool IsSelectorModel = false) {
