@@ -235,8 +235,7 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else
             {
-                string argstring = string.Empty;
-                argstring = "/i /p \"" + driverPath + "\" /lwf";
+                string argstring = "/i /p \"" + driverPath + "\" /lwf";
 
                 Process process = new Process();
 
