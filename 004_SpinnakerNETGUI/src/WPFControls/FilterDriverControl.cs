@@ -248,8 +248,6 @@ namespace SpinnakerNET.GUI.WPFControls
                 process.StartInfo = startInfo;
                 process.StartInfo.Verb = "runas";
 
-                string outputError = string.Empty;
-
                 try
                 {
                     process.Start();
@@ -337,8 +335,6 @@ namespace SpinnakerNET.GUI.WPFControls
             process.StartInfo = startInfo;
             process.StartInfo.Verb = "runas";
 
-            string outputError = string.Empty;
-
             try
             {
                 process.Start();
@@ -381,8 +377,6 @@ namespace SpinnakerNET.GUI.WPFControls
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo = startInfo;
             process.StartInfo.Verb = "runas";
-
-            string outputError = string.Empty;
 
             try
             {
