@@ -645,12 +645,10 @@ namespace SpinnakerNET.GUI.WPFControls
                 return string.Empty;
             }
             isRepresentationEnumerated = this._representationTypeTable.TryGetValue(nodeName.ToLower(), out representationType);
-            Type nodeType;
             if (node.GetType() == typeof(SpinnakerNET.GenApi.StringReg))
             {
                 try
                 {
-                    nodeType = typeof(SpinnakerNET.GenApi.StringReg);
                     IString val = node.NodeMap.GetNode<IString>(node.Name);
                     valueToString = val.Value;
                 }
@@ -662,7 +660,6 @@ namespace SpinnakerNET.GUI.WPFControls
             {
                 try
                 {
-                    nodeType = typeof(SpinnakerNET.GenApi.StringNode);
                     IString val = node.NodeMap.GetNode<IString>(node.Name);
                     valueToString = val.Value;
                 }
@@ -674,7 +671,6 @@ namespace SpinnakerNET.GUI.WPFControls
             {
                 try
                 {
-                    nodeType = typeof(SpinnakerNET.GenApi.Enumeration);
                     IEnum val = node.NodeMap.GetNode<IEnum>(node.Name);
                     valueToString = val.Value.String;
                 }
@@ -840,7 +836,6 @@ namespace SpinnakerNET.GUI.WPFControls
             {
                 try
                 {
-                    Type nodeType = typeof(SpinnakerNET.GenApi.Enumeration);
                     valueToString = input;
                 }
                 catch (Exception)
