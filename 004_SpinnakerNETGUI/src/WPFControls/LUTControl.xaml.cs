@@ -844,9 +844,6 @@ LUTControl(LUTControl originalControl)
         /// </summary>
         void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            double maxX = canGraph.Width - 10;
-            double maxY = canGraph.Height - 10;
-
             GeometryGroup lineGroup = new GeometryGroup();
 
             lineGroup.Children.Add(
