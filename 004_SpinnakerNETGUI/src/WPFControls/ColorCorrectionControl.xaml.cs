@@ -486,7 +486,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 // throwing means the combination is not supported. This runs before _lastSetting
                 // is touched, so a rejected configuration leaves the stored settings unchanged.
                 ManagedImage image = new ManagedImage(1, 1, 0, 0, PixelFormatEnums.BGR8, null);
-                IManagedImage newImage = ManagedImageUtilityCCM.CreateColorCorrected(image, currentSettings);
+                ManagedImageUtilityCCM.CreateColorCorrected(image, currentSettings);
             }
             catch (Exception errorMessage)
             {
@@ -760,7 +760,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         try
                         {
                             ManagedImage image = new ManagedImage(1, 1, 0, 0, PixelFormatEnums.BGR8, null);
-                            IManagedImage newImage = ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
+                            ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
                             sensorSupported = true;
                             // The first working combination is enough to list the sensor, so both
                             // inner loops stop here.
@@ -867,7 +867,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     try   // Just throw out a dummy image to validate the settings are correct
                     {
                         ManagedImage image = new ManagedImage(1, 1, 0, 0, PixelFormatEnums.BGR8, null);
-                        IManagedImage newImage = ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
+                        ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
                         temperatureSupported = true;
                     }
                     catch (Exception)
@@ -940,7 +940,7 @@ namespace SpinnakerNET.GUI.WPFControls
                 try   // Just throw out a dummy image to validate the settings are correct
                 {
                     ManagedImage image = new ManagedImage(1, 1, 0, 0, PixelFormatEnums.BGR8, null);
-                    IManagedImage newImage = ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
+                    ManagedImageUtilityCCM.CreateColorCorrected(image, compSetting);
                 }
                 catch (Exception)
                 {
