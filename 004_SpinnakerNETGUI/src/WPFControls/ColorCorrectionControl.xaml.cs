@@ -495,10 +495,9 @@ namespace SpinnakerNET.GUI.WPFControls
                 string caption = "Unsupported configuration";
                 MessageBoxButton button = MessageBoxButton.OK;
                 MessageBoxImage icon = MessageBoxImage.Warning;
-                MessageBoxResult result;
                 // Shows the library's exception text and returns, which keeps the dialog open with
                 // the user's edits.
-                result = MessageBox.Show(messageBoxText, caption, button, icon, MessageBoxResult.Yes);
+                MessageBox.Show(messageBoxText, caption, button, icon, MessageBoxResult.Yes);
                 return;
             }
 
