@@ -245,7 +245,7 @@ namespace SpinnakerNET.GUI.WPFControls
                     if (iEventNotification.IsWritable)
                     {
                         // Set value for On
-                        iEventNotification.Value = 1;
+                        iEventNotification.Value = (long)EventNotificationEnums.On;
 
                         Console.Out.WriteLine(iEventSelector.Value.String + " : enabled");
                     }
