@@ -23,7 +23,7 @@ namespace SpinView
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) 
         { 
-            return (byte) ((Visibility)value) != 0; 
+            return (Visibility)value != Visibility.Visible; 
         }
     }
 }
