@@ -235,8 +235,7 @@ namespace SpinnakerNET.GUI.WPFControls
             }
             else
             {
-                string argstring = string.Empty;
-                argstring = "/i /p \"" + driverPath + "\" /lwf";
+                string argstring = "/i /p \"" + driverPath + "\" /lwf";
 
                 Process process = new Process();
 
@@ -248,8 +247,6 @@ namespace SpinnakerNET.GUI.WPFControls
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.StartInfo = startInfo;
                 process.StartInfo.Verb = "runas";
-
-                string outputError = string.Empty;
 
                 try
                 {
@@ -338,8 +335,6 @@ namespace SpinnakerNET.GUI.WPFControls
             process.StartInfo = startInfo;
             process.StartInfo.Verb = "runas";
 
-            string outputError = string.Empty;
-
             try
             {
                 process.Start();
@@ -382,8 +377,6 @@ namespace SpinnakerNET.GUI.WPFControls
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo = startInfo;
             process.StartInfo.Verb = "runas";
-
-            string outputError = string.Empty;
 
             try
             {
