@@ -412,6 +412,7 @@ namespace SpinnakerNET.GUI.WPFControls
 
             if (camera == null)
             {
+                _initializing = false;
                 return false;
             }
 
@@ -462,13 +463,14 @@ namespace SpinnakerNET.GUI.WPFControls
 
             if (nodeMap == null)
             {
+                _initializing = false;
                 return false;
             }
 
             _nodeMap = nodeMap;
 
             m_grid.Tag = this.Tag;
-            if (!m_grid.Connect(nodeMap)) { return false; }
+            if (!m_grid.Connect(nodeMap)) { _initializing = false; return false; }
 
             // Register
             this.RegisterInterfaceEvents();
@@ -511,11 +513,12 @@ namespace SpinnakerNET.GUI.WPFControls
             // early.
             if (nodeMaps == null || nodeMaps.Count == 0)
             {
+                _initializing = false;
                 return false;
             }
 
             m_grid.Tag = this.Tag;
-            if (!m_grid.Connect(nodeMaps)) { return false; }
+            if (!m_grid.Connect(nodeMaps)) { _initializing = false; return false; }
 
             // Register
             this.RegisterInterfaceEvents();
@@ -556,6 +559,10 @@ namespace SpinnakerNET.GUI.WPFControls
                 panel.Children.Clear();
             }
 
+            // The listener comes off the interfaces while they are still held, so a later Connect
+            // registers it again.
+            UnregisterInterfaceEvents();
+
             // Free system
             if (_system != null)
             {
@@ -565,9 +572,6 @@ namespace SpinnakerNET.GUI.WPFControls
             // Free interfaces
             if (_infList != null)
             {
-                // The interfaces are disposed here, but the registered flag and the listener are
-                // left as they are. Dispose calls Disconnect before UnregisterInterfaceEvents, so
-                // by then the list is already null.
                 foreach (IManagedInterface inf in _infList)
                 {
                     inf.Dispose();
@@ -761,9 +765,10 @@ namespace SpinnakerNET.GUI.WPFControls
         /// </summary>
         public void ExpandAllNodes()
         {
-            // These methods use m_grid without a null check. They are only safe to call after a
-            // Connect call has created a grid.
-            m_grid.ExpandAll();
+            if (m_grid != null && _isConnected)
+            {
+                m_grid.ExpandAll();
+            }
         }
 
         /// <summary>
@@ -771,7 +776,10 @@ namespace SpinnakerNET.GUI.WPFControls
         /// </summary>
         public void CollapseAllNodes()
         {
-            m_grid.CollapseAll();
+            if (m_grid != null && _isConnected)
+            {
+                m_grid.CollapseAll();
+            }
         }
 
         public bool IsConnected()
