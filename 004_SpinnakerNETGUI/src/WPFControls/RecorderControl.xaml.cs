@@ -468,14 +468,19 @@ namespace SpinnakerNET.GUI.WPFControls
         }
 
         /// <summary>
-        /// Runs on the UI thread after DoWork returns, whether it stopped by limit, by cancel or by
-        /// a second stop press.
+        /// Runs on the UI thread after DoWork returns, whether it stopped by limit, by cancel, by
+        /// a second stop press or by an error.
         /// </summary>
         void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             RecordingInProgress = false;
             btn_start.IsEnabled = true;
-            if (_userCancelled)
+            if (e.Error != null)
+            {
+                log.Error("Problem recording.", e.Error);
+                txt_status.Text = "Recording failed: " + e.Error.Message;
+            }
+            else if (_userCancelled)
             {
                 txt_status.Text = "Recording has been stopped.";
             }
@@ -651,7 +656,7 @@ namespace SpinnakerNET.GUI.WPFControls
                         if (helper.BufferImages)
                         {
                             // Uses the same lock as AppendImage. If it cannot be taken within 100
-                            // ms, cached_image keeps its previous value.
+                            // ms, cached_image keeps its previous value, which the last save cleared.
                             if (Monitor.TryEnter(this, 100))
                             {
                                 try
@@ -671,6 +676,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                             // Colour processing converts the buffered frame to
                                             // RGB8Packed before saving.
                                             cached_image = (ManagedImage)_processor.Convert(_processedImage, PixelFormatEnums.RGB8Packed);
+                                            _processedImage.Dispose();
                                         }
                                         else
                                             cached_image = null;
@@ -717,7 +723,7 @@ namespace SpinnakerNET.GUI.WPFControls
                                         // The copy stops AppendImage from overwriting the frame
                                         // while it is being saved. cached_image is reused from
                                         // pass to pass in this mode, and is disposed after each
-                                        // save only in buffered mode.
+                                        // save only when buffered or converted.
                                         cached_image.DeepCopy(_image);
                                     }
                                 }
@@ -795,10 +801,13 @@ namespace SpinnakerNET.GUI.WPFControls
 
                             _worker.ReportProgress(0, "Saving Image...");
 
-                            // Buffered frames belong to this loop once dequeued. In streaming mode
-                            // the copy is kept for reuse.
-                            if (helper.BufferImages)
+                            // Buffered frames and converted images belong to this loop. In
+                            // streaming mode the plain copy is kept for reuse.
+                            if (helper.BufferImages || helper.SaveAsColourProcessed)
+                            {
                                 cached_image.Dispose();
+                                cached_image = null;
+                            }
 
                             // Increase queue
                             ImageSaved++;
@@ -1018,7 +1027,10 @@ namespace SpinnakerNET.GUI.WPFControls
                             _worker.ReportProgress(0, "Appending Image to AVI...");
 
                             if (helper.BufferImages)
+                            {
                                 cached_image.Dispose();
+                                cached_image = null;
+                            }
 
                             // Increase queue
                             ImageSaved++;
